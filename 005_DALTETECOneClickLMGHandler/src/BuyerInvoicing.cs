@@ -1,0 +1,17 @@
+using Dorrinex.Service.MessageGateway.Contract;
+using Dorrinex.WorkerService.MessageGateway.Contract;
+using System.ComponentModel.Composition;
+
+namespace DALTETEC.OneClick.LMG.Handler
+{
+    /// <summary>
+    /// Exported through MEF for inbound "BuyerInvoicing" messages; all handling is inherited from
+    /// MessageHandlerBase.
+    /// </summary>
+    [ExportMetadata("protocol", "BuyerInvoicing")]
+    [ExportMetadata("QueueDirection", "Inbound")]
+    [Export(typeof(IMessageHandler))]
+    public class BuyerInvoicing : MessageHandlerBase
+    {
+    }
+}

@@ -1,0 +1,17 @@
+using System.ComponentModel.Composition;
+using Dorrinex.WorkerService.MessageGateway.Contract;
+
+namespace DALTETEC.OneClick.LMG.Handler
+{
+    /// <summary>
+    /// The protocol key must match the gateway's dotted name exactly; all handling comes from
+    /// MessageHandlerBase.
+    /// </summary>
+    [ExportMetadata("protocol", "sdn.directory.licenses.stateevent")]
+    [ExportMetadata("QueueDirection", "Inbound")]
+    [Export(typeof(IMessageHandler))]
+    public class LicensesStateeventHandler : MessageHandlerBase
+    {
+
+    }
+}

@@ -1,0 +1,13 @@
+using Dorrinex.Service.MessageGateway.Contract;
+using Dorrinex.WorkerService.MessageGateway.Contract;
+using System.ComponentModel.Composition;
+
+namespace DALTETEC.OneClick.LMG.Handler
+{
+    [ExportMetadata("protocol", "rueck_printfaktura")]
+    [ExportMetadata("QueueDirection", "Inbound")]
+    [Export(typeof(IMessageHandler))]
+    public class RueckPrintFakturaHandler : MessageHandlerBase
+    {
+    }
+}

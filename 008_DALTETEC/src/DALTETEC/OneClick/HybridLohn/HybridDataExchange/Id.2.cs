@@ -1,0 +1,15 @@
+namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
+{
+    using Newtonsoft.Json;
+    
+    
+    /// <summary>
+    /// Wrapper for a text identifier under "value".
+    /// </summary>
+    public class Id
+    {
+        
+        [JsonProperty("value")]
+        public string Value;
+    }
+}

@@ -1,0 +1,20 @@
+namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
+{
+    using Newtonsoft.Json;
+    
+    
+    /// <summary>
+    /// Day, month and year as plain ints; a missing part binds as 0.
+    /// </summary>
+    public class PensionStart
+    {        
+        [JsonProperty("day")]
+        public int Day;
+        
+        [JsonProperty("month")]
+        public int Month;
+        
+        [JsonProperty("year")]
+        public int Year;
+    }
+}

@@ -1,0 +1,13 @@
+using Newtonsoft.Json;
+
+namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
+{
+    public class Wednesday
+    {
+        /// <summary>
+        /// 0 when the key is absent; whole numbers only.
+        /// </summary>
+        [JsonProperty("value")]
+        public int Value = 0;
+    }
+}

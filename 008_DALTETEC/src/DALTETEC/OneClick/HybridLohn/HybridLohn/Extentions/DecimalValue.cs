@@ -1,0 +1,25 @@
+using System.Globalization;
+using eldetec.cpm.api.proto3;
+using Money = eldetec.cpm.api.proto3.Money;
+using MoneyConverter = DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter.MoneyConverter;
+
+namespace DALTETEC.OneClick.HybridLohn.HybridLohn.Extentions
+{
+    /// <summary>
+    /// Extension methods between System.Decimal and the protobuf Money type.
+    /// </summary>
+    public static class DecimalValue
+    {
+        public static decimal ToDecimal(this Money money)
+        {
+            var nano = money.Nanos / money.Scale;
+       
+            return (decimal)(money.Units + nano);
+        }
+
+        public static Money FromDecimal(this decimal value)
+        {
+            return MoneyConverter.GetValue(value.ToString(CultureInfo.InvariantCulture));
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using System;
+using eldetec.cpm.api.proto3;
+using Decimal = eldetec.cpm.api.proto3.Decimal;
+
+namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
+{
+    /// <summary>
+    /// Same parsing and rescaling as Money: "0,25" gives Units 0, Nanos 250000000, Scale 2.
+    /// </summary>
+    public class DecimalConverter : FloatTypeConverter
+    {
+        protected DecimalConverter(String value) : base(value)
+        {
+        }
+        public static Decimal GetValue(String value)
+        {
+            var converter = new DecimalConverter(value);
+            return new eldetec.cpm.api.proto3.Decimal
+            {
+                Units = converter.Units,
+                Nanos = converter.GetPreciseNano(),
+                Scale = converter.Scale
+            };
+
+        }
+
+        /// <summary>
+        /// Unlike Money, Scale 0 prints no decimals and a zero fraction prints ",0". m must not be
+        /// null, because m.Scale is read directly.
+        /// </summary>
+        public static String GetDaltetecFieldValue(Decimal m)
+        {
+            
+            var value = FloatTypeConverter.ConvertToFloat(m);
+            if (value == null)
+            {
+                return "0";
+            }
+            if (m.Scale == 0)
+            {
+                return string.Format("{0}", value.Units);
+            }
+
+            var nanos = value.Nanos == 0 ? "0" : GetPreciseNanoAsString(m.Nanos, m.Scale);
+
+            return string.Format("{0},{1}", value.Units, nanos);
+        }
+
+        public static float GetMoneyAsFloat(Decimal value)
+        {
+            var t = GetDaltetecFieldValue(value);
+            return float.Parse(t);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using eldetec.cpm.api.proto3;
+
+namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
+{
+    /// <summary>
+    /// Declares no members, so it holds no conversion logic.
+    /// </summary>
+    public class PaymentInformationConverter
+    {
+    }
+}

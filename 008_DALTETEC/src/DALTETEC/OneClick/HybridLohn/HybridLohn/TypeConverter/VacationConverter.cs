@@ -1,0 +1,8 @@
+using eldetec.cpm.api.proto3;
+
+namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
+{
+    public class VacationConverter
+    {
+    }
+}

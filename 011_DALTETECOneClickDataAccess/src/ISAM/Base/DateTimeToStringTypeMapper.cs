@@ -1,0 +1,44 @@
+using DALTETEC.OneClick.Contracts;
+using System;
+
+namespace DALTETEC.OneClick.DataAccess.ISAM.Base
+{
+    public sealed class DateTimeToStringTypeMapper
+        : TypeMapper<DateTime, string>
+    {
+        public override DateTime MapToPropertyType(string value)
+        {
+            // Empty values and the ISAM zero date both become DateTime.MinValue, as this
+            // non-nullable type has no null.
+            if (string.IsNullOrWhiteSpace(value) || IsamDate.ZeroDate.ToString(IsamDateFmt.DIN, DateDel.Point).Equals(value))
+            {
+                return DateTime.MinValue;
+            }
+            else
+            {
+                if (DateTime.TryParse(value, out DateTime result))
+                {
+                    return result;
+                }
+                else
+                {
+                    throw new FormatException($"Wert '{value}' kann nicht in DateTime? umgewandelt werden.");
+                }
+            }
+        }
+
+        public override string MapToDatabaseType(DateTime value)
+        {
+            // Every DateTime is at least MinValue, so MinValue is written as a formatted date
+            // rather than as empty text.
+            if (value >= DateTime.MinValue)
+            {
+                return value.ToString("dd.MM.yyyy");
+            }
+            else
+            {
+                return string.Empty;
+            }
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using DALTETEC.OneClick.Contracts;
+using DALTETEC.OneClick.Contracts.Helper;
+using DALTETEC.OneClick.DataAccess.ISAM.Base;
+using DALTETEC.OneClick.Contracts.LegacyData;
+
+namespace DALTETEC.OneClick.DataAccess.ISAM
+{
+    /// <summary>
+    /// Both constructors only pass through to the base, taking either a data directory or SQL
+    /// connection data.
+    /// </summary>
+    public class LodyRepository : IsamRepositoryWithoutFileId<LegacyLodyRecord>
+    {
+        public LodyRepository(string dataDirectory) : base(dataDirectory)
+        {
+        }
+
+        public LodyRepository(SqlConnectionData connectionData) : base(connectionData)
+        {
+        }
+    }
+}

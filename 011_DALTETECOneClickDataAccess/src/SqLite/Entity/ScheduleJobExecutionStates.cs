@@ -1,0 +1,14 @@
+namespace DALTETEC.OneClick.DataAccess.SqLite.Entity
+{
+    public enum ScheduleJobExecutionStates
+    {
+        /// <summary>
+        /// Undefined is zero, so a newly created state reads as Undefined.
+        /// </summary>
+        Undefined = 0,
+        BeingExecuted,
+        Stoped,
+        ReadyForExecution,
+        ErrorOccuredDuringExecution
+    }
+}

@@ -1,0 +1,24 @@
+namespace DALTETEC.OneClick.DataAccess.Sql
+{
+    /// <summary>
+    /// Row of a VL table as read by GetAlleVertrags; VL_RATE is a nullable double.
+    /// </summary>
+    public class Lovls
+    {
+        public int VL_PNR { get; set; }
+
+        public int VL_LFNR { get; set; }
+
+        public string VL_VZD { get; set; }
+
+        public int? VL_AUSF { get; set; }
+
+        public double? VL_RATE { get; set; }
+
+        public string VL_ART { get; set; }
+
+        public byte[] BIN_FELD { get; set; }
+
+        public byte[] TIME_STAMP { get; set; }
+    }
+}

@@ -1,0 +1,26 @@
+using DALTETEC.OneClick.Contracts.Attributes;
+
+namespace DALTETEC.OneClick.Contracts.Enums
+{
+	public enum LmgOperation
+	{
+		/// <summary>
+		/// None maps to a null string; the other strings are mixed case, such as
+		/// "createWithSecret", so keep them exactly as written.
+		/// </summary>
+		[EnumStringValue(null)]
+        None = 0 ,
+		[EnumStringValue("create")]
+		Create = 1,
+		[EnumStringValue("resetpassword")]
+		ResetPassword = 2,
+		[EnumStringValue("update")]
+		Update = 3,
+		[EnumStringValue("sync")]
+		Sync = 4,
+        [EnumStringValue("createsecret")]
+        Createsecret = 5,
+		[EnumStringValue("createWithSecret")]
+		CreateWithSecret = 6
+	}
+}

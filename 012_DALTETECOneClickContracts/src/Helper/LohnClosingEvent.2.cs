@@ -1,0 +1,3 @@
+namespace DALTETEC.OneClick.Contracts.Helper;
+
+public delegate void LohnClosingEvent();

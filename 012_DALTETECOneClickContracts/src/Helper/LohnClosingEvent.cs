@@ -1,0 +1,7 @@
+namespace DALTETEC.OneClick.Contracts.Helper
+{
+	/// <summary>
+	/// Parameterless notification delegate; handlers receive no sender or event arguments.
+	/// </summary>
+	public delegate void LohnClosingEvent();
+}

@@ -1,0 +1,8 @@
+namespace DALTETEC.OneClick.Contracts.LMG.MarketPlace;
+
+public enum MarketPlaceTask
+{
+    None,
+    Buy,
+    Cancel
+}

@@ -1,0 +1,11 @@
+namespace DALTETEC.OneClick.Contracts.Lohn.Scheduler;
+
+public enum SchedulerJobCategories
+{
+    Undefined,
+    Common,
+    Tsnit,
+    LMG,
+    PortalApi,
+    WebCenter
+}

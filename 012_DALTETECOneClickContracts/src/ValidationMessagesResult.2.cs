@@ -1,0 +1,9 @@
+namespace DALTETEC.OneClick.Contracts;
+
+public enum ValidationMessagesResult
+{
+    NoValidationMessages,
+    WithWarningsOnly,
+    WithErrorsOnly,
+    WithWarningsAndErrors
+}
