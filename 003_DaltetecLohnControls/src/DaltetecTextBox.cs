@@ -7,7 +7,8 @@ namespace Daltetec.Lohn.Controls
 	public enum TextBoxDatentyp
 	{
 		String,
-		UnsignedInteger
+		UnsignedInteger,
+		Ganzzahl = UnsignedInteger
 	}
 
 	public class DaltetecTextBox : TextBox

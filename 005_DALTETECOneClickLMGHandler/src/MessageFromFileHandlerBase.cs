@@ -1,7 +1,7 @@
 using Dorrinex.Service.MessageGateway.Contract;
 using Dorrinex.WorkerService.Implementation;
 using Dorrinex.WorkerService.MessageGateway.Contract;
-using Daltetec.Lohn.Lmg.DataAccess.Helper;
+using Daltetec.Lohn.Lmg.DataAccess;
 
 namespace DALTETEC.OneClick.LMG.Handler
 {

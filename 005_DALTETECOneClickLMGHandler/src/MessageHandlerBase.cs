@@ -82,13 +82,13 @@ namespace DALTETEC.OneClick.LMG.Handler
                 // the failure path.
                 switch (LmgMessageProcessor.IsMessageKnownInDaltetecLohn(msgContext, DataPath))
                 {
-                    case LmgMessageProcessor.MessageProcessingMethod.PROCESS:
+                    case LmgMessageProcessor.MessageProcessingMethod.Process:
 
                         // Any processing result other than Success counts as failure.
-                        handleMessageSuccessFlag = LmgMessageProcessor.Process(msgContext) == LmgMessageProcessor.MessageProcessingResult.Success;
+                        handleMessageSuccessFlag = LmgMessageProcessor.Process(msgContext) == LmgMessageProcessor.MessageProcessingResult.Ok;
                         break;
 
-                    case LmgMessageProcessor.MessageProcessingMethod.DELETE:
+                    case LmgMessageProcessor.MessageProcessingMethod.Delete:
 
                         LmgHandlerHelper.LogMessage($"Diese Message-Typ {messageType} wird einfach gelöscht.", DataPath);
                         handleMessageSuccessFlag = true; // ist tatsächlich erfolgreich bearbeitet: einfach löschen
@@ -96,7 +96,7 @@ namespace DALTETEC.OneClick.LMG.Handler
 
                     // Unknown types are logged and counted as success, so they never reach the
                     // cleanup and throw below.
-                    case LmgMessageProcessor.MessageProcessingMethod.INFO:
+                    case LmgMessageProcessor.MessageProcessingMethod.Unknown:
                         LmgHandlerHelper.LogMessage($"Unbekannter Message-Typ: \"{description.MessageType}\" (id: {description.MessageId}). Die Nachricht wird nicht verarbeitet und vom LMG entfernt. Soll dieser Typ künftig ausgewertet werden, ist er in MessageType/LmgHandlerConstantants und in LmgMessageProcessor.IsMessageKnownInDaltetecLohn zu ergänzen.", DataPath);
                         handleMessageSuccessFlag = true; // bekannt, aber irrelevant: einfach löschen
                         break;

@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel.Composition;
 using Dorrinex.Service.MessageGateway.Contract;
 using Dorrinex.WorkerService.MessageGateway.Contract;
-using Daltetec.Lohn.Lmg.DataAccess.Helper;
+using Daltetec.Lohn.Lmg.DataAccess;
 
 namespace DALTETEC.OneClick.LMG.Handler
 {
@@ -19,12 +19,12 @@ namespace DALTETEC.OneClick.LMG.Handler
         {
             try
             {
-                Handle(queueProperties, description, content);
+                base.HandleMessage(queueProperties, description, content);
             }
             catch (Exception exc)
             {
-                // Every exception is logged and swallowed, so the gateway never sees a failure for
-                // this message; only the log in DataPath records it.
+                // Every exception is logged in DataPath and rethrown, so the gateway moves the
+                // message to FailedIn.
                 LmgHandlerHelper.LogFehler(exc, DataPath, true);
             }
         }

@@ -234,7 +234,7 @@ public sealed class Zipper : IZipper
             {
               // The entry name is the path relative to its context directory, e.g. Dir "C:\a" and
               // file "C:\a\b\c.txt" give "\b\c.txt"; CleanName then makes it "b/c.txt".
-              string n = optimaizeTheEntryName ? filename[dirPathContext.Dir.Length..] : dirPathContext.Dir;
+              string n = optimaizeTheEntryName ? filename.Substring(dirPathContext.Dir.Length) : dirPathContext.Dir;
               CompressFolder(filename, zipStream, _uniCode.GetString(_uniCode.GetBytes(n)));
             }
           }

@@ -304,7 +304,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess
         /// logge Fehler
         /// </summary>
         /// <param name="ex"></param>
-        public static void LogFehler(Exception ex, string lohnDataPath, bool throwException)
+        public static void LogFehler(Exception ex, string lohnDataPath, bool throwException = false)
         {
             // The exception is rethrown when asked, even if logging it failed.
             try

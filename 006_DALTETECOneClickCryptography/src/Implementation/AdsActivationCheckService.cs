@@ -77,7 +77,7 @@ public class AdsActivationCheckService : IAdsActivationCheckService
 		{
 			return tuple;
 		}
-		string text = DecryptionService.Decrypt(filename, DecryptionService.GetPasswort(), "txt");
+		string text = DecryptionService.Decrypt(filename, DecryptionService.GetPasswort(), "txt", null);
 		if (text == null)
 		{
 			return tuple;

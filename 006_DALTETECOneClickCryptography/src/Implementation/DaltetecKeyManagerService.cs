@@ -258,7 +258,7 @@ public class DaltetecKeyManagerService : IDaltetecKeyManagerService
 				streamWriter.WriteLine(line);
 			}
 		}
-		string text2 = DecryptionService.Encrypt(text, DecryptionService.GetPasswort(), ".ctxt");
+		string text2 = DecryptionService.Encrypt(text, DecryptionService.GetPasswort(), ".ctxt", Path.GetDirectoryName(_filePath));
 		if (text2 == null)
 		{
 			return false;
@@ -300,7 +300,7 @@ public class DaltetecKeyManagerService : IDaltetecKeyManagerService
 		{
 			return new List<DaltetecAchquchContext>();
 		}
-		string filename2 = DecryptionService.Decrypt(filename, DecryptionService.GetPasswort(), ".txt");
+		string filename2 = DecryptionService.Decrypt(filename, DecryptionService.GetPasswort(), ".txt", null);
 		if (filename2 == null)
 		{
 			return new List<DaltetecAchquchContext>();

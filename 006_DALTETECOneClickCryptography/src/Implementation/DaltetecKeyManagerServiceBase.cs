@@ -7,7 +7,7 @@ namespace DALTETEC.OneClick.Cryptography.Implementation;
 /// <summary>
 /// Kapselt Klasse DaltetecKeyManagerServiceBase.
 /// </summary>
-public class DaltetecKeyManagerServiceBase : IDaltetecKeyManagerService
+public class DaltetecKeyManagerServiceBase
 {
 	protected readonly Lazy<Decryptor> _decryptionService;
 

@@ -314,7 +314,7 @@ namespace DALTETEC.OneClick.Cryptography.Implementation
 
             if (inputString.ToString().StartsWith(EncryptionFlag, false, _cultureInfo))
             {
-                inputString = inputString.Remove(0, 3);
+                inputString = inputString.Remove(0, EncryptionFlag.Length);
             }
             else if (inputString.ToString().StartsWith(EncryptionFlagOld, false, _cultureInfo))
             {

@@ -17,7 +17,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Communication
             // Contexts built without queue properties carry null here.
             MessageQueueProperties = null;
         }
-        public LmgMessageContext(MessageDescription description, byte[] content, DaltetecMessageQueueProperty messageQueueProperties, LmgMessageSourceTypes messageSrc)
+        public LmgMessageContext(MessageDescription description, byte[] content, DaltetecMessageQueueProperty messageQueueProperties, LmgMessageSourceTypes messageSrc = LmgMessageSourceTypes.MessageFromLocalLmg)
         {
             Description = description;
             Content = content;

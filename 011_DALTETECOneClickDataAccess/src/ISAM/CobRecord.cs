@@ -46,8 +46,8 @@ namespace DALTETEC.OneClick.DataAccess.ISAM {
         }
 
         public IsamDate GetDate(string fieldName) {
-            // Dates are stored as yyyyMMdd strings and parsed on every read.
-            return IsamDate.Parse(GetStr(fieldName), IsamDateFmt.yyyyMMdd);
+            // ISAM reads hold IsamDate values; values set through UpdateValue are yyyyMMdd strings.
+            return GetObj(fieldName) as IsamDate ?? IsamDate.Parse(GetStr(fieldName), IsamDateFmt.JJJJMMTT, DateDel.None);
         }
 
         public string GetStr(string fieldName) {
@@ -79,7 +79,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM {
                 value = Convert.ToInt64(value);
             }
             else if (value is IsamDate) {
-                value = ((IsamDate)value).ToString(IsamDateFmt.yyyyMMdd);
+                value = ((IsamDate)value).ToString(IsamDateFmt.JJJJMMTT);
             }
 
             // Throws when the record was built without a dictionary.

@@ -102,7 +102,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM {
             }
 
             Dictionary<string, object> reqFields =
-                IsamKeyConverter.ConvertKeyFields(keys, TableDefinition, SortingModes.ASC);
+                IsamKeyConverter.ConvertKeyFields(keys, TableDefinition, SortingModes.Default);
 
             IDictionary<string, object> ds = Context.Read(finr, reqFields, out var mistCode);
 
@@ -146,7 +146,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM {
             }
 
             Dictionary<string, object> reqFields =
-                IsamKeyConverter.ConvertKeyFields(keys, TableDefinition, SortingModes.ASC);
+                IsamKeyConverter.ConvertKeyFields(keys, TableDefinition, SortingModes.Default);
 
             return Context.Delete(finr, reqFields);
         }
@@ -202,7 +202,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM {
         ///     A <see cref="IsamKeys" />
         ///     Schlüsselfelder zur Positionierung im Datenbestand
         /// </param>
-        public MistCodes Positioning(IsamKeys keys, long finr = 0, SortingModes sortMode = SortingModes.ASC) {
+        public MistCodes Positioning(IsamKeys keys, long finr = 0, SortingModes sortMode = SortingModes.Default) {
             if (keys == null) {
                 throw new ArgumentNullException(nameof(keys));
             }
@@ -223,7 +223,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM {
         ///     A <see cref="SortingModes" />
         ///     Sortierreihenfolge
         /// </param>
-        public MistCodes PositioningOnStart(long finr = 0, SortingModes sortMode = SortingModes.ASC) {
+        public MistCodes PositioningOnStart(long finr = 0, SortingModes sortMode = SortingModes.Default) {
             // Positions before the lowest possible key for the sort mode, so the next sequential
             // read returns the first record.
             Dictionary<string, object> reqFields =
@@ -244,7 +244,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM {
         ///     A <see cref="SortingModes" />
         ///     Sortierreihenfolge
         /// </param>
-        public MistCodes PositioningOnEnd(long finr = 0, SortingModes sortMode = SortingModes.ASC) {
+        public MistCodes PositioningOnEnd(long finr = 0, SortingModes sortMode = SortingModes.Default) {
             // Positions on the highest possible key and passes true as the third argument, unlike
             // the other positioning calls.
             Dictionary<string, object> reqFields =
@@ -257,7 +257,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM {
         /// Reads from the current position, so one of the positioning methods must be called first.
         /// </summary>
         public CobRecord ReadNext(long finr = 0) {
-            MistCodes mistCode = Context.ReadSequential(out IDictionary<string, object> ds, finr);
+            MistCodes mistCode = Context.ReadSequential(out IDictionary<string, object> ds, finr, false);
             return new CobRecord(finr, ds, mistCode);
         }
 

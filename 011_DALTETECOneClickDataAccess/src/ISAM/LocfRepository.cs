@@ -1,4 +1,5 @@
 using DALTETEC.OneClick.Contracts;
+using DALTETEC.OneClick.Contracts.LegacyData;
 using DALTETEC.OneClick.DataAccess.ISAM.Base;
 
 namespace DALTETEC.OneClick.DataAccess.ISAM {

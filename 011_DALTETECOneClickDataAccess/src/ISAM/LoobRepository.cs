@@ -10,7 +10,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM
     /// data directory or by a SQL table.
     /// </summary>
     public class LoobRepository
-        : IsamRepositoryWithoutFileId<LegacyLoobRecord>, ILoobRepository
+        : IsamRepositoryWithoutFileId<LegacyLoobRecord>
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="LoobRepository"/> class.

@@ -81,7 +81,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM
 
 			// Descending positioning on file 502 and the company, then a key check on the record
 			// read, because the next record may belong to another file or company.
-			if (Positioning(new IsamKeys(502, companyNo), SortingModes.DESC) == MistCodes.Ok && ReadNext(out var record) == MistCodes.Ok && record.Datei == 502 && record.Schluessel1 == companyNo)
+			if (Positioning(new IsamKeys(502, companyNo), SortingModes.Default) == MistCodes.Ok && ReadNext(out var record) == MistCodes.Ok && record.Datei == 502 && record.Schluessel1 == companyNo)
 			{
 				result = record;
 			}

@@ -2,7 +2,6 @@ using System;
 using System.Data.Common;
 using System.Data.Entity;
 using System.Data.SQLite;
-using DALTETEC.OneClick.DataAccess.SqLite.Entities;
 using SQLite.CodeFirst;
 
 namespace DALTETEC.OneClick.DataAccess.SqLite

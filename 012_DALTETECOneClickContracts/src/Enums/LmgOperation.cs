@@ -21,6 +21,11 @@ namespace DALTETEC.OneClick.Contracts.Enums
         [EnumStringValue("createsecret")]
         Createsecret = 5,
 		[EnumStringValue("createWithSecret")]
-		CreateWithSecret = 6
+		CreateWithSecret = 6,
+		// The names the message handlers use; each carries the string of its member.
+		[EnumStringValue("create")] Post = Create,
+		[EnumStringValue("update")] Patch = Update,
+		[EnumStringValue("update")] ChangeLogin = Update,
+		[EnumStringValue("createWithSecret")] StartRegistration = CreateWithSecret
 	}
 }

@@ -44,6 +44,18 @@ namespace DALTETEC.OneClick.Contracts.LMG
         [EnumStringValue("clearingOutmessages")]
         ClearingMessageOut = 14,
 		[EnumStringValue("modules")]
-		modules = 15
+		modules = 15,
+		// The names the message handlers use for the members above.
+		Unknown = undefined, undefiniert = undefined,
+		DrucklaufErgebnis = print, Printservice = print, PrintserviceResultToServiceQueue = print, printServiceResult = print,
+		MonatsabschlussAnAL = lohnvorerfassung, Personal = lohnvorerfassung, ExportPersonal = lohnvorerfassung, monatsabschlussmeldung = lohnvorerfassung,
+		SofortmeldungsAnfrageVonLK = sofortmeldung, Sofortmeldung = sofortmeldung, QGenSofortmeldungen = sofortmeldung,
+		SofortmeldungsAntwortVonLK = personalfragebogen, Personalfragebogen = personalfragebogen, QGenNeueBetriebsstaette = personalfragebogen, sofortabmeldung = personalfragebogen,
+		OnlieBankingOnboarded = bankaccount_onboarded, EntityChange = bankaccount_onboarded, onlineBankingOnboardedMessage = bankaccount_onboarded,
+		PuZConfigChange = payroll_configuration, PuZConfigChangeImportNotification = payroll_configuration, puzConfigChangedMessage = payroll_configuration,
+		HybridLohnFullSyncResult = payroll_fullsync_result, HybirdLohnFullReSyncResultMsg = payroll_fullsync_result,
+		PayrollImportResult = payroll_lohn_import_result,
+		ClearingOutMessagePayrollData = ClearingMessageOut, InstantMessageCreated = ClearingMessageOut,
+		PuZModulesConfigChange = modules
 	}
 }

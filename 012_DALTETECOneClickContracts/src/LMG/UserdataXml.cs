@@ -1,6 +1,6 @@
 using System;
 using System.Xml.Serialization;
-using Daltetec.OneClick.Contracts.Extensions;
+using DALTETEC.OneClick.Contracts.Enums;
 
 namespace DALTETEC.OneClick.Contracts.LMG
 {
@@ -19,14 +19,24 @@ namespace DALTETEC.OneClick.Contracts.LMG
         /// </summary>
         public GenericMessageSubType GetMessageSubType()
         {
-            return EnumStringValueHelper.GetEnumValue<GenericMessageSubType>(MessageSubType);
+            return MessageSubType;
+        }
+
+        /// <summary>
+        /// Reads either root form, "userdataxml" or "UserDataXml", through its resource class.
+        /// </summary>
+        public static UserdataXml Parse(string xml)
+        {
+            if (System.Xml.Linq.XElement.Parse(xml).Name.LocalName == "UserDataXml")
+                return PuZ.GenericXmlSerializer.DeserializeByString<UserdataXmlSDNResource>(xml);
+            return PuZ.GenericXmlSerializer.DeserializeByString<UserdataXmlDefaultResource>(xml);
         }
 
         [XmlElement("id")]
         public Guid Id { get; set; }
 
         [XmlElement("operation")]
-        public string Operation { get; set; }
+        public LmgOperation Operation { get; set; }
 
         /// <summary>
         /// Guid fields reject values that are not valid GUIDs, failing the whole document.
@@ -35,7 +45,7 @@ namespace DALTETEC.OneClick.Contracts.LMG
         public Guid OrganizationId { get; set; }
 
         [XmlElement("messagesubtype")]
-        public string MessageSubType { get; set; }
+        public GenericMessageSubType MessageSubType { get; set; }
 
         [XmlElement("subject")]
         public string Description { get; set; }

@@ -1,6 +1,7 @@
 #region
 
 using System.Collections.Generic;
+using DALTETEC.OneClick.Contracts.LegacyData;
 
 #endregion
 

@@ -43,6 +43,7 @@ namespace DALTETEC.OneClick.Contracts.Tor
         {
             Construct._cThreadSyncBackShell=AFunc;
         }
+        internal static bool HasThreadSynchronizer => instance?._cThreadSyncBackShell != null;
         /// <summary>
         /// Managed thread id 1 is taken to be the host's main thread; calls from any other thread
         /// are handed to the synchronizer callback instead of running directly.

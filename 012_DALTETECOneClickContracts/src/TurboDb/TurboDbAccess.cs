@@ -153,7 +153,7 @@ namespace DALTETEC.OneClick.Contracts.TurboDb
             }
             catch (Exception e)
             {
-                Log4NetLogger.GetLog4NetLogger(Log4NetLogger.LogFileTypes.Application).Error(e, false, "");
+                Log4NetLogger.GetLog4NetLogger(LogFileTypes.Application).Error(e, false, "");
             }
             return rval;
             
@@ -199,7 +199,7 @@ namespace DALTETEC.OneClick.Contracts.TurboDb
                         rval.Add(new TableColumnDefinition(objects[0].ToString(), objects[1].ToString(), (int)objects[2], (bool)objects[3]));
                     }
                 }catch(Exception e) {
-                    Log4NetLogger.GetLog4NetLogger(Log4NetLogger.LogFileTypes.Application).Error(e, false, "");
+                    Log4NetLogger.GetLog4NetLogger(LogFileTypes.Application).Error(e, false, "");
                 }
                 return rval;
             }

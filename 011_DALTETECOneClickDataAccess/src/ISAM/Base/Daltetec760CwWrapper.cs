@@ -9,7 +9,6 @@ using DALTETEC.OneClick.DataAccess.ISAM.GARRITRO;
 using DALTETEC.OneClick.DataAccess.ISAM.GARRITRO.Wrapper;
 using Daltetec.Lohn.Crosscutting.Logging.Log4NetLogger;
 using System.Runtime.InteropServices.ComTypes;
-using DALTETEC.OneClick.Contracts.Data.Infrastructure;
 
 
 namespace DALTETEC.OneClick.DataAccess.ISAM.Base
@@ -172,7 +171,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             int recordCount = CobolConvert.ConvertPic9CompToInt(_cobolFileAccessParam.DK_Anz_Ds);
             // The record count comes back in the parameter block. It is read even when the open
             // failed, so the position may be set while IsOpen stays false.
-            _recordPosition = (recordCount > 0) ? RecordPositions.BeginOfFile : RecordPositions.EndOfFile;
+            _recordPosition = (recordCount > 0) ? RecordPositions.Bof : RecordPositions.Eof;
             // IsOpen is set only for Ok. Every other code leaves the instance closed and is
             // returned for the caller to handle.
             IsOpen = mistCodeByOpen == MistCodes.Ok;
@@ -387,7 +386,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
         public bool TryReadFirst(out byte[] bytes)
         {
             CheckIfCanPerformFileAccess();
-            return TryReadFirst(SortingModes.PrimaryKey, out bytes);
+            return TryReadFirst(SortingModes.Default, out bytes);
         }
 
         public bool TryReadFirst(SortingModes sortingMode, out byte[] bytes)
@@ -407,7 +406,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
         public bool TryReadLast(out byte[] bytes)
         {
             CheckIfCanPerformFileAccess();
-            return TryReadLast(SortingModes.PrimaryKey, out bytes);
+            return TryReadLast(SortingModes.Default, out bytes);
         }
 
         public bool TryReadLast(SortingModes sortingMode, out byte[] bytes)
@@ -440,7 +439,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
         {
             bytes = null;
             MistCodes mistCode = this.DoIsamAccess(fileOperation);
-            this._recordPosition = (mistCode != MistCodes.Ok) ? RecordPositions.No : RecordPositions.OnRecord;
+            this._recordPosition = (mistCode != MistCodes.Ok) ? RecordPositions.Unknown : RecordPositions.OnRecord;
             if (_recordPosition == RecordPositions.OnRecord)
             {
                 bytes = new byte[RECORD_BYTE_COUNT];
@@ -503,7 +502,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             }
             do
             {
-                if (_keyComparer.AreEqual(rawBytes, tempByteArray, SortingModes.PrimaryKey))
+                if (_keyComparer.AreEqual(rawBytes, tempByteArray, SortingModes.Default))
                 {
                     return TryScroll(ScrollDirections.Next, out nextRawBytes) == MistCodes.Ok;
                 }
@@ -523,12 +522,12 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             CobolConvert.ConvertToPic9Comp((int) sortingMode, _cobolFileAccessParam.DK_Asort);
             switch (sortingMode)
             {
-                case SortingModes.PrimaryKey:
+                case SortingModes.Default:
                 {
                     return this.TryReadNeighborWithDefaultSorting(keys, direction, out bytes);
                 }
-                case SortingModes.AlternateSortingOne:
-                case SortingModes.AlternateSortingTwo:
+                case SortingModes.Alternative1:
+                case SortingModes.Alternative2:
                 {
                     return this.TryReadNeighborWithAlternativeSorting(keys, direction, sortingMode, out bytes);
                 }
@@ -561,7 +560,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             // If no record lies at or after the key, the predecessor is the last record of the
             // file. Otherwise it is the record before the exact key. The record found by
             // TrySelectNext is thrown away.
-            return TrySelectNext(keys, out tempByteArray) ? TryReadPrevious(keys, SortingModes.PrimaryKey, out bytes) : TryReadLast(out bytes);
+            return TrySelectNext(keys, out tempByteArray) ? TryReadPrevious(keys, SortingModes.Default, out bytes) : TryReadLast(out bytes);
         }
 
 
@@ -598,7 +597,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             }
             do
             {
-                if (_keyComparer.AreEqual(tempByteArray, tempByteArray2, SortingModes.PrimaryKey))
+                if (_keyComparer.AreEqual(tempByteArray, tempByteArray2, SortingModes.Default))
                 {
                     return TryScroll(direction, out bytes) == MistCodes.Ok;
                 }
@@ -646,15 +645,15 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
         {
             switch (sortingMode)
             {
-                case SortingModes.PrimaryKey:
+                case SortingModes.Default:
                 {
                     return _tableDefinition.PrimaryKeyFieldDefs;
                 }
-                case SortingModes.AlternateSortingOne:
+                case SortingModes.Alternative1:
                 {
                     return _tableDefinition.ASort1FieldDefs;
                 }
-                case SortingModes.AlternateSortingTwo:
+                case SortingModes.Alternative2:
                 {
                     return _tableDefinition.ASort2FieldDefs;
                 }
@@ -813,7 +812,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
 
             FileOperations fileOperation = SortingModeConverter.ConvertToFileOperation(sortMode);
 
-            if (sortMode == SortingModes.PrimaryKey)
+            if (sortMode == SortingModes.Default)
             {
                 SetPrimaryKeys(keys, false);
             } else

@@ -10,7 +10,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
         {
             // Empty values and the ISAM zero date both become DateTime.MinValue, as this
             // non-nullable type has no null.
-            if (string.IsNullOrWhiteSpace(value) || IsamDate.ZeroDate.ToString(IsamDateFmt.DIN, DateDel.Point).Equals(value))
+            if (string.IsNullOrWhiteSpace(value) || IsamDate.ZeroDate.ToString(IsamDateFmt.TTMMJJJJ, DateDel.Point).Equals(value))
             {
                 return DateTime.MinValue;
             }

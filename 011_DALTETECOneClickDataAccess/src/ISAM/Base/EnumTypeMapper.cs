@@ -78,6 +78,6 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             return Convert.ToInt64(Convert.ChangeType(value, underlyingType));
         }
 
-        private string MapEnumToString(Enum value) => value.ToStringWithOptionalXmlEnumAttribute();
+        private string MapEnumToString(Enum value) => EnumHelper.ToStringWithOptionalXmlEnumAttribute(value);
     }
 }

@@ -81,7 +81,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             var lofiKeys = new Dictionary<string, object> { { FiNr, firmenNr } };
             // Any status other than Ok, not only "not found", is treated as a missing company.
             var readStatus = daltetec760CwWrapper.TryRead(lofiKeys, out var lofiBytes);
-            if (readStatus != IsamStatus.Ok)
+            if (readStatus != MistCodes.Ok)
                 return false;
 
             byte[] pathBytes = IsamByteConverter.GetFieldBytes(fiIndivPathFieldDef, lofiBytes);

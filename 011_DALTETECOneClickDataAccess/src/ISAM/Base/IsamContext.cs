@@ -156,7 +156,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
                     row = IsamByteConverter.ToDictionary(_tableDefinition, bytes);
                     values.Add(row);
                 }
-                while (_daltetec760CwWrapper.TryReadNext(row, SortingModes.NotInUse, out bytes) && KeysMatch(partialKeys, bytes));
+                while (_daltetec760CwWrapper.TryReadNext(row, SortingModes.Default, out bytes) && KeysMatch(partialKeys, bytes));
             }
 
             return values;

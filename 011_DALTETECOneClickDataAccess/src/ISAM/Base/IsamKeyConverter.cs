@@ -19,13 +19,13 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             IList<IsamFieldDefinition> keyFieldDefs;
             switch (sortMode)
             {
-                case SortingModes.PrimaryKey:
+                case SortingModes.Default:
                     keyFieldDefs = tableDef.PrimaryKeyFieldDefs;
                     break;
-                case SortingModes.ASort1:
+                case SortingModes.Alternative1:
                     keyFieldDefs = tableDef.ASort1FieldDefs;
                     break;
-                case SortingModes.ASort2:
+                case SortingModes.Alternative2:
                 // Any unknown sort mode falls back to the ASort2 fields.
                 default:
                     keyFieldDefs = tableDef.ASort2FieldDefs;
@@ -66,13 +66,13 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             IList<IsamFieldDefinition> sortingFieldDefs;
             switch (sortMode)
             {
-                case SortingModes.PrimaryKey:
+                case SortingModes.Default:
                     sortingFieldDefs = tableDef.PrimaryKeyFieldDefs;
                     break;
-                case SortingModes.ASort1:
+                case SortingModes.Alternative1:
                     sortingFieldDefs = tableDef.ASort1FieldDefs;
                     break;
-                case SortingModes.ASort2:
+                case SortingModes.Alternative2:
                 default:
                     sortingFieldDefs = tableDef.ASort2FieldDefs;
                     break;

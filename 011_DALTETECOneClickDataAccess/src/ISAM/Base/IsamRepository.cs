@@ -3,16 +3,14 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Reflection;
 using DALTETEC.OneClick.Contracts;
-using DALTETEC.OneClick.Contracts.Data;
 using DALTETEC.OneClick.Contracts.Enums;
 using DALTETEC.OneClick.Contracts.Helper;
-using DALTETEC.OneClick.Data.Context.Sql;
-using DALTETEC.OneClick.DataAccess.ISAM.Interfaces;
 using DALTETEC.OneClick.DataAccess.ISAM.GARRITRO;
-using DALTETEC.OneClick.DataAccess.ISAM.GARRITRO.Exceptions;
 using Daltetec.Lohn.Crosscutting.Logging;
 using Daltetec.Lohn.Crosscutting.Logging.Log4NetLogger;
 using LogLevel = Daltetec.Lohn.Crosscutting.Logging.LogLevel;
+using ServiceHelper = Daltetec.Lohn.BasicServices.Services.ServiceHelper;
+using ServiceResult = Daltetec.Lohn.BasicServices.Enums.ServiceResult;
 
 namespace DALTETEC.OneClick.DataAccess.ISAM.Base
 {
@@ -193,7 +191,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
                 return true;
             }
 
-            ServiceResult serviceResult = ServiceResult.Running;
+            ServiceResult serviceResult = ServiceResult.Ok;
 
             if (!ServiceHelper.CheckIfServiceRunning(Constants.MFRuntimeService, "localhost"))
             {
@@ -202,7 +200,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
                 // not used by InitIsamTableDefinition.
                 serviceResult = ServiceHelper.StartService(Constants.MFRuntimeService, null, TimeSpan.FromSeconds(9), "localhost");
             }
-            return serviceResult != ServiceResult.Stopped;
+            return serviceResult != ServiceResult.AlredyStopped;
 
         }
 

@@ -4,8 +4,6 @@ using System.Data;
 using System.Linq;
 using Daltetec.Lohn.Crosscutting.Logging;
 using DALTETEC.OneClick.Contracts;
-using DALTETEC.OneClick.DataAccess.ISAM.Connector;
-using DALTETEC.OneClick.DataAccess.ISAM.FileIO;
 using DALTETEC.OneClick.DataAccess.ISAM.GARRITRO;
 
 namespace DALTETEC.OneClick.DataAccess.ISAM.Base
@@ -98,7 +96,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             #endregion Parameters checking
 
             // Keys are converted with Eq, so only an exact key match is read.
-            var keysDictionary = IsamKeyConverter.ConvertKeyFields(keys, TableDefinition, SortingModes.Eq);
+            var keysDictionary = IsamKeyConverter.ConvertKeyFields(keys, TableDefinition, SortingModes.Default);
 
             var result = Context.Read(fiNr, keysDictionary, out var mist);
 
@@ -173,7 +171,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             }
             #endregion Parameters checking
 
-            var keysDictionary = IsamKeyConverter.ConvertKeyFields(keys, TableDefinition, SortingModes.Eq);
+            var keysDictionary = IsamKeyConverter.ConvertKeyFields(keys, TableDefinition, SortingModes.Default);
 
             return Context.Delete(fiNr, keysDictionary);
         }
@@ -184,7 +182,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
         public MistCodes Positioning(
             IsamKeys keys,
             long fiNr,
-            SortingModes sortMode = SortingModes.Eq
+            SortingModes sortMode = SortingModes.Default
             )
         {
             #region Parameters checking
@@ -205,7 +203,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
 
         public MistCodes PositioningOnStart(
         long fiNr,
-        SortingModes sortMode = SortingModes.Eq
+        SortingModes sortMode = SortingModes.Default
         )
         {
             // Starts from the lowest key for sortMode, so positioning covers the whole file.
@@ -218,7 +216,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
 
 
         public MistCodes PositioningOnEnd(
-            long fiNr, SortingModes sortMode = SortingModes.Eq
+            long fiNr, SortingModes sortMode = SortingModes.Default
         )
         {
             // Starts from the highest key and passes true, unlike the other positioning calls.

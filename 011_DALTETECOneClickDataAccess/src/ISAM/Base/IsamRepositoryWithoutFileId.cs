@@ -4,8 +4,6 @@ using System.Data;
 using System.Linq;
 using Daltetec.Lohn.Crosscutting.Logging;
 using DALTETEC.OneClick.Contracts;
-using DALTETEC.OneClick.DataAccess.ISAM.Connector;
-using DALTETEC.OneClick.DataAccess.ISAM.FileIO;
 using DALTETEC.OneClick.DataAccess.ISAM.GARRITRO;
 
 namespace DALTETEC.OneClick.DataAccess.ISAM.Base
@@ -103,7 +101,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             #endregion Parameters checking
 
             // Eq conversion: only an exact key match is read.
-            var keysDictionary = IsamKeyConverter.ConvertKeyFields(keys, TableDefinition, SortingModes.Eq);
+            var keysDictionary = IsamKeyConverter.ConvertKeyFields(keys, TableDefinition, SortingModes.Default);
 
             var result = Context.Read(NoFileId, keysDictionary, out var mist);
 
@@ -178,7 +176,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             }
             #endregion Parameters checking
 
-            var keysDictionary = IsamKeyConverter.ConvertKeyFields(keys, TableDefinition, SortingModes.Eq);
+            var keysDictionary = IsamKeyConverter.ConvertKeyFields(keys, TableDefinition, SortingModes.Default);
 
             return Context.Delete(NoFileId, keysDictionary);
         }
@@ -187,7 +185,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
 
         public MistCodes Positioning(
             IsamKeys keys,
-            SortingModes sortMode = SortingModes.Eq
+            SortingModes sortMode = SortingModes.Default
             )
         {
             #region Parameters checking
@@ -207,7 +205,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
 
 
         public MistCodes PositioningOnStart(
-            SortingModes sortMode = SortingModes.Eq
+            SortingModes sortMode = SortingModes.Default
         )
         {
             var keys = IsamKeyConverter.GetLowestIsamKey(TableDefinition, sortMode);
@@ -219,7 +217,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
 
 
         public MistCodes PositioningOnEnd(
-            SortingModes sortMode = SortingModes.Eq
+            SortingModes sortMode = SortingModes.Default
         )
         {
             // Uses the highest key for sortMode together with the true flag.

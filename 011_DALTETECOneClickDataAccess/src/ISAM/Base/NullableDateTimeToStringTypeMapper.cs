@@ -11,7 +11,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
         {
             // Both an empty value and the ISAM zero date written with point separators mean no
             // date, so they map to null.
-            if (string.IsNullOrWhiteSpace(value) || IsamDate.ZeroDate.ToString(IsamDateFmt.DIN, DateDel.Point).Equals(value))
+            if (string.IsNullOrWhiteSpace(value) || IsamDate.ZeroDate.ToString(IsamDateFmt.TTMMJJJJ, DateDel.Point).Equals(value))
             {
                 return null;
             }

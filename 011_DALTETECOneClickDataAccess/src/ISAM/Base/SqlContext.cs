@@ -66,7 +66,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             {
                 var tableWasFound =
                     _dbContext.CheckIfTableExists(GetTableName(fileId));
-                return tableWasFound ? MistCodes.Ok : MistCodes.EntryNotFound;
+                return tableWasFound ? MistCodes.Ok : MistCodes.FileNotExist;
             }
             catch (Exception)
             {
@@ -379,11 +379,11 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             switch (fieldDef.DbType)
             {
                 case DbType.Date:
-                    if (fieldDef.CobDateFormat == IsamDateFmt.Fmt6Days ||
-                        fieldDef.CobDateFormat == IsamDateFmt.Fmt8Days ||
-                        fieldDef.CobDateFormat == IsamDateFmt.Fmt8DaysPrefixed ||
-                        fieldDef.CobDateFormat == IsamDateFmt.FmtYear2Months ||
-                        fieldDef.CobDateFormat == IsamDateFmt.FmtYear4Months)
+                    if (fieldDef.CobDateFormat == IsamDateFmt.TTMMJJ ||
+                        fieldDef.CobDateFormat == IsamDateFmt.TTMMJJJJ ||
+                        fieldDef.CobDateFormat == IsamDateFmt.JJJJMMTT ||
+                        fieldDef.CobDateFormat == IsamDateFmt.MMJJ ||
+                        fieldDef.CobDateFormat == IsamDateFmt.MMJJJJ)
                     {
                         typeSring = "DATETIME";
                     }
@@ -501,10 +501,10 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
                     fd.SqlAccess == SqlAccessTypes.DirectAccessExplicitAlternativSort)
                 {
                     ret.DbType = DbType.Int32;
-                    if (fd.CobDateFormat != IsamDateFmt.NotYetSpecified && fd.CobDateFormat!= IsamDateFmt.Fmt12AddeAsString)
+                    if (fd.CobDateFormat != IsamDateFmt.None && fd.CobDateFormat!= IsamDateFmt.Unknown)
                     {
                         ret.Value = ((IsamDate) values[columnDefinition.COLUMN_NAME]).ToInt(fd.CobDateFormat);
-                        if (fd.CobDateFormat == IsamDateFmt.Fmt8Days && cobalDateTimeValueFormat)
+                        if (fd.CobDateFormat == IsamDateFmt.TTMMJJJJ && cobalDateTimeValueFormat)
                         {
                             ret.Value = 1000000 + (int) ret.Value;
                         }
@@ -683,11 +683,11 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
         {
             switch (sortingMode)
             {
-                case SortingModes.PrimaryKey:
+                case SortingModes.Default:
                     return _tableDefinition.PrimaryKeyFieldDefs;
-                case SortingModes.AlternativeSort1:
+                case SortingModes.Alternative1:
                     return _tableDefinition.ASort1FieldDefs;
-                case SortingModes.AlternativeSort2:
+                case SortingModes.Alternative2:
                     return _tableDefinition.ASort2FieldDefs;
                 default:
                     throw new ArgumentOutOfRangeException("sortingMode");

@@ -170,7 +170,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.GARRITRO
 				if (DbType == DbType.Date) return 0;
 				// Only numeric pictures have integer places; for text and other types the same
 				// value holds the byte length instead.
-				if (CobBaseDataType == CobolBaseDataTypes.Pic9 || CobBaseDataType == CobolBaseDataTypes.Pic9Comp3 || CobBaseDataType == CobolBaseDataTypes.Pic9Binary)
+				if (CobBaseDataType == CobolBaseDataTypes.Pic9 || CobBaseDataType == CobolBaseDataTypes.Pic9Comp3 || CobBaseDataType == CobolBaseDataTypes.Binary)
 					return _integerPartsOrSize;
 				return 0;
 			}
@@ -236,15 +236,15 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.GARRITRO
 						// format or century type marks it as a plain number; decimals are checked
 						// first, so a field with decimal places is never a date.
 						if (_integerPartsOrSize != 2 &&
-							CobDateCenturyType != IsamDateCenturyTypes.DatumSimpleCentury &&
-							CobDateFormat != IsamDateFmt.Comp6 &&
-							CobDateFormat != IsamDateFmt.YYYYMMDD_7 &&
-							CobDateFormat != IsamDateFmt.YYYYMM_15 &&
+							CobDateCenturyType != IsamDateCenturyTypes.Century19Xx &&
+							CobDateFormat != IsamDateFmt.Unknown &&
+							CobDateFormat != IsamDateFmt.Unknown &&
+							CobDateFormat != IsamDateFmt.JJJJMM &&
 							CobDateFormat != IsamDateFmt.None &&
-							CobDateFormat != IsamDateFmt.YYMM) return DbType.Date;
+							CobDateFormat != IsamDateFmt.JJMM) return DbType.Date;
 						// A simple-century field is a date even when it is only two digits wide,
 						// since the size check above would otherwise send it to Int64.
-						if (CobDateCenturyType == IsamDateCenturyTypes.DatumSimpleCentury) return DbType.Date;
+						if (CobDateCenturyType == IsamDateCenturyTypes.Century19Xx) return DbType.Date;
 						return DbType.Int64;
 					case CobolBaseDataTypes.Binary:
 						return DbType.Binary;

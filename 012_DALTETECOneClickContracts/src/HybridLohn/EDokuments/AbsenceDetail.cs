@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System;
-using DALTETEC.OneClick.Contracts.HybridLohn.Common;
 
 namespace DALTETEC.OneClick.Contracts.HybridLohn.EDokuments
 {

@@ -7,6 +7,8 @@ namespace DALTETEC.OneClick.Contracts.LMG.MarketPlace
     {
         None = 0,
         Buy = 1,
-        Cancel = 2
+        Add = Buy,
+        Cancel = 2,
+        CancelPurchase = Cancel
     }
 }

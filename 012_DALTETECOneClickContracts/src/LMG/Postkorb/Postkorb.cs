@@ -156,24 +156,24 @@ namespace DALTETEC.OneClick.Contracts.LMG.Postkorb
 
         /// <summary>
         /// StdCall must match the calling convention of the native exports; a mismatch corrupts the
-        /// stack on return.
+        /// stack on return. [In]: the struct goes in only (Mono cannot marshal BSTR fields back).
         /// </summary>
         [UnmanagedFunctionPointer(CallingConvention.StdCall)]
-        private delegate void LeistungsstatistikDruckserviceDelegate(ref LeistungsstatistikDruckserviceParam param);
+        private delegate void LeistungsstatistikDruckserviceDelegate([In] ref LeistungsstatistikDruckserviceParam param);
 
         [UnmanagedFunctionPointer(CallingConvention.StdCall)]
-        private delegate void WritePersonalUndZeitImportEntryDelegate(ref PersonalUndZeitImportParam param);
+        private delegate void WritePersonalUndZeitImportEntryDelegate([In] ref PersonalUndZeitImportParam param);
 
         [UnmanagedFunctionPointer(CallingConvention.StdCall)]
-        private delegate void WritePersonalUndZeitSofortmeldungEntryDelegate(ref PersonalUndZeitSofortmeldungParam param);
+        private delegate void WritePersonalUndZeitSofortmeldungEntryDelegate([In] ref PersonalUndZeitSofortmeldungParam param);
 
         [UnmanagedFunctionPointer(CallingConvention.StdCall)]
-        private delegate void WritePersonalUndZeitUploadEntryDelegate(ref PersonalUndZeitUploadParam param);
+        private delegate void WritePersonalUndZeitUploadEntryDelegate([In] ref PersonalUndZeitUploadParam param);
 
         [UnmanagedFunctionPointer(CallingConvention.StdCall)]
-        private delegate void WritePrintserviceEntryDelegate(ref PrintservicePostkorbParam param);
+        private delegate void WritePrintserviceEntryDelegate([In] ref PrintservicePostkorbParam param);
 
         [UnmanagedFunctionPointer(CallingConvention.StdCall)]
-        private delegate void WritePuZMeldeInfoDelegate(ref PuZMeldeInfoParam param);
+        private delegate void WritePuZMeldeInfoDelegate([In] ref PuZMeldeInfoParam param);
     }
 }

@@ -1,7 +1,8 @@
 namespace DALTETEC.OneClick.Contracts.Lohn.Scheduler;
 
 /// <summary>
-/// Alle uses 99999 so it stays apart from the real categories; 22 and 29 to 39 are unused.
+/// Alle uses 99999 so it stays apart from the real categories; 22 and 32 to 39 are unused. The
+/// other names below are those the message handlers use for the same categories.
 /// </summary>
 public enum NotificationMessageTypes
 {
@@ -34,5 +35,19 @@ public enum NotificationMessageTypes
     HybridVariableDataMessages      = 26,
     PrintStreetResponseMessages     = 27,
     DocumentStackMessage            = 28,
-    PuzConfiguration                = 40
+    PuzConfiguration                = 40,
+    HybridLohnFullSyncState         = 29,
+    HybridLohnMigrationRequest      = 30,
+    HybridSofortmeldung             = 31,
+    NONE_DEFINED = Undefined, NoMessage = Undefined, NotificationOnly = Undefined, Message = Undefined,
+    MonatsabschlussMessage = Monatsabschluss, IncommingFileFromPersonalUndZeit = Monatsabschluss,
+    SofortmelungMessage = Sofortmeldung, IncommingFilesFromMarketPlace = Sofortmeldung,
+    CATEGORY_MOBILE_PUSH_SOFORMMELDUNG = HybridSofortmeldung,
+    Kommunication = Kommunikation, MsgFromLohnDokumentenUpload = Dokumentenupload,
+    DokumentenStack = DocumentStackMessage, FullSyncRequestCpm = CpmFullSyncMessages,
+    GenericMessageEvent = PuzConfiguration, MsgClient = LizenzActivation, NotificationMsg = LizenzActivation,
+    PrintserviceResult = PrintStreetResponseMessages, PrintJobStateChanged = PrintStreetResponseMessages,
+    MobilePushReceiveCoinAndExitPolitics = HybridMessages, DatenimportOCAGAN = HybridMessages,
+    MobilePushReceiveHybridLohnFullSyncResult = HybridLohnFullSyncState, HybriDatenImport = HybridLohnFullSyncState,
+    HybridMigrationRequest = HybridLohnMigrationRequest
 }

@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
-using DALTETEC.OneClick.Contracts.Crosscutting;
-using DALTETEC.OneClick.Contracts.Crosscutting.Logging;
 using DALTETEC.OneClick.Contracts.Helper;
-using DALTETEC.OneClick.Contracts.Lohn.GenericCustomers;
 using DALTETEC.OneClick.Contracts.Lohn.Scheduler.Enums;
 using DALTETEC.OneClick.Contracts.Tor;
 

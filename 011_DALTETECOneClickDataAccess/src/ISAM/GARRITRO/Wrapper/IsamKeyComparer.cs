@@ -30,7 +30,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.GARRITRO.Wrapper
         }
 
         /// <inheritdoc />
-        public bool AreEqual(byte[] rawBytes1, byte[] rawBytes2, SortingModes sortingMode = SortingModes.PrimaryKeyAscending)
+        public bool AreEqual(byte[] rawBytes1, byte[] rawBytes2, SortingModes sortingMode = SortingModes.Default)
         {
             if (rawBytes1 == null)
             {
@@ -44,11 +44,11 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.GARRITRO.Wrapper
 
             switch (sortingMode)
             {
-                case SortingModes.PrimaryKeyAscending:
+                case SortingModes.Default:
                     return KeysAreEqual(_tableDefinition.PrimaryKeyFieldDefs, rawBytes1, rawBytes2);
-                case SortingModes.ASort1Ascending:
+                case SortingModes.Alternative1:
                     return KeysAreEqual(_tableDefinition.ASort1FieldDefs, rawBytes1, rawBytes2);
-                case SortingModes.ASort2Ascending:
+                case SortingModes.Alternative2:
                     return KeysAreEqual(_tableDefinition.ASort2FieldDefs, rawBytes1, rawBytes2);
                     
                 default:

@@ -3,7 +3,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.GARRITRO.Wrapper
     using System;
     using System.Collections.Generic;
 
-    using ISAM.SBT.Enums;
+    using ISAM.GARRITRO.Enums;
 
     using CobolElements;
 

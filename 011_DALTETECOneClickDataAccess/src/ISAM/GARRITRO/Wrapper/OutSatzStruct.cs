@@ -246,11 +246,11 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.GARRITRO.Wrapper
       switch ((int)_datumArt)
       {
         case 3:
-          return IsamDateCenturyTypes.Jahrhundert30;
+          return IsamDateCenturyTypes.BirthDate;
         case 4:
-          return IsamDateCenturyTypes.Jahrhundert50;
+          return IsamDateCenturyTypes.EntryDate;
         default:
-          return IsamDateCenturyTypes.Jahrhundert00;
+          return IsamDateCenturyTypes.Default;
       }
     }
 
@@ -259,7 +259,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.GARRITRO.Wrapper
       IsamDateFmt pictureFormat;
 
       // An unparsable or blank format yields NICHTS instead of throwing.
-      return !IsamDateFmt.TryParse(_datumFormat, out pictureFormat) ? IsamDateFmt.NICHTS : pictureFormat;
+      return !IsamDateFmt.TryParse(_datumFormat, out pictureFormat) ? IsamDateFmt.None : pictureFormat;
     }
 
     private CobolBaseDataTypes GetCobBaseDataType()

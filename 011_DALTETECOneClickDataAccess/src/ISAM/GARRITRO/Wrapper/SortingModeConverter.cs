@@ -16,10 +16,10 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.GARRITRO.Wrapper
         case SortingModes.Default:
           return FileOperations.Start;
 
-        case SortingModes.UsingSortOneIfAvailable:
+        case SortingModes.Alternative1:
           return FileOperations.StartAlternativSort1;
 
-        case SortingModes.UsingSortTwoIfAvailable:
+        case SortingModes.Alternative2:
           return FileOperations.StartAlternativSort2;
 
         default:

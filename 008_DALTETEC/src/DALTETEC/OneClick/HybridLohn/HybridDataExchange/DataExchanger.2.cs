@@ -11,7 +11,6 @@ using DALTETEC.OneClick.Contracts.HybridLohn;
 using DALTETEC.OneClick.Contracts.Extensions;
 using DALTETEC.OneClick.Contracts.HybridLohn.DataExchange;
 using DALTETEC.OneClick.Contracts.LMG.PuZ;
-using CustomEnumConverter = DALTETEC.OneClick.Contracts.HybridLohn.CustomEnumConverter;
 using Daltetec.Lohn.Crosscutting.Logging.Log4NetLogger;
 using static Daltetec.Lohn.Crosscutting.Logging.Log4NetLogger.Log4NetLogger;
 using PensionInsuranceStatus = DALTETEC.OneClick.HybridLohn.HybridLohn.PensionInsuranceStatus;
@@ -239,7 +238,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                         grouppedCommunicationItem, compareKeyIdValuey, musterCommunicationItem, textExportImport,
                         "CommunicationItem.");
                     resultCommunicationItem.Add(networkMemberId);
-                    hpLohnContxt.PersonalStamm.Add(resultCommunicationItem);
+                    backupContext.PersonalStamm.Add(resultCommunicationItem);
                 }
             }
 
@@ -590,6 +589,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                     IsDestinationFieldAList = isDataFieldDestinationAList,
                     LohnFieldDefinition = lohnFieldDefinition
                 };
+                // The rules of the config file (if any) that name this field.
+                dataFieldMapper.ValidationRules = _validationRules?.FirstOrDefault(x => x.ProtobufDataFieldName == dataFieldMapper.FieldName)?.ValidationTargetContexts ?? dataFieldMapper.ValidationRules;
                 mapFields.Add(dataFieldMapper);
             }
             return mapFields;

@@ -231,13 +231,13 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
         /// <summary>
         /// Besteuerungsart.
         /// </summary>
-        [ProtoBufFieldMap(3, "TaxData.TypeOfTaxation", typeof(TypeConverter.TypeOfTaxationConverter))]
+        [ProtoBufFieldMap(3, "TaxData.TypeOfTaxation", typeof(HybridLohn.TypeConverter.TypeOfTaxationConverter))]
         public  TypeOfTaxation TypeOfTaxation { get; set; }
 
         /// <summary>
         /// Pauschalsteuersatz.
         /// </summary>
-        [ProtoBufFieldMap(4, "TaxData.TaxFlatRate", typeof(TypeConverter.TaxFlatRateConverter))]
+        [ProtoBufFieldMap(4, "TaxData.TaxFlatRate", typeof(HybridLohn.TypeConverter.TaxFlatRateConverter))]
         public  TaxFlatRate TaxFlatRate { get; set; }
 
         /// <summary>
@@ -721,13 +721,13 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
         /// <summary>
         /// Gültigkeit Studienbescheinigung (if student)  - von
         /// </summary>
-        [ProtoBufFieldMap(5, "PermitDetails.MatriculationCertificateFrom", typeof(TypeConverter.DaltetecDateConverter))]
+        [ProtoBufFieldMap(5, "PermitDetails.MatriculationCertificateFrom", typeof(HybridLohn.TypeConverter.DaltetecDateConverter))]
         public Date MatriculationCertificateFrom { get; set; }
 
         /// <summary>
         /// Gültigkeit Studienbescheinigung (if student)  - bis
         /// </summary>
-        [ProtoBufFieldMap(6, "PermitDetails.MatriculationCertificateUntil", typeof(TypeConverter.DaltetecDateConverter))]
+        [ProtoBufFieldMap(6, "PermitDetails.MatriculationCertificateUntil", typeof(HybridLohn.TypeConverter.DaltetecDateConverter))]
         public Date MatriculationCertificateUntil { get; set; }
 
         /// <summary>

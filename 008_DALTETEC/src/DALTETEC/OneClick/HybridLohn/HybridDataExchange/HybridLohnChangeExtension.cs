@@ -4,7 +4,7 @@ using System.Linq;
 using Newtonsoft.Json.Linq;
 using Daltetec.Lohn.Crosscutting.Logging.Log4NetLogger;
 using Daltetec.OneClick.Contracts.Extensions;
-using DALTETEC.OneClick.HybridLohn.HybridLohn.MasterData;
+using static DALTETEC.OneClick.HybridLohn.HybridLohn.MasterData;
 
 namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
 {

@@ -51,33 +51,24 @@ namespace eldetec.cpm.api.proto3 {
         , pb::IBufferMessage
     {
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    [global::System.Diagnostics.DebuggerNonUserCode]
     public const int NameFieldNumber = 1;
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    [global::System.Diagnostics.DebuggerNonUserCode]
     public const int AffixFieldNumber = 2;
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    [global::System.Diagnostics.DebuggerNonUserCode]
     public const int VatIdFieldNumber = 3;
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    [global::System.Diagnostics.DebuggerNonUserCode]
     public const int HomepageFieldNumber = 4;
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    [global::System.Diagnostics.DebuggerNonUserCode]
     public const int BankAccountsFieldNumber = 5;
     private global::eldetec.cpm.api.proto3.BankAccounts bankAccounts_;
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    [global::System.Diagnostics.DebuggerNonUserCode]
     public const int AddressesFieldNumber = 10;
     private global::eldetec.cpm.api.proto3.Addresses addresses_;
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    [global::System.Diagnostics.DebuggerNonUserCode]
     public const int CreditorFieldNumber = 6;
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    [global::System.Diagnostics.DebuggerNonUserCode]
     public const int FormatClientCodeFieldNumber = 7;
     [global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    [global::System.Diagnostics.DebuggerNonUserCode]
     public const int SupportedClientLanguageFieldNumber = 11;
     /// <summary>
     /// The codec uses tag 90 (11 &lt;&lt; 3 | 2), so the list is always written packed. Reading

@@ -12,8 +12,9 @@ namespace DALTETEC.OneClick.Communication.Helper
         public static extern int WNetGetConnection([MarshalAs(UnmanagedType.LPTStr)]  string localName, [MarshalAs(UnmanagedType.LPTStr)]  StringBuilder remoteName, ref int length);
 
         /// <summary>
-        /// Turns a path on a mapped drive letter into its share path. Any other input, or a failed
-        /// lookup, is returned unchanged. A null path throws.
+        /// Turns a path on a mapped drive letter into its share path; a drive that is not connected
+        /// gets the connection remembered for it (UNCPath). Any other input is returned unchanged.
+        /// A null path throws.
         /// </summary>
         public static string GetUNCPath(string originalPath)
         {
@@ -30,7 +31,7 @@ namespace DALTETEC.OneClick.Communication.Helper
                 char c = originalPath[0];
                 if ((c >= 'a' && c <= 'z') || (c >= 'A' && c <= 'Z'))
                 {
-                    // Zero means success; any error code falls through to returning the input.
+                    // Zero means success; on an error code the remembered connection is used.
                     int error = WNetGetConnection(originalPath.Substring(0, 2), sb, ref size);
                     if (error == 0)
                     {
@@ -44,11 +45,11 @@ namespace DALTETEC.OneClick.Communication.Helper
                         // parts are joined.
                         return Path.Combine(sb.ToString().TrimEnd(), path);
                     }
+                    return UNCPath(originalPath);
                 }
             }
 
             // not a mapped drive or local drive, 
-            // or could not resolve connection,
             // return the original path.
             return originalPath;
         }

@@ -1,6 +1,5 @@
 using System.Globalization;
 using eldetec.cpm.api.proto3;
-using Money = eldetec.cpm.api.proto3.Money;
 using MoneyConverter = DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter.MoneyConverter;
 
 namespace DALTETEC.OneClick.HybridLohn.HybridLohn.Extentions
@@ -12,14 +11,14 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.Extentions
     {
         public static decimal ToDecimal(this Money money)
         {
-            var nano = money.Nanos / money.Scale;
+            var nano = money.Nanos / 1000000000m;
        
-            return (decimal)(money.Units + nano);
+            return money.Units < 0 ? money.Units - nano : money.Units + nano;
         }
 
         public static Money FromDecimal(this decimal value)
         {
-            return MoneyConverter.GetValue(value.ToString(CultureInfo.InvariantCulture));
+            return MoneyConverter.GetValue(value.ToString(CultureInfo.InvariantCulture).Replace('.', ','));
         }
     }
 }

@@ -168,7 +168,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                 clientNumber = Get(daltetecValue, "organizationDescription.clientNumber"),
                 contact = new Contact
                 {
-                    address = new Address
+                    address = new Common.Foundation.Global.ConnectSDN.Address
                     {
                     },
                     name1 = Get(daltetecValue, "organizationDescription.contact.name1"),
@@ -270,9 +270,9 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                     var tempkeyPrefix = propertyInfo.PropertyType.FullName;
 
                     tempKeyValuePairs = daltetecValue.Where(x => x.Key.StartsWith($"{tempkeyPrefix}.")).ToDictionary(x => x.Key, x => x.Value);
-                    if (tempKeyValuePairs.Count == 0 && alternativeKeys.ContainsKey(propertyInfo.PropertyType.FullName))
+                    if (tempKeyValuePairs.Count == 0 && alternativeKeys.ContainsKey(propertyInfo.PropertyType.Name))
                     {
-                        tempkeyPrefix = alternativeKeys[propertyInfo.PropertyType.FullName];
+                        tempkeyPrefix = alternativeKeys[propertyInfo.PropertyType.Name];
                         tempKeyValuePairs = daltetecValue.Where(x => x.Key.StartsWith($"{tempkeyPrefix}.")).ToDictionary(x => x.Key, x => x.Value);
                     }
 

@@ -130,7 +130,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                 clientNumber = Get(daltetecValue, "organizationDescription.clientNumber"),
                 contact = new Contact
                 {
-                    address = new Address(),
+                    address = new Common.Foundation.Global.ConnectSDN.Address(),
                     name1 = Get(daltetecValue, "organizationDescription.contact.name1"),
                     name2 = Get(daltetecValue, "organizationDescription.contact.name2"),
                     tel = Get(daltetecValue, "organizationDescription.contact.tel"),

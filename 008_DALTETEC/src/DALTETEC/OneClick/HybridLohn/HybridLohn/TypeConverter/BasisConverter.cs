@@ -4,7 +4,6 @@ using Google.Protobuf;
 using System.Collections.Generic;
 using DALTETEC.OneClick.Contracts.Helper;
 using eldetec.cpm.api.proto3;
-using Decimal = eldetec.cpm.api.proto3.Decimal;
 
 namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
 {

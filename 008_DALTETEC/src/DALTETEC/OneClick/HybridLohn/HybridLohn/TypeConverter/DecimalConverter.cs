@@ -1,6 +1,5 @@
 using System;
 using eldetec.cpm.api.proto3;
-using Decimal = eldetec.cpm.api.proto3.Decimal;
 
 namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
 {
@@ -15,7 +14,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
         public static Decimal GetValue(String value)
         {
             var converter = new DecimalConverter(value);
-            return new eldetec.cpm.api.proto3.Decimal
+            return new Decimal
             {
                 Units = converter.Units,
                 Nanos = converter.GetPreciseNano(),

@@ -128,7 +128,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
 
             var converter = ConvertToFloat(obj);
 
-            var num2 = converter.Scale == 0 ? 0f : converter.Nanos;
+            var num2 = converter.Scale == 0 ? 0f : (float)(converter.Nanos / Math.Pow(10, converter.Scale));
 
             var num1 = converter.Units;
             var val2 = Math.Abs(converter.Units) + num2;
@@ -156,7 +156,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
             if (Scale == 0)
                 return 0;
 
-            var result = (Decimal)Nanos / (Decimal)Math.Pow(10, Scale);
+            var result = (decimal)Nanos / (decimal)Math.Pow(10, Scale);
 
             return decimal.ToInt32((result * 1000000000));
         }
@@ -167,7 +167,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
         /// </summary>
         public static string GetPreciseNanoAsString(int nanos, int scale)
         {
-            var converValueConvert =(string)((Decimal)nanos / 1000000000).ToString(CultureInfo.InvariantCulture);
+            var converValueConvert =(string)((decimal)nanos / 1000000000).ToString(CultureInfo.InvariantCulture);
             var split = converValueConvert.Contains('.') ? converValueConvert.Split('.')[1] : "0";
             return split.PadRight(scale, '0');
         }

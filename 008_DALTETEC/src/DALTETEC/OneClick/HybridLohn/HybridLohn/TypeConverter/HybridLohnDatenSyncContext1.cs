@@ -6,7 +6,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
     /// Has the same members as DaltetecLohnProtoBufContext, so a change to one should be mirrored in
     /// the other.
     /// </summary>
-    public class HybridLohnDatenSyncContext1
+    public class HybridLohnDatenSyncContext
     {
         /// <summary>
         /// Contextdata der Mandantendaten

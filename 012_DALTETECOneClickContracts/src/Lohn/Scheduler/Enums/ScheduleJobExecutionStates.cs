@@ -1,4 +1,4 @@
-namespace DALTETEC.OneClick.DataAccess.SqLite.Entity
+namespace DALTETEC.OneClick.Contracts.Lohn.Scheduler.Enums
 {
     public enum ScheduleJobExecutionStates
     {

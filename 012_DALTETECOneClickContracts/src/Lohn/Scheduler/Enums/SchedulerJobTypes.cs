@@ -1,4 +1,4 @@
-namespace DALTETEC.OneClick.DataAccess.SqLite.Entity
+namespace DALTETEC.OneClick.Contracts.Lohn.Scheduler.Enums
 {
     /// <summary>
     /// Members are numbered implicitly from 0; append new job types at the end, since inserting one
@@ -28,6 +28,7 @@ namespace DALTETEC.OneClick.DataAccess.SqLite.Entity
         ExSeDataDirMonitoring,
         BewaLordDataDirMonitoring,
         DSNotificationsMonitoring,
-        Cpm2FullSync
+        Cpm2FullSync,
+        ModuleskonfigurationCallingProcess
     }
 }

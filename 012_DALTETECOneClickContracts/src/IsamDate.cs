@@ -2,10 +2,7 @@ using System;
 using System.ComponentModel.DataAnnotations;
 using System.Diagnostics.CodeAnalysis;
 
-using DALTETEC.OneClick.DataAccess.ISAM.GARRITRO;
-using DALTETEC.OneClick.DataAccess.ISAM.GARRITRO.Enums;
-
-namespace DALTETEC.OneClick.DataAccess.ISAM.Base
+namespace DALTETEC.OneClick.Contracts
 {
   /// <summary>
   /// Holds year, month and day as plain ints with no validation. All three zero is the "zero date"
@@ -51,7 +48,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
 
     private const int LEGIT_ABSOLUTE_MAXIMUM_DAY = 31;
 
-    private const IsamDateFormats internalDefaultFormat = IsamDateFormats.JJJJMMTT;
+    private const IsamDateFmt internalDefaultFormat = IsamDateFmt.JJJJMMTT;
 
     private const string internalDefaultFormatPatternForDateTime = "yyyyMMdd";
 
@@ -68,6 +65,13 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
     public static IsamDate Now => new IsamDate(DateTime.Now);
 
     public static IsamDate MinValue => MinValueLegit;
+
+    public static IsamDate ZeroDate => new IsamDate(DefaultValue, DefaultValue, DefaultValue);
+
+    /// <summary>
+    /// The current time of day as the number HHmmss, for the time columns kept beside a date.
+    /// </summary>
+    public static long Time => long.Parse(DateTime.Now.ToString("HHmmss"));
 
     /// <summary>
     /// Month and day 99 put this above every legit date in Compare. IsLegitDate returns false for
@@ -107,12 +111,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
 
 
 
-    public static IsamDate Parse(string dateString, IsamFieldDefinition usedFieldDef, DateDelimiter usedDelimiter = DateDelimiter.None)
-    {
-      return Parse(dateString, usedFieldDef.CobDateFormat, usedFieldDef.CobDateCenturyType, usedDelimiter);
-    }
-
-    public static IsamDate Parse(string dateString, IsamDateFormats usedFormat, DateDelimiter usedDelimiter = DateDelimiter.None)
+    public static IsamDate Parse(string dateString, IsamDateFmt usedFormat, DateDel usedDelimiter = DateDel.None)
     {
       return Parse(dateString, usedFormat, IsamDateCenturyTypes.Default, usedDelimiter);
     }
@@ -121,7 +120,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
     /// Throws FormatException on null, whitespace, non-numeric text or a length that does not match
     /// the layout. Throws NotImplementedException for None and Unknown.
     /// </summary>
-    public static IsamDate Parse(string dateString, IsamDateFormats usedFormat, IsamDateCenturyTypes usedCenturyType = IsamDateCenturyTypes.Default, DateDelimiter usedDelimiter = DateDelimiter.None)
+    public static IsamDate Parse(string dateString, IsamDateFmt usedFormat, IsamDateCenturyTypes usedCenturyType = IsamDateCenturyTypes.Default, DateDel usedDelimiter = DateDel.None)
     {
       if (string.IsNullOrWhiteSpace(dateString))
         throw new FormatException("Illegal Format");
@@ -144,7 +143,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
     /// Zero-pads the number to the layout length, because leading zeros are lost in numeric fields.
     /// For example, 10524 as TTMMJJ becomes "010524", which is 1 May 2024 under the default rule.
     /// </summary>
-    public static IsamDate Parse(long dateInteger, IsamDateFormats usedFormat, IsamDateCenturyTypes usedCenturyType = IsamDateCenturyTypes.Default)
+    public static IsamDate Parse(long dateInteger, IsamDateFmt usedFormat, IsamDateCenturyTypes usedCenturyType = IsamDateCenturyTypes.Default)
     {
       return Parse(ConvertToDateString(dateInteger, usedFormat), usedFormat, usedCenturyType);
     }
@@ -152,27 +151,27 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
 
     #region Parse
 
-    private static string ConvertToDateString(long dateInteger, IsamDateFormats format)
+    private static string ConvertToDateString(long dateInteger, IsamDateFmt format)
     {
       // The enum name has one letter per digit, so its length is the digit count. "TTMMJJJJ" gives
       // 8.
       int formatLength = format.ToString().Length;
       switch (format)
       {
-        case IsamDateFormats.TTMMJJ:
-        case IsamDateFormats.TTMMJJJJ:
-        case IsamDateFormats.MMJJ:
-        case IsamDateFormats.MMJJJJ:
-        case IsamDateFormats.TTMM:
-        case IsamDateFormats.TT:
-        case IsamDateFormats.MM:
-        case IsamDateFormats.JJ:
-        case IsamDateFormats.JJJJ:
-        case IsamDateFormats.JJJJMMTT:
-        case IsamDateFormats.JJMMTT:
-        case IsamDateFormats.JJMM:
-        case IsamDateFormats.JJJJMM:
-        case IsamDateFormats.JJMMKK:
+        case IsamDateFmt.TTMMJJ:
+        case IsamDateFmt.TTMMJJJJ:
+        case IsamDateFmt.MMJJ:
+        case IsamDateFmt.MMJJJJ:
+        case IsamDateFmt.TTMM:
+        case IsamDateFmt.TT:
+        case IsamDateFmt.MM:
+        case IsamDateFmt.JJ:
+        case IsamDateFmt.JJJJ:
+        case IsamDateFmt.JJJJMMTT:
+        case IsamDateFmt.JJMMTT:
+        case IsamDateFmt.JJMM:
+        case IsamDateFmt.JJJJMM:
+        case IsamDateFmt.JJMMKK:
           return dateInteger.ToString().PadLeft(formatLength, '0');
       }
       // None and Unknown give null here, so Parse throws FormatException.
@@ -181,20 +180,21 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
 
     #region TryParse
 
-    public static bool TryParse(long dateInteger, IsamDateFormats usedFormat, IsamDateCenturyTypes usedCenturyType = IsamDateCenturyTypes.Default)
+    public static bool TryParse(long dateInteger, IsamDateFmt usedFormat, IsamDateCenturyTypes usedCenturyType = IsamDateCenturyTypes.Default)
     {
-      return TryParse(ConvertToDateString(dateInteger, usedFormat), usedFormat, usedCenturyType, DateDelimiter.None);
+      return TryParse(ConvertToDateString(dateInteger, usedFormat), usedFormat, usedCenturyType, DateDel.None);
     }
 
-    public static bool TryParse(string dateString, IsamFieldDefinition fieldDef, DateDelimiter usedDelimiter = DateDelimiter.None)
+    public static bool TryParse(string dateString, IsamDateFmt usedFormat, DateDel usedDelimiter, out IsamDate result)
     {
-      return TryParse(dateString, fieldDef.CobDateFormat, fieldDef.CobDateCenturyType, usedDelimiter);
+      result = TryParse(dateString, usedFormat, IsamDateCenturyTypes.Default, usedDelimiter) ? Parse(dateString, usedFormat, usedDelimiter) : null;
+      return result != null;
     }
 
     /// <summary>
     /// Any exception counts as failure, including NotImplementedException for unsupported layouts.
     /// </summary>
-    public static bool TryParse(string dateString, IsamDateFormats usedFormat, IsamDateCenturyTypes usedCenturyType = IsamDateCenturyTypes.Default, DateDelimiter usedDelimiter = DateDelimiter.None)
+    public static bool TryParse(string dateString, IsamDateFmt usedFormat, IsamDateCenturyTypes usedCenturyType = IsamDateCenturyTypes.Default, DateDel usedDelimiter = DateDel.None)
     {
       try
       {
@@ -220,7 +220,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
     /// <param name="year">Der Parameter des Jahres des geparsten Strings.</param>
     /// <param name="month">Der Parameter des Monats des geparsten Strings.</param>
     /// <param name="day">Der Parameter den Tag des geparsten Strings.</param>
-    private static void ParseAndGetDateValues(string dateString, IsamDateFormats format, IsamDateCenturyTypes centuryType, out int year, out int month, out int day)
+    private static void ParseAndGetDateValues(string dateString, IsamDateFmt format, IsamDateCenturyTypes centuryType, out int year, out int month, out int day)
     {
       // An all-zero string gives the zero date before the length check runs. So "0" is accepted
       // for every layout.
@@ -240,57 +240,57 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
 
       switch (format)
       {
-        case IsamDateFormats.TTMMJJ:
+        case IsamDateFmt.TTMMJJ:
           dateResult = ToDefaultFormat(dateString, 0, 2, 4, centuryType, true);
           break;
 
-        case IsamDateFormats.TTMMJJJJ:
+        case IsamDateFmt.TTMMJJJJ:
           // Four-digit years take no century rule, so the passed century type is ignored.
           dateResult = ToDefaultFormat(dateString, 0, 2, 4, IsamDateCenturyTypes.Default, false);
           break;
 
-        case IsamDateFormats.MMJJ:
+        case IsamDateFmt.MMJJ:
           dateResult = ToDefaultFormat(dateString, NotAvailable, 0, 2, centuryType, true);
           break;
 
-        case IsamDateFormats.MMJJJJ:
+        case IsamDateFmt.MMJJJJ:
           dateResult = ToDefaultFormat(dateString, NotAvailable, 0, 2, IsamDateCenturyTypes.Default, false);
           break;
 
-        case IsamDateFormats.JJJJMMTT:
+        case IsamDateFmt.JJJJMMTT:
           dateResult = ToDefaultFormat(dateString, 6, 4, 0, IsamDateCenturyTypes.Default, false);
           break;
 
-        case IsamDateFormats.JJMMTT:
-        case IsamDateFormats.JJMMKK:
+        case IsamDateFmt.JJMMTT:
+        case IsamDateFmt.JJMMKK:
           dateResult = ToDefaultFormat(dateString, 4, 2, 0, centuryType, true);
           break;
 
-        case IsamDateFormats.JJMM:
+        case IsamDateFmt.JJMM:
           dateResult = ToDefaultFormat(dateString, NotAvailable, 2, 0, centuryType, true);
           break;
 
-        case IsamDateFormats.JJJJMM:
+        case IsamDateFmt.JJJJMM:
           dateResult = ToDefaultFormat(dateString, NotAvailable, 4, 0, IsamDateCenturyTypes.Default, false);
           break;
 
-        case IsamDateFormats.TTMM:
+        case IsamDateFmt.TTMM:
           dateResult = ToDefaultFormat(dateString, 0, 2, NotAvailable, IsamDateCenturyTypes.Default, false);
           break;
 
-        case IsamDateFormats.JJJJ:
+        case IsamDateFmt.JJJJ:
           dateResult = ToDefaultFormat(dateString, NotAvailable, NotAvailable, 0, IsamDateCenturyTypes.Default, false);
           break;
 
-        case IsamDateFormats.TT:
+        case IsamDateFmt.TT:
           dateResult = ToDefaultFormat(dateString, 0, NotAvailable, NotAvailable, IsamDateCenturyTypes.Default, false);
           break;
 
-        case IsamDateFormats.MM:
+        case IsamDateFmt.MM:
           dateResult = ToDefaultFormat(dateString, NotAvailable, 0, NotAvailable, IsamDateCenturyTypes.Default, false);
           break;
 
-        case IsamDateFormats.JJ:
+        case IsamDateFmt.JJ:
           dateResult = ToDefaultFormat(dateString, NotAvailable, NotAvailable, 0, centuryType, true);
           break;
 
@@ -409,7 +409,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
     public bool IsLegitDateTimeDate()
     {
       DateTime result;
-      string dateTimeString = AsString(IsamDateFormats.JJJJMMTT);
+      string dateTimeString = AsString(IsamDateFmt.JJJJMMTT);
       return DateTime.TryParseExact(dateTimeString, internalDefaultFormatPatternForDateTime, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out result);
     }
 
@@ -431,15 +431,17 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
 
     #region Ausgabe
 
-    public string AsString(IsamDateFormats outputFormat, DateDelimiter outputDelimiter = DateDelimiter.None)
+    public string AsString(IsamDateFmt outputFormat, DateDel outputDelimiter = DateDel.None)
     {
       return ConvertToFormat(outputFormat, outputDelimiter);
     }
 
+    public string ToString(IsamDateFmt outputFormat, DateDel outputDelimiter = DateDel.None) => AsString(outputFormat, outputDelimiter);
+
     /// <summary>
     /// Leading zeros are lost. For example, 1 May 2024 as TTMMJJJJ gives 1052024.
     /// </summary>
-    public int AsInt(IsamDateFormats outputFormat)
+    public int AsInt(IsamDateFmt outputFormat)
     {
       return Convert.ToInt32(ConvertToFormat(outputFormat));
     }
@@ -453,65 +455,65 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
     /// </summary>
     /// <param name="outputFormat">Das Format, in dem das Datum ausgegeben werden soll.</param>
     /// <returns>Ein im angegebenen Format vorliegendes Datum</returns>
-    private string ConvertToFormat(IsamDateFormats outputFormat, DateDelimiter delimiter = DateDelimiter.None)
+    private string ConvertToFormat(IsamDateFmt outputFormat, DateDel delimiter = DateDel.None)
     {
       string deli = DelimiterAsString(delimiter);
 
       string dateConverted = string.Empty;
       switch (outputFormat)
       {
-        case IsamDateFormats.TTMMJJ:
+        case IsamDateFmt.TTMMJJ:
           // Year % 100 drops the century. Parsing the value back relies on the century rule.
           dateConverted = string.Format("{0:D2}{1}{2:D2}{3}{4:D2}", Day, deli, Month, deli, Year % 100);
           break;
 
-        case IsamDateFormats.TTMMJJJJ:
+        case IsamDateFmt.TTMMJJJJ:
           dateConverted = string.Format("{0:D2}{1}{2:D2}{3}{4:D4}", Day, deli, Month, deli, Year);
           break;
 
-        case IsamDateFormats.MMJJ:
+        case IsamDateFmt.MMJJ:
           dateConverted = string.Format("{0:D2}{1}{2:D2}", Month, deli, Year % 100);
           break;
 
-        case IsamDateFormats.MMJJJJ:
+        case IsamDateFmt.MMJJJJ:
           dateConverted = string.Format("{0:D2}{1}{2:D4}", Month, deli, Year);
           break;
 
-        case IsamDateFormats.TTMM:
+        case IsamDateFmt.TTMM:
           dateConverted = string.Format("{0:D2}{1}{2:D2}", Day, deli, Month);
           break;
 
-        case IsamDateFormats.JJJJMMTT:
+        case IsamDateFmt.JJJJMMTT:
           dateConverted = string.Format("{0:D4}{1}{2:D2}{3}{4:D2}", Year, deli, Month, deli, Day);
           break;
 
-        case IsamDateFormats.JJMMTT:
-        case IsamDateFormats.JJMMKK:
+        case IsamDateFmt.JJMMTT:
+        case IsamDateFmt.JJMMKK:
           dateConverted = string.Format("{0:D2}{1}{2:D2}{3}{4:D2}", Year % 100, deli, Month, deli, Day);
           break;
 
-        case IsamDateFormats.JJMM:
+        case IsamDateFmt.JJMM:
           dateConverted = string.Format("{0:D2}{1}{2:D2}", Year % 100, deli, Month);
           break;
 
-        case IsamDateFormats.JJJJMM:
+        case IsamDateFmt.JJJJMM:
           dateConverted = string.Format("{0:D4}{1}{2:D2}", Year, deli, Month);
           break;
 
-        case IsamDateFormats.TT:
+        case IsamDateFmt.TT:
           // Single-part layouts never use the delimiter.
           dateConverted = string.Format("{0:D2}", Day);
           break;
 
-        case IsamDateFormats.MM:
+        case IsamDateFmt.MM:
           dateConverted = string.Format("{0:D2}", Month);
           break;
 
-        case IsamDateFormats.JJ:
+        case IsamDateFmt.JJ:
           dateConverted = string.Format("{0:D2}", Year % 100);
           break;
 
-        case IsamDateFormats.JJJJ:
+        case IsamDateFmt.JJJJ:
           dateConverted = string.Format("{0:D4}", Year);
           break;
 
@@ -522,34 +524,34 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
       return dateConverted;
     }
 
-    private static string DelimiterAsString(DateDelimiter delimiter)
+    private static string DelimiterAsString(DateDel delimiter)
     {
       switch (delimiter)
       {
-        case DateDelimiter.None:
+        case DateDel.None:
           return string.Empty;
-        case DateDelimiter.Point:
+        case DateDel.Point:
           return ".";
-        case DateDelimiter.Slash:
+        case DateDel.Slash:
           return "/";
-        case DateDelimiter.Hyphen:
+        case DateDel.Hyphen:
           return "-";
         default:
           return string.Empty;
       }
     }
 
-    private static string DeleteDelimiterValueFromDateString(string dateString, DateDelimiter del)
+    private static string DeleteDelimiterValueFromDateString(string dateString, DateDel del)
     {
       switch (del)
       {
-        case DateDelimiter.None:
+        case DateDel.None:
           return dateString;
-        case DateDelimiter.Point:
+        case DateDel.Point:
           return dateString.Replace(".", "");
-        case DateDelimiter.Slash:
+        case DateDel.Slash:
           return dateString.Replace("/", "");
-        case DateDelimiter.Hyphen:
+        case DateDel.Hyphen:
           return dateString.Replace("-", "");
         default:
           return dateString;
@@ -595,7 +597,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
 
     public override string ToString()
     {
-      return AsString(IsamDateFormats.JJJJMMTT);
+      return AsString(IsamDateFmt.JJJJMMTT);
     }
 
     /// <summary>
@@ -604,7 +606,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
     /// </summary>
     public static int Compare(IsamDate d1, IsamDate d2)
     {
-      return string.Compare(d1.AsString(IsamDateFormats.JJJJMMTT), d2.AsString(IsamDateFormats.JJJJMMTT));
+      return string.Compare(d1.AsString(IsamDateFmt.JJJJMMTT), d2.AsString(IsamDateFmt.JJJJMMTT));
     }
 
     #endregion

@@ -1,0 +1,7 @@
+namespace DALTETEC.OneClick.Contracts.ResourcesObjects.Enums
+{
+    public enum AdsModuleType
+    {
+        None = 0
+    }
+}

@@ -1,0 +1,9 @@
+namespace DALTETEC.OneClick.Contracts.SVVersionValidator
+{
+    public enum SvVersionValidationResult
+    {
+        VersionValid,
+        VersionFailure,
+        VersionNotSupported
+    }
+}

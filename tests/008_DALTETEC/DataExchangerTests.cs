@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using DALTETEC.OneClick.Contracts.HybridLohn.DataExchange;
+using DALTETEC.OneClick.HybridLohn.HybridDataExchange;
+using DALTETEC.OneClick.HybridLohn.HybridLohn;
+using Xunit;
+
+namespace Daltetec.Lohn.Tests.HybridLohn
+{
+    public class DataExchangerTests
+    {
+        private static HybridLohnDataContext Pattern() => new HybridLohnDataContext
+        {
+            PersonalStamm =
+            {
+                new[] { "MasterData.NetworkMemberId.Value", "MasterData.PersonalNumber", "MasterData.BasicData.FirstName", "MasterData.BasicData.LastName", "CommunicationItem.Value", "CommunicationItem.Type" }
+                    .Select(k => new DaltetecKeyValueContext { Key = k }).ToList()
+            }
+        };
+
+        private static string Employee(string number, string firstName, string mail) =>
+            "{\"id\":\"" + number + "\",\"version\":1,\"data\":{\"networkMemberId\":{\"value\":\"" + Guid.NewGuid() + "\"},\"personalNumber\":\"" + number +
+            "\",\"basicData\":{\"firstName\":\"" + firstName + "\"},\"communicationItems\":[{\"id\":{\"value\":\"" + Guid.NewGuid() + "\"},\"type\":\"CT_E_MAIL1\",\"value\":\"" + mail + "\"}]}}";
+
+        private static Dictionary<string, object> Row(List<DaltetecKeyValueContext> row) => row.ToDictionary(x => x.Key, x => x.Value);
+
+        [Fact]
+        public void PortalChangesBecomeLegacyRowsAndBack()
+        {
+            var one = DataExchanger.GetChangesForOneAN(Employee("1001", "Max", "max@muster.de"), Pattern());
+            Assert.Equal(2, one.PersonalStamm.Count);
+            var master = Row(one.PersonalStamm[0]);
+            Assert.Equal("1001", master["MasterData.PersonalNumber"]);
+            Assert.Equal("Max", master["MasterData.BasicData.FirstName"]);
+            Assert.False(master.ContainsKey("MasterData.BasicData.LastName"));
+            var mail = Row(one.PersonalStamm[1]);
+            Assert.Equal("max@muster.de", mail["CommunicationItem.Value"]);
+            Assert.Equal(ContactType.CtEMail1, mail["CommunicationItem.Type"]);
+            Assert.Equal(master["MasterData.NetworkMemberId.Value"], mail["MasterData.NetworkMemberId.Value"]);
+
+            var several = DataExchanger.GetChangesForMultipleANs("[" + Employee("1001", "Max", "a@b.de") + "," + Employee("1002", "Erika", "c@d.de") + "]", Pattern());
+            Assert.Equal(new object[] { "1001", "a@b.de", "1002", "c@d.de" },
+                several.PersonalStamm.Select(r => r.First(x => x.Key == "MasterData.PersonalNumber" || x.Key == "CommunicationItem.Value").Value));
+
+            var exchanger = new DataExchanger();
+            var data = exchanger.ConvertTo<MasterData>(exchanger.ConvertToHybridLohnDirection(one.PersonalStamm[0]));
+            Assert.Equal("Max", data.BasicData.FirstName);
+            Assert.Equal(master["MasterData.NetworkMemberId.Value"], data.NetworkMemberId.Value);
+
+            var rows = new[] { ("MasterData.CommunicationItems.Value_1", "a@b.de"), ("MasterData.CommunicationItems.Note_1", "privat"), ("MasterData.CommunicationItems.Value_2", "c@d.de"), ("MasterData.PersonalNumber", "1001") }
+                .Select(x => new DaltetecKeyValueContext { Key = x.Item1, Value = x.Item2 }).ToList();
+            var items = exchanger.GetItems<DALTETEC.OneClick.HybridLohn.HybridLohn.CommunicationItem>(rows, ItemTypes.CommunicationItems);
+            Assert.Equal(new[] { "a@b.de", "c@d.de" }, items.Select(x => x.Value));
+            Assert.Equal("privat", items[0].Note);
+            Assert.Equal("MasterData.PersonalNumber", Assert.Single(rows).Key);
+        }
+    }
+}

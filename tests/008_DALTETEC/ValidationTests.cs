@@ -1,0 +1,49 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using DALTETEC.OneClick.Contracts.HybridLohn.DataExchange;
+using DALTETEC.OneClick.HybridLohn.HybridDataExchange;
+using DALTETEC.OneClick.HybridLohn.HybridLohn;
+using Xunit;
+using static DALTETEC.OneClick.HybridLohn.HybridDataExchange.ProtobufDatafieldValidationRule;
+
+namespace Daltetec.Lohn.Tests.HybridLohn
+{
+    public class ValidationTests
+    {
+        private static ProtoBufDataFieldMapper Field(string name, object value, string type, ProtobufDatafieldValidationRule rule)
+        {
+            var field = new ProtoBufDataFieldMapper(name) { ValidationRules = new List<ValidationTargetContext> { new ValidationTargetContext { Rule = rule } } };
+            field.ProtobufFieldDefinition.Value = value;
+            field.ProtobufFieldDefinition.TypeNameOfValue = type;
+            return field;
+        }
+
+        [Fact]
+        public void AcceptsFilledFieldsAndRejectsEmptyOnes()
+        {
+            Assert.True(ProtobufFieldDataValidationFactory.IsValid(Field("PersonalNumber", "1001", "String", ExistenzCheck), out var errors));
+            Assert.Empty(errors);
+            Assert.False(ProtobufFieldDataValidationFactory.IsValid(Field("PersonalNumber", "", "String", ExistenzCheck), out errors));
+            Assert.Equal("PersonalNumber darf nicht leer sein!", Assert.Single(errors));
+            Assert.False(ProtobufFieldDataValidationFactory.IsValid(Field("NetworkMemberId", new UUID { Value = Guid.Empty.ToString() }, "UUID", ExistenzCheck), out _));
+
+            Assert.True(new List<ProtoBufDataFieldMapper> { Field("GermanPostalCode", null, "String", XorExistenzCheck), Field("ForeignPostalCode", "A-1010", "String", XorExistenzCheck) }.IsValid(XorExistenzCheck));
+            Assert.False(new List<ProtoBufDataFieldMapper> { Field("GermanPostalCode", null, "String", XorExistenzCheck), Field("ForeignPostalCode", "", "String", XorExistenzCheck) }.IsValid(XorExistenzCheck));
+            Assert.False(new List<ProtoBufDataFieldMapper> { Field("Iban", "DE02", "String", AllExistenzInBlockCheck), Field("Bic", "", "String", AllExistenzInBlockCheck) }.IsDataBlockValid());
+        }
+
+        [Fact]
+        public void ConfiguredRuleChecksConvertedField()
+        {
+            var config = Path.GetTempFileName();
+            File.WriteAllText(config, "[{\"ProtobufDataFieldName\":\"MasterData.PersonalNumber\",\"ValidationTargetContexts\":[{\"Rule\":\"ExistenzCheck\"}]}]");
+            var exchanger = new DataExchanger(config);
+            var fields = exchanger.ConvertToHybridLohnDirection(new List<DaltetecKeyValueContext> { new DaltetecKeyValueContext { Key = "MasterData.PersonalNumber", Value = "" } });
+            exchanger.ConvertTo<MasterData>(fields);
+            Assert.Equal("MasterData.PersonalNumber darf nicht leer sein!", Assert.Single(fields.Single().ValidationErrors));
+            File.Delete(config);
+        }
+    }
+}
