@@ -8,6 +8,7 @@ namespace DALTETEC.OneClick.Contracts
 		/// </summary>
 		Point = '.',
 		Slash = '/',
-		Hyphen = '-'
+		Hyphen = '-',
+		Dot = Point
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.ComponentModel.DataAnnotations;
 using System.Diagnostics.CodeAnalysis;
 
@@ -111,7 +112,7 @@ namespace DALTETEC.OneClick.Contracts
 
 
 
-    public static IsamDate Parse(string dateString, IsamDateFmt usedFormat, DateDel usedDelimiter = DateDel.None)
+    public static IsamDate Parse(string dateString, IsamDateFmt usedFormat, DateDel usedDelimiter)
     {
       return Parse(dateString, usedFormat, IsamDateCenturyTypes.Default, usedDelimiter);
     }
@@ -151,11 +152,20 @@ namespace DALTETEC.OneClick.Contracts
 
     #region Parse
 
+    /// <summary>
+    /// The layout's own member name, declared before its aliases, has one letter per digit.
+    /// </summary>
+    private static int DigitCount(IsamDateFmt format)
+    {
+      return typeof(IsamDateFmt).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static)
+        .First(f => (IsamDateFmt)f.GetValue(null) == format).Name.Length;
+    }
+
     private static string ConvertToDateString(long dateInteger, IsamDateFmt format)
     {
       // The enum name has one letter per digit, so its length is the digit count. "TTMMJJJJ" gives
       // 8.
-      int formatLength = format.ToString().Length;
+      int formatLength = DigitCount(format);
       switch (format)
       {
         case IsamDateFmt.TTMMJJ:
@@ -233,7 +243,7 @@ namespace DALTETEC.OneClick.Contracts
       }
       string dateResult = string.Empty;
 
-      int defaultDateFormatLength = format.ToString().Length;
+      int defaultDateFormatLength = DigitCount(format);
       // The length is checked after separators are removed.
       if (dateString.Length != defaultDateFormatLength)
         throw new FormatException(string.Format("Illegal Format: Erhaltener Wert {0} entspricht nicht dem Datumsformat {1}!", dateString, format));
@@ -446,6 +456,8 @@ namespace DALTETEC.OneClick.Contracts
       return Convert.ToInt32(ConvertToFormat(outputFormat));
     }
 
+    public int ToInt(IsamDateFmt outputFormat) => AsInt(outputFormat);
+
     #endregion Ausgabe
 
     #region ConvertTo
@@ -594,6 +606,13 @@ namespace DALTETEC.OneClick.Contracts
 
       return Year.Equals(date.Year) && Month.Equals(date.Month) && Day.Equals(date.Day);
     }
+
+    /// <summary>
+    /// Compares the dates by value, like Equals; two nulls are equal.
+    /// </summary>
+    public static bool operator ==(IsamDate left, IsamDate right) => left is null ? right is null : left.Equals(right);
+
+    public static bool operator !=(IsamDate left, IsamDate right) => !(left == right);
 
     public override string ToString()
     {

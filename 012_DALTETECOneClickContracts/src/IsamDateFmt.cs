@@ -20,6 +20,9 @@ namespace DALTETEC.OneClick.Contracts
         JJMMTT,
         JJMM,
         JJJJMM,
-        JJMMKK
+        JJMMKK,
+        // The names the data access uses, joined to the layout each one reads and writes.
+        DdMmCcYy = TTMMJJJJ, DDMMYYYY = TTMMJJJJ, DdMmYy = TTMMJJ, YyMmDd = JJJJMMTT, YyMmDd_2 = JJMMTT,
+        MmCcYy = MMJJ, MmYy = MMJJJJ, MmYy_2 = JJJJMM, YyMm = JJMM, CcYy = JJJJ
     }
 }

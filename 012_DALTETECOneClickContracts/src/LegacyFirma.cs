@@ -21,9 +21,9 @@ namespace DALTETEC.OneClick.Contracts
 
 		[Column("FI_POSTMASTER_ID")] public Guid? PostmasterId { get; set; }
 
-		[Column("FI_APPS")] public MarketplaceAppType ActivatedApps { get; set; }
+		[Column("FI_APPS", TypeName = IsamColumnTypes.PIC9)] public MarketplaceAppType ActivatedApps { get; set; }
 
-		[Column("FI_APPS_DETAIL")] public AOCAppType ActivatedAppsDetail { get; set; }
+		[Column("FI_APPS_DETAIL", TypeName = IsamColumnTypes.PIC9)] public AOCAppType ActivatedAppsDetail { get; set; }
 
 		/// <summary>
 		/// One of the EauAbwicklungTyp values.
@@ -34,7 +34,7 @@ namespace DALTETEC.OneClick.Contracts
 
 		[Column("FI_HYBRID_SYNC_DATUM")] public long HybridLohnFullSyncDatum { get; set; }
 
-		[Column("FI_HYBRID_SYNC_STATUS")] public FullSynchronisationStatus HybridLohnFullSyncStatus { get; set; }
+		[Column("FI_HYBRID_SYNC_STATUS", TypeName = IsamColumnTypes.PIC9)] public FullSynchronisationStatus HybridLohnFullSyncStatus { get; set; }
 
 		[Column("FI_BERICHTSKREISE")] public long Berichtskreise { get; set; }
 

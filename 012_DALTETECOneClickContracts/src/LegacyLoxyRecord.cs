@@ -15,5 +15,7 @@ namespace DALTETEC.OneClick.Contracts
 		[Column("XY_SCHL2")] public long Schluessel2 { get; set; }
 
 		[Column("XY_SCHL3")] public long Schluessel3 { get; set; }
+
+		[Column("XY_ADS_GUID")] public System.Guid ADS_GUID { get; set; }
 	}
 }

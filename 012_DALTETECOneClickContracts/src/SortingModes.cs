@@ -7,6 +7,8 @@ namespace DALTETEC.OneClick.Contracts
 	{
 		Default = 0,
 		Alternative1 = 1,
-		Alternative2 = 2
+		Alternative2 = 2,
+		// The names the repositories use for the primary order.
+		None = Default, Primary = Default, Ascending = Default
 	}
 }

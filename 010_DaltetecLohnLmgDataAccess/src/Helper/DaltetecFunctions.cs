@@ -59,7 +59,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Helper
                 using (LopaRepository lopa = new LopaRepository(dataDirectory))
                 {
                     IsamKeys key = new IsamKeys(yearLopa);
-                    if (lopa.Read(key, out var item) == MistCodes.Success && item != null)
+                    if (lopa.Read(key, out var item) == MistCodes.Ok && item != null)
                     {
                         return item.KundenNr;
                     }

@@ -12,6 +12,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.MessageHandleResults
         NoError,
         CompanyNotExist,
         InvalidProtobufData,
-        DocumentStackMsgIsNotForDaltetec
+        DocumentStackMsgIsNotForDaltetec,
+        SubMessageTypUnKnown
     }
 }

@@ -78,7 +78,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.MessageHandler
                     // update fails.
                     this.CreateAndSaveMsg(message, NotificationMessageTypes.FullSyncRequestCpm);
                     Log4NetLogger.GetLog4NetLogger(LogFileTypes.Dokumentenstack).Warn(message, true);
-                    var looktUpdateResult = looc.Update(loocRecord) == MistCodes.Greatsuccess;
+                    var looktUpdateResult = looc.Update(loocRecord) == MistCodes.Ok;
                     if (!looktUpdateResult)
                     {
                         return false;

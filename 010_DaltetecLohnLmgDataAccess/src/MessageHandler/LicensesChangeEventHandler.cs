@@ -89,7 +89,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.MessageHandler
                     var logger = Crosscutting.Logging.Log4NetLogger.Log4NetLogger.GetLog4NetLogger(LogFileTypes.Lmg);
                     logger.Warn(msg);
 
-                    return isamLohnDaten.Update(record) == MistCodes.IsamMistOk;
+                    return isamLohnDaten.Update(record) == MistCodes.Ok;
                 }
                 var msg2 = "Es gibt keinen LoocEintrag für Aktualisierung Ihre Lizenz-Information!!";
                 this.CreateMsg(msg2);

@@ -272,7 +272,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Messagehandler
             looSRecord.ClientSecretGeneriertAm = IsamDate.Now;
             looSRecord.PortalAnmeldStatus      = 7;
 
-            return _loosRepository.Update(looSRecord) == MistCodes.ChkOkay;
+            return _loosRepository.Update(looSRecord) == MistCodes.Ok;
         }
 
         /// <summary>
@@ -331,7 +331,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Messagehandler
                 clerk.PortalRegistrationDate = clerk.PortalLogindocumentDate;
             }
 
-            return _loofRepository.Update(clerk, company.Firmennummer) == MistCodes.ChkOkay;
+            return _loofRepository.Update(clerk, company.Firmennummer) == MistCodes.Ok;
         }
 
         private FileInfo GetClerkSavingPath(LegacyFirma company, LegacyLoofRecord clerk)
@@ -402,7 +402,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Messagehandler
             var resultStatusCode = resultSaving ? OcStatusOk : OcStatusError;
 
             var resultUpdate    = UpdateEmployee(company, employee, resultStatusCode);
-            if (resultUpdate == MistCodes.ChkOkay)
+            if (resultUpdate == MistCodes.Ok)
             {
                 return true;
             }
@@ -502,7 +502,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Messagehandler
             var resultStatusCode = resultSaving ? OcStatusOk : OcStatusError;
             
             var resultUpdate = UpdateCompany(company, resultStatusCode);
-            if (resultUpdate == MistCodes.ChkOkay)
+            if (resultUpdate == MistCodes.Ok)
             {
                 if (logindata.MemberType == MemberType.Networkcompany)
                 {

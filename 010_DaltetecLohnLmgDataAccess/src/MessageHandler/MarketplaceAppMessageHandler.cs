@@ -367,7 +367,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Messagehandler
                 var primaryKey = new IsamKeys(company.OrganizationId);
                 var mistCode = repo.Read(primaryKey, out LegacyLoesRecord loesRecord);
 
-                if (mistCode == MistCodes.NotFound)
+                if (mistCode == MistCodes.KeyNotExists)
                 {
                     // In this handler the company was looked up by OrganizationId, so .Value is
                     // present.

@@ -5,7 +5,6 @@ using DALTETEC.OneClick.Contracts;
 using DALTETEC.OneClick.Contracts.Enums;
 using Daltetec.OneClick.Contracts.Extensions;
 using DALTETEC.OneClick.Contracts.Helper;
-using DALTETEC.OneClick.Contracts.IsamMasks;
 using DALTETEC.OneClick.Contracts.LegacyData;
 using DALTETEC.OneClick.Contracts.LMG;
 using DALTETEC.OneClick.Contracts.LMG.PuZ;
@@ -150,7 +149,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.MessageHandler
             company = null;
             using (var isamCompanyDaten = new LofiRepository(DataPath))
             {
-                if (isamCompanyDaten.TryRead(_organizationId, ref company))
+                if (isamCompanyDaten.TryRead(_organizationId, out company))
                 {
                     return true;
                 }
@@ -178,7 +177,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.MessageHandler
                     company.OCAendDatumAdmin = IsamDate.Now;
                 }
                 LogTheUpdate(company, user);
-                return isamCompanyDaten.Update(company) == MistCodes.IsamMistOk;
+                return isamCompanyDaten.Update(company) == MistCodes.Ok;
             }
         }
 
@@ -204,7 +203,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.MessageHandler
                 }
 
                 postmaster.Loginname = member.Loginname;
-                return isamPostmasterDaten.Update(postmaster, company.Firmennummer) == MistCodes.IsamMistOk;
+                return isamPostmasterDaten.Update(postmaster, company.Firmennummer) == MistCodes.Ok;
             }
         }
 
@@ -219,7 +218,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.MessageHandler
                 }
 
                 employee.MemberLoginName = member.Loginname;
-                return isamPersonalDaten.Update(employee, company.Firmennummer) == MistCodes.IsamMistOk;
+                return isamPersonalDaten.Update(employee, company.Firmennummer) == MistCodes.Ok;
             }
         }
 
@@ -239,7 +238,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.MessageHandler
                 stbEmployee.Loginname = member.Loginname;
                 stbEmployee.Vorname = member.Name1;
                 stbEmployee.Name = member.Name2;
-                stbEmployee.Strasse = member.Street.Truncate(35);
+                stbEmployee.Strasse = StringHelper.Truncate(member.Street, 35);
                 stbEmployee.Plz = member.Zip;
                 stbEmployee.Ort = member.City;
                 stbEmployee.IsUserInActiv = GetState(member.IsDisabled);
@@ -274,7 +273,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.MessageHandler
                     stbEmployee.EmailVerificationNeeded = 1;
                 }
                 stbEmployee.LastChangeDate = IsamDate.Now;
-                return isamStbEmployeeDaten.Update(stbEmployee) == MistCodes.IsamMistOk;
+                return isamStbEmployeeDaten.Update(stbEmployee) == MistCodes.Ok;
             }
         }
 

@@ -54,6 +54,8 @@ namespace DALTETEC.OneClick.Contracts.Communication
         /// </summary>
         public static DaltetecLohnIni GetLohnIni(string dataPath)
         {
+            if (string.IsNullOrEmpty(dataPath))
+                return null;
             var path = Path.Combine(dataPath, DaltetecLohnIniName);
             return File.Exists(path) ? IniSerializer.Deserialize<DaltetecLohnIni>(path) : null;
         }

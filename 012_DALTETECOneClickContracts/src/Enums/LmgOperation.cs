@@ -1,3 +1,4 @@
+using System.Xml.Serialization;
 using DALTETEC.OneClick.Contracts.Attributes;
 
 namespace DALTETEC.OneClick.Contracts.Enums
@@ -10,17 +11,17 @@ namespace DALTETEC.OneClick.Contracts.Enums
 		/// </summary>
 		[EnumStringValue(null)]
         None = 0 ,
-		[EnumStringValue("create")]
+		[EnumStringValue("create"), XmlEnum("create")]
 		Create = 1,
-		[EnumStringValue("resetpassword")]
+		[EnumStringValue("resetpassword"), XmlEnum("resetpassword")]
 		ResetPassword = 2,
-		[EnumStringValue("update")]
+		[EnumStringValue("update"), XmlEnum("update")]
 		Update = 3,
-		[EnumStringValue("sync")]
+		[EnumStringValue("sync"), XmlEnum("sync")]
 		Sync = 4,
-        [EnumStringValue("createsecret")]
+        [EnumStringValue("createsecret"), XmlEnum("createsecret")]
         Createsecret = 5,
-		[EnumStringValue("createWithSecret")]
+		[EnumStringValue("createWithSecret"), XmlEnum("createWithSecret")]
 		CreateWithSecret = 6,
 		// The names the message handlers use; each carries the string of its member.
 		[EnumStringValue("create")] Post = Create,

@@ -1,3 +1,4 @@
+using System.Xml.Serialization;
 using DALTETEC.OneClick.Contracts.Attributes;
 
 namespace DALTETEC.OneClick.Contracts.LMG
@@ -41,7 +42,7 @@ namespace DALTETEC.OneClick.Contracts.LMG
         /// <summary>
         /// Member name and string differ here: ClearingMessageOut maps to "clearingOutmessages".
         /// </summary>
-        [EnumStringValue("clearingOutmessages")]
+        [EnumStringValue("clearingOutmessages"), XmlEnum("clearingOutmessages")]
         ClearingMessageOut = 14,
 		[EnumStringValue("modules")]
 		modules = 15,

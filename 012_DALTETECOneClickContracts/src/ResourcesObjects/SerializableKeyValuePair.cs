@@ -6,6 +6,10 @@ namespace DALTETEC.OneClick.Contracts.ResourcesObjects
     [DataContract]
     public class SerializableKeyValuePair
     {
+        public SerializableKeyValuePair() { }
+
+        public SerializableKeyValuePair(string key, string value) { Key = key; Value = value; }
+
         [DataMember]
         public string Key { get; set; }
 

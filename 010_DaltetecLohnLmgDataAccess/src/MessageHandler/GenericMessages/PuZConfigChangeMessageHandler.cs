@@ -6,6 +6,7 @@ using DALTETEC.OneClick.Contracts.HybridLohn;
 using DALTETEC.OneClick.Contracts.LMG.PuZ;
 using DALTETEC.OneClick.DataAccess.ISAM;
 using DALTETEC.OneClick.Contracts.LMG;
+using DALTETEC.OneClick.Contracts.Lohn.Scheduler;
 using Daltetec.Lohn.Lmg.DataAccess.Communication;
 using Daltetec.Lohn.Lmg.DataAccess.Helper;
 
@@ -32,7 +33,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Messagehandler.GenericMessages
 
         /// <summary>
         /// Returns true only when the company record was found and its update returned
-        /// MistCodes._00_OK.
+        /// MistCodes.Ok.
         /// </summary>
         public virtual bool HandleGenericMessage(LmgMessageContext message)
         {
@@ -131,7 +132,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Messagehandler.GenericMessages
                     logReslut = "Update der PuZ-Einstellungen für Firma mit Org-ID " + _orgId + " war";
 
                     // Only this update decides the return value; the earlier warnings do not.
-                    updateResult = lofiRepository.Update(lofi) == MistCodes._00_OK;
+                    updateResult = lofiRepository.Update(lofi) == MistCodes.Ok;
                     if(updateResult)
                     {
                         _notificationCallBackHandler?.Invoke(logReslut + " erfolgreich!", NotificationMessageTypes.GenericMessageEvent);

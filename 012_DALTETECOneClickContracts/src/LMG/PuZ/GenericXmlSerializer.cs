@@ -14,6 +14,9 @@ namespace DALTETEC.OneClick.Contracts.LMG.PuZ
     {
         public static T Deserialize<T>(string path)
         {
+            // A file not written yet reads as null (callers start a new list then).
+            if (!File.Exists(path))
+                return default(T);
             using (var stream = File.OpenRead(path))
                 return Deserialize<T>(stream);
         }

@@ -1,3 +1,5 @@
+using DALTETEC.OneClick.Contracts.Attributes;
+
 namespace DALTETEC.OneClick.Contracts.ResourcesObjects.Enums
 {
     /// <summary>
@@ -19,26 +21,34 @@ namespace DALTETEC.OneClick.Contracts.ResourcesObjects.Enums
         Rueck_PrintFaktura,
         RueckPrintFakturaDocument,
         SocialNetworkSecret,
+        [EnumStringValue("rueck_socialnetwork")]
         SocialNetworkMemberUpdate,
         LmgSocialNetworkAssignmentUpdateRequest,
         LmgSocialNetworkUpdateOutgoing,
+        [EnumStringValue("SocialNetwork")]
         LogindocumentRequest,
         LoginInfoUpdated,
         OrganizationDetailsUpdate,
         CommunicationEvent,
         CommunicationEventCreate,
+        [EnumStringValue("CpmSyncRequest")]
         CpmFullSyncRequest,
         CpmFullSyncResponse,
         CpmSyncResponse,
         CpmVersionChangeRequest,
+        [EnumStringValue("documentstack")]
         DocumentStack,
+        [EnumStringValue("out document uploads")]
         DocumentUploadEvent,
         DocumentUploaded,
         InvoiceDetail,
+        [EnumStringValue("rueck_printfaktura")]
         InvoicePrintRequest,
         InvoiceUpdateRequest,
+        [EnumStringValue("sdn.directory.licenses.changeevent")]
         LicenseChange,
         LicensesChanged,
+        [EnumStringValue("sdn.directory.licenses.stateevent")]
         LicensesStateChange,
         LicensesStatusChanged
     }
