@@ -32,7 +32,7 @@ namespace Daltetec.Lohn.BasicServices.Services
 			}
 			finally
 			{
-				serviceController?.Close();
+				try { serviceController?.Close(); } catch { } // Mono implements no ServiceController: Close throws there too
 			}
 		}
 
@@ -74,7 +74,7 @@ namespace Daltetec.Lohn.BasicServices.Services
 			}
 			finally
 			{
-				serviceController?.Close();
+				try { serviceController?.Close(); } catch { }
 			}
 		}
 
@@ -112,7 +112,7 @@ namespace Daltetec.Lohn.BasicServices.Services
 			}
 			finally
 			{
-				serviceController?.Close();
+				try { serviceController?.Close(); } catch { }
 			}
 		}
 
@@ -150,7 +150,7 @@ namespace Daltetec.Lohn.BasicServices.Services
 			}
 			finally
 			{
-				serviceController?.Close();
+				try { serviceController?.Close(); } catch { }
 			}
 		}
 
@@ -187,7 +187,7 @@ namespace Daltetec.Lohn.BasicServices.Services
 			}
 			finally
 			{
-				serviceController?.Close();
+				try { serviceController?.Close(); } catch { }
 			}
 		}
 	}

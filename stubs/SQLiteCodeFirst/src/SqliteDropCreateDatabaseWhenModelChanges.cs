@@ -27,19 +27,20 @@ namespace SQLite.CodeFirst
     /// <summary>
     /// Creates the tables of the model when the database has none, and drops and recreates them
     /// when the stored model hash differs from the current one; Seed runs after each creation.
-    /// The history table is named after the history type.
+    /// The history type is added to the model; its table keeps the hash.
     /// </summary>
     public class SqliteDropCreateDatabaseWhenModelChanges<TContext> : IDatabaseInitializer<TContext> where TContext : DbContext
     {
         private readonly DbModelBuilder _modelBuilder;
-        private readonly string _historyTable;
+        private readonly Type _historyType;
 
         public SqliteDropCreateDatabaseWhenModelChanges(DbModelBuilder modelBuilder, Type historyEntityType)
         {
             if (!typeof(IHistory).IsAssignableFrom(historyEntityType))
                 throw new ArgumentException(historyEntityType + " does not implement " + nameof(IHistory), nameof(historyEntityType));
             _modelBuilder = modelBuilder;
-            _historyTable = historyEntityType.Name;
+            _historyType = historyEntityType;
+            modelBuilder.RegisterEntityType(historyEntityType);
         }
 
         public void InitializeDatabase(TContext context)
@@ -50,10 +51,12 @@ namespace SQLite.CodeFirst
                 connection.Open();
             try
             {
-                var createSql = CreateTablesSql(_modelBuilder.Build(connection));
+                var model = _modelBuilder.Build(connection);
+                var createSql = CreateTablesSql(model);
                 var hash = Hash(createSql);
                 var contextName = typeof(TContext).FullName;
-                if (hash == StoredHash(connection, contextName))
+                var historyTable = model.StoreModel.Container.EntitySets.Single(s => s.ElementType.Name == _historyType.Name).Table;
+                if (hash == StoredHash(connection, historyTable, contextName))
                     return;
 
                 using (var transaction = connection.BeginTransaction())
@@ -61,8 +64,7 @@ namespace SQLite.CodeFirst
                     foreach (var table in TableNames(connection, transaction))
                         Execute(connection, transaction, $"DROP TABLE IF EXISTS \"{table}\"");
                     Execute(connection, transaction, createSql);
-                    Execute(connection, transaction, $"CREATE TABLE \"{_historyTable}\" (\"Id\" INTEGER PRIMARY KEY AUTOINCREMENT, \"Hash\" nvarchar NOT NULL, \"Context\" nvarchar NOT NULL, \"CreateDate\" datetime NOT NULL)");
-                    Execute(connection, transaction, $"INSERT INTO \"{_historyTable}\" (\"Hash\", \"Context\", \"CreateDate\") VALUES (@hash, @context, @date)",
+                    Execute(connection, transaction, $"INSERT INTO \"{historyTable}\" (\"Hash\", \"Context\", \"CreateDate\") VALUES (@hash, @context, @date)",
                         ("@hash", hash), ("@context", contextName), ("@date", DateTime.Now));
                     transaction.Commit();
                 }
@@ -117,18 +119,18 @@ namespace SQLite.CodeFirst
                 return Convert.ToBase64String(sha.ComputeHash(Encoding.UTF8.GetBytes(text)));
         }
 
-        private string StoredHash(DbConnection connection, string contextName)
+        private static string StoredHash(DbConnection connection, string historyTable, string contextName)
         {
             using (var command = connection.CreateCommand())
             {
                 command.CommandText = "SELECT COUNT(*) FROM sqlite_master WHERE type = 'table' AND name = @name";
-                AddParameter(command, "@name", _historyTable);
+                AddParameter(command, "@name", historyTable);
                 if (Convert.ToInt32(command.ExecuteScalar()) == 0)
                     return null;
             }
             using (var command = connection.CreateCommand())
             {
-                command.CommandText = $"SELECT \"Hash\" FROM \"{_historyTable}\" WHERE \"Context\" = @context ORDER BY \"Id\" DESC LIMIT 1";
+                command.CommandText = $"SELECT \"Hash\" FROM \"{historyTable}\" WHERE \"Context\" = @context ORDER BY \"Id\" DESC LIMIT 1";
                 AddParameter(command, "@context", contextName);
                 return command.ExecuteScalar() as string;
             }
