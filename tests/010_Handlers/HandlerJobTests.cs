@@ -3,25 +3,22 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.IO.Compression;
-using DALTETEC.OneClick.Contracts;
-using DALTETEC.OneClick.Contracts.HybridLohn.DataExchange;
-using DALTETEC.OneClick.Contracts.Tor;
-using DALTETEC.OneClick.DataAccess.ISAM;
-using Google.Protobuf;
-using ProtoBuf;
 using System.Linq;
 using System.Threading;
 using System.Xml.Serialization;
+using DALTETEC.OneClick.Contracts;
 using DALTETEC.OneClick.Contracts.Communication;
+using DALTETEC.OneClick.Contracts.HybridLohn.DataExchange;
 using DALTETEC.OneClick.Contracts.LMG;
 using DALTETEC.OneClick.Contracts.LMG.PuZ;
-using DALTETEC.OneClick.Contracts.Lohn.Scheduler;
+using DALTETEC.OneClick.DataAccess.ISAM;
 using Daltetec.Lohn.Crosscutting.Logging.Log4NetLogger;
 using Daltetec.Lohn.Lmg.DataAccess;
 using Daltetec.Lohn.Lmg.DataAccess.Communication;
 using Daltetec.Lohn.Lmg.DataAccess.Helper;
 using Dorrinex.Service.MessageGateway.Contract;
-using Dorrinex.WorkerService.GatewayHost;
+using Google.Protobuf;
+using ProtoBuf;
 using Xunit;
 using ClientConfiguration = DALTETEC.OneClick.Contracts.LMG.ClientConfiguration;
 using L4N = Daltetec.Lohn.Crosscutting.Logging.Log4NetLogger.Log4NetLogger;
@@ -29,104 +26,53 @@ using L4N = Daltetec.Lohn.Crosscutting.Logging.Log4NetLogger.Log4NetLogger;
 namespace Daltetec.Lohn.Tests.Handlers
 {
     /// <summary>The handler jobs through the MEF-composed handlers of the gateway host stand-in, on a fresh data folder.</summary>
-    public sealed class HandlerJobTests : IDisposable
+    public sealed class HandlerJobTests : HandlerTestBase
     {
-        private static readonly Gateway Gateway = CreateGateway();
-        private readonly TestFolder _data = new TestFolder();
-        private readonly Guid _queue = Guid.NewGuid();
-
-        private static Gateway CreateGateway()
-        {
-            ClientConfigurationService.Instance.Open();
-            var dir = AppDomain.CurrentDomain.BaseDirectory;
-            return new Gateway(new[] { "DALTETEC.OneClick.Lmg.Ping.Handler.dll", "DALTETEC.OneClick.LMG.Handler.dll" }.Select(f => Path.Combine(dir, f)));
-        }
-
-        public HandlerJobTests()
-        {
-            ClientConfigurationService.Instance.DataPaths[_queue] = _data.Path;
-            CDelphiCBack.SetThreadSynchronizerCallback(call => call()); // the gateway's calls run on the caller's thread
-        }
-
-        public void Dispose()
-        {
-            CDelphiCBack.SetThreadSynchronizerCallback(null);
-            ClientConfigurationService.Instance.DataPaths.TryRemove(_queue, out _);
-            _data.Dispose();
-        }
-
-        private MessageQueueProperties Queue => new MessageQueueProperties { QueueId = _queue.ToString(), QueueName = _queue + "_In" };
-
-        private static MessageDescription Message(string type) => new MessageDescription { MessageId = Guid.NewGuid().ToString(), MessageType = type };
-
-        private void Handle(MessageDescription message, byte[] content) => Gateway.FindHandler(message.MessageType).HandleMessage(Queue, message, content);
-
-        /// <summary>Drops the message into the queue's _In folder and lets the host deliver it.</summary>
-        private bool Deliver(MessageDescription message, byte[] content)
-        {
-            var inDir = Directory.CreateDirectory(Path.Combine(_data.Path, "LMQ", _queue + "_In")).FullName;
-            var header = Path.Combine(inDir, message.MessageId + ".header");
-            using (var stream = File.Create(header))
-                new XmlSerializer(typeof(MessageDescription)).Serialize(stream, message);
-            File.WriteAllBytes(Path.ChangeExtension(header, ".content"), content);
-            return Gateway.Deliver(_queue.ToString(), header);
-        }
-
-        private static string ReadShared(string path)
-        {
-            using (var reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-                return reader.ReadToEnd();
-        }
-
-        private string HandlerLog => ReadShared(Path.Combine(_data.Path, "Log", "LmgPipeLoggerService.log"));
-
-        private string[] Notifications => Directory.GetFiles(NotificationMessageController.GetNewMessagesDirectory(_data.Path));
-
         [Fact]
         public void DataPath_ComesFromTheClientConfiguration_OrTheHandlerIni()
         {
-            Assert.Equal(_data.Path, LmgHandlerHelper.GetLohnDataPath(_queue));
+            Assert.Equal(Data.Path, LmgHandlerHelper.GetLohnDataPath(QueueId));
             Assert.Throws<DirectoryNotFoundException>(() => LmgHandlerHelper.GetLohnDataPath(Guid.NewGuid()));
 
-            File.WriteAllText(_data.File(LmgHandlerIni.LmgHandlerIniName), "[Allgemein]\r\nLohnDataPath=/srv/lohn-anderswo\r\n");
-            Assert.Equal("/srv/lohn-anderswo", LmgHandlerHelper.GetLohnDataPath(_queue));
+            File.WriteAllText(Data.File(LmgHandlerIni.LmgHandlerIniName), "[Allgemein]\r\nLohnDataPath=/srv/lohn-anderswo\r\n");
+            Assert.Equal("/srv/lohn-anderswo", LmgHandlerHelper.GetLohnDataPath(QueueId));
         }
 
         [Fact]
         public void Ping_StoresTheTestMessageState_AndActivatesTheGateway()
         {
             var sent = Guid.NewGuid().ToString();
-            LmgHandlerHelper.SetTestMessageState(new TestMessageResultEntity { MessageId = sent, IsLmgTestMessage = true }, _data.Path, LmgCommunitionStates.Sent);
-            var localData = Directory.CreateDirectory(Path.Combine(_data.Path, "LMQ", "LocalData")).FullName;
-            var current = new ClientConfiguration { Url = "https://gateway.example", QueueId = _queue.ToString(), ActivationKey = "schluessel" };
+            LmgHandlerHelper.SetTestMessageState(new TestMessageResultEntity { MessageId = sent, IsLmgTestMessage = true }, Data.Path, LmgCommunitionStates.Sent);
+            var localData = Directory.CreateDirectory(Path.Combine(Data.Path, "LMQ", "LocalData")).FullName;
+            var current = new ClientConfiguration { Url = "https://gateway.example", QueueId = QueueId.ToString(), ActivationKey = "schluessel" };
             GenericXmlSerializer.Serialize(new LocalGatewayDataSet { ClientConfiguration = current }, Path.Combine(localData, "LocalGatewayDataset.xml"));
-            LmgHandlerHelper.AddLmgClientConfig(_data.Path, new LmgClientConfiguration
-                { Url = current.Url, OrgId = _queue.ToString(), LocalGatewayDataSet = new LocalGatewayDataSet { ClientConfiguration = new ClientConfiguration() } });
+            LmgHandlerHelper.AddLmgClientConfig(Data.Path, new LmgClientConfiguration
+                { Url = current.Url, OrgId = QueueId.ToString(), LocalGatewayDataSet = new LocalGatewayDataSet { ClientConfiguration = new ClientConfiguration() } });
 
             var ping = Message("Ping");
             ping.OriginalMessageId = sent;
             Handle(ping, new byte[0]);
 
-            var state = GenericXmlSerializer.DeserializeByDataContract<TestMessageResultEntity>(Path.Combine(_data.Path, "LastLmgTestMessage.xml"));
+            var state = GenericXmlSerializer.DeserializeByDataContract<TestMessageResultEntity>(Path.Combine(Data.Path, "LastLmgTestMessage.xml"));
             Assert.Equal(LmgCommunitionStates.Success, state.LmgCommunitionState);
             var gateway = GenericXmlSerializer.Deserialize<List<LmgClientConfiguration>>(Path.Combine(localData, "LocalGatewayDatasets.xml")).Single();
             Assert.True(gateway.LmgActivationSuccessful);
             Assert.Equal("schluessel", gateway.LocalGatewayDataSet.ClientConfiguration.ActivationKey);
 
             var fromAkte = new LmgMessageContext(Message("Ping"), new byte[0],
-                new DaltetecMessageQueueProperty { LohnDataDir = _data.Path, MessageQueueProperties = Queue }, LmgMessageSourceTypes.MessageFromAkteLmg);
-            Assert.Equal(LmgMessageProcessor.MessageProcessingMethod.Delete, LmgMessageProcessor.IsMessageKnownInDaltetecLohn(fromAkte, _data.Path));
+                new DaltetecMessageQueueProperty { LohnDataDir = Data.Path, MessageQueueProperties = Queue }, LmgMessageSourceTypes.MessageFromAkteLmg);
+            Assert.Equal(LmgMessageProcessor.MessageProcessingMethod.Delete, LmgMessageProcessor.IsMessageKnownInDaltetecLohn(fromAkte, Data.Path));
         }
 
         private LegacyLoocRecord Looc()
         {
-            using (var looc = new LoocRepository(_data.Path))
+            using (var looc = new LoocRepository(Data.Path))
                 return looc.ReadAll().Single();
         }
 
         private void CreateLooc()
         {
-            using (var looc = new LoocRepository(_data.Path))
+            using (var looc = new LoocRepository(Data.Path))
             {
                 Assert.Equal(MistCodes.Ok, looc.CreateNewOrFlatten());
                 Assert.Equal(MistCodes.Ok, looc.Create(new LegacyLoocRecord { LfdNummer = 1 }));
@@ -160,14 +106,14 @@ namespace Daltetec.Lohn.Tests.Handlers
             var state = new LicensesStateEvent();
             state.Licenses.Add(new License { LicenseId = 1100, Enabled = true });
             Handle(Message("sdn.directory.licenses.stateevent"), Protobuf(state));
-            Assert.Contains("LicensesStateEvent", ReadShared(Path.Combine(_data.Path, "Log", "Dokumentenstack.log")));
+            Assert.Contains("LicensesStateEvent", ReadShared(Path.Combine(Data.Path, "Log", "Dokumentenstack.log")));
         }
 
         [Fact]
         public void CpmSyncRequest_SetsTheFullSyncFields_AndRemovesTheSchedulersStateFile()
         {
             CreateLooc();
-            var stateFile = Path.Combine(Directory.CreateDirectory(_data.File("Scheduler")).FullName, "Cpm2FullSyncState.xml");
+            var stateFile = Path.Combine(Directory.CreateDirectory(Data.File("Scheduler")).FullName, "Cpm2FullSyncState.xml");
             File.WriteAllText(stateFile, "<state/>");
             Guid organisation = Guid.NewGuid(), tenant = Guid.NewGuid();
             var request = new eldetec.cpm.api.proto3.requests.FullSyncRequest { Header = new eldetec.cpm.api.proto3.Header
@@ -208,19 +154,19 @@ namespace Daltetec.Lohn.Tests.Handlers
             var asBytes = Message("documentstack");
             Handle(asBytes, DocumentStack("Lohn/Gehalt"));
             var asFile = Message("documentstack");
-            File.WriteAllBytes(_data.File("stack.content"), DocumentStack("Lohn/Gehalt"));
-            Gateway.FindFileHandler("documentstack").HandleMessage(Queue, asFile, _data.File("stack.content"));
+            File.WriteAllBytes(Data.File("stack.content"), DocumentStack("Lohn/Gehalt"));
+            Gateway.FindFileHandler("documentstack").HandleMessage(Queue, asFile, Data.File("stack.content"));
             var other = Message("documentstack");
             Handle(other, DocumentStack("Rechnungen"));
 
             foreach (var message in new[] { asBytes, asFile })
             {
-                var dir = Path.Combine(_data.Path, "Documentstack", "org-1", message.MessageId);
+                var dir = Path.Combine(Data.Path, "Documentstack", "org-1", message.MessageId);
                 Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(dir, "lohn.pdf")));
                 foreach (var extension in new[] { ".content", ".header", ".xml" })
                     Assert.True(File.Exists(Path.Combine(dir, message.MessageId + extension)), extension);
             }
-            Assert.False(Directory.Exists(Path.Combine(_data.Path, "Documentstack", "org-1", other.MessageId)));
+            Assert.False(Directory.Exists(Path.Combine(Data.Path, "Documentstack", "org-1", other.MessageId)));
             Assert.Equal(2, Notifications.Length);
         }
 
@@ -230,7 +176,7 @@ namespace Daltetec.Lohn.Tests.Handlers
             Assert.True(Deliver(Message("CpmVersionChangeRequest"), new byte[0]));
             Assert.True(Deliver(Message("MailExchange"), new byte[0]));
 
-            Assert.Empty(Directory.GetFiles(Path.Combine(_data.Path, "LMQ", _queue + "_In")));
+            Assert.Empty(Directory.GetFiles(Path.Combine(Data.Path, "LMQ", QueueId + "_In")));
             Assert.Contains("CpmVersionChangeRequest ist nicht für OnPremise", HandlerLog);
             Assert.Contains("Unbekannter Message-Typ: \"MailExchange\"", HandlerLog);
         }
@@ -238,7 +184,7 @@ namespace Daltetec.Lohn.Tests.Handlers
         [Fact]
         public void FailingMessages_AreLogged_AndStayInFailedIn()
         {
-            var failedIn = Directory.CreateDirectory(Path.Combine(_data.Path, "LMQ", _queue + "_FailedIn")).FullName;
+            var failedIn = Directory.CreateDirectory(Path.Combine(Data.Path, "LMQ", QueueId + "_FailedIn")).FullName;
             var broken = Message("sdn.directory.licenses.changeevent");
             File.WriteAllText(Path.Combine(failedIn, broken.MessageId + ".header"), "frueherer Versuch");
 
@@ -246,7 +192,7 @@ namespace Daltetec.Lohn.Tests.Handlers
             Assert.Contains(broken.MessageId, File.ReadAllText(Path.Combine(failedIn, broken.MessageId + ".header")));
             Assert.Contains($"id: {broken.MessageId} wurde nicht korrekt verarbeitet", HandlerLog);
 
-            File.WriteAllText(_data.File(LmgHandlerIni.LmgHandlerIniName), "[Allgemein]\r\nLohnDataPath=" + _data.File("fehlt") + "\r\n");
+            File.WriteAllText(Data.File(LmgHandlerIni.LmgHandlerIniName), "[Allgemein]\r\nLohnDataPath=" + Data.File("fehlt") + "\r\n");
             var unreachable = Message("documentstack");
             Assert.False(Deliver(unreachable, new byte[0]));
             Assert.Contains("DirectoryNotFoundException", File.ReadAllText(Path.Combine(failedIn, unreachable.MessageId + ".log")));
@@ -255,18 +201,18 @@ namespace Daltetec.Lohn.Tests.Handlers
         [Fact]
         public void PipeLogger_SendsTheHandlersLinesToThePipeLogServer()
         {
-            File.WriteAllText(_data.File(DaltetecLohnIni.DaltetecLohnIniName), "[LMG]\r\nPIPELOGGER_AKTIV=1\r\n");
-            L4N.InitLogger(_data.Path);
+            File.WriteAllText(Data.File(DaltetecLohnIni.DaltetecLohnIniName), "[LMG]\r\nPIPELOGGER_AKTIV=1\r\n");
+            L4N.InitLogger(Data.Path);
             LoggingInitializer.Initialize(L4N.GetLog4NetLogger(LogFileTypes.LmgPipeLoggerService));
             try
             {
-                var serverLog = Path.Combine(_data.Path, "Log", "LmgService.log");
+                Handle(Message("CpmVersionChangeRequest"), new byte[0]); // starts the pipe writer, which connects in the background
+                for (var i = 0; i < 600 && !NamedLogStreamWriter.Instance.IsConnected(); i++)
+                    Thread.Sleep(100);
+                Handle(Message("CpmVersionChangeRequest"), new byte[0]);
+                var serverLog = Path.Combine(Data.Path, "Log", "LmgService.log");
                 for (var i = 0; i < 100 && !(File.Exists(serverLog) && ReadShared(serverLog).Contains("OnPremise")); i++)
-                {
-                    if (i % 20 == 0)
-                        Handle(Message("CpmVersionChangeRequest"), new byte[0]);
-                    Thread.Sleep(200);
-                }
+                    Thread.Sleep(100);
                 Assert.Contains("Die CpmVersionChangeRequest ist nicht für OnPremise", ReadShared(serverLog));
             }
             finally

@@ -54,8 +54,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Messagehandler
             DirectoryInfo fatkuraDir = null;
             try
             {
-                fatkuraDir = new DirectoryInfo(DataPath
-                                                         + Constants.OneClickDir + "\\"
+                fatkuraDir = new DirectoryInfo(Path.Combine(DataPath, Constants.OneClickDir) + "\\"
                                                          + Constants.FakturaDir
                                                          );
                 if (!fatkuraDir.Exists)

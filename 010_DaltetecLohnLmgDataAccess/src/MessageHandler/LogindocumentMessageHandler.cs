@@ -189,7 +189,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Messagehandler
         {
             // One flag file per member in the scheduler folder. Its single line is
             // BK_Setzen;orgId;memberId, and an existing file is overwritten.
-            var bkFlagFile = Path.Combine(DataPath, Constants.Scheduler, memberId).Trim('/') + Constants.BK_Flag_FileExtension;
+            var bkFlagFile = Path.Combine(DataPath, Constants.Scheduler, memberId).TrimEnd('/') + Constants.BK_Flag_FileExtension;
             using (var sw = new StreamWriter(bkFlagFile))
             {
                 sw.WriteLine(Constants.BK_Setzen + ";" + orgId + ";" + memberId);

@@ -68,7 +68,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Messagehandler
             {
                 // The company number is zero-padded to five digits, for example 42 becomes
                 // "00042".
-                protocolDirectory = new DirectoryInfo($"{DataPath}{Constants.OneClickDir}\\{Constants.DruckserviceDir}\\{company.Firmennummer:00000}\\{Constants.ProtokollDir}");
+                protocolDirectory = new DirectoryInfo($"{Path.Combine(DataPath, Constants.OneClickDir)}\\{Constants.DruckserviceDir}\\{company.Firmennummer:00000}\\{Constants.ProtokollDir}");
                 if (!protocolDirectory.Exists)
                 {
                     protocolDirectory.Create();

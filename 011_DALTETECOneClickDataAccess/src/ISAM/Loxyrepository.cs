@@ -27,8 +27,8 @@ namespace DALTETEC.OneClick.DataAccess.ISAM
 
         public LegacyLoxyRecord Read(Guid memberId)
         {
-            Read(new IsamKeys(memberId), out var access);
-            return access;
+            // LOXY is keyed by file and keys, not by the member id: the record is found by a scan, as in TryRead.
+            return ReadAll()?.FirstOrDefault(e => e.ADS_GUID == memberId);
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Xml.Serialization;
 using DALTETEC.OneClick.Contracts.Enums;
+using Daltetec.OneClick.Contracts.Extensions;
 
 namespace DALTETEC.OneClick.Contracts.LMG
 {
@@ -19,7 +20,7 @@ namespace DALTETEC.OneClick.Contracts.LMG
         /// </summary>
         public GenericMessageSubType GetMessageSubType()
         {
-            return MessageSubType;
+            return EnumStringValueHelper.GetEnumValue<GenericMessageSubType>(MessageSubType);
         }
 
         /// <summary>
@@ -45,7 +46,7 @@ namespace DALTETEC.OneClick.Contracts.LMG
         public Guid OrganizationId { get; set; }
 
         [XmlElement("messagesubtype")]
-        public GenericMessageSubType MessageSubType { get; set; }
+        public string MessageSubType { get; set; }
 
         [XmlElement("subject")]
         public string Description { get; set; }

@@ -22,7 +22,7 @@ namespace DALTETEC.OneClick.Contracts.LMG
                 Id = input.Id,
                 Operation = input.Operation.GetEnumValue<LmgOperation>(),
                 OrganizationId = input.OrganizationId,
-                MessageSubType = messageSubType,
+                MessageSubType = input.MessageSubType,
                 Description = input.Description,
                 CreationDate = input.CreationDate,
                 SofortmeldungID = input.SofortmeldungID,

@@ -5,13 +5,14 @@ namespace DALTETEC.OneClick.Contracts.ResourcesObjects.Enums
     /// <summary>
     /// Message types of the gateway, parsed by name from the message description. An unknown name
     /// parses to Undefined (0), which no handler takes. Ping and MarketPlaceResponse are the names
-    /// the portal side uses for PingRequest and MarketplaceApp.
+    /// the portal side uses for PingRequest and MarketplaceApp; PayrollData carries the generic messages.
     /// </summary>
     public enum MessageType
     {
         Undefined = 0,
         Generic,
         GenericReport,
+        [EnumStringValue("PayrollData")]
         GenericResponse,
         LmgGenericMessage,
         PingRequest,
