@@ -20,8 +20,8 @@ namespace Daltetec.Lohn.Crosscutting.Logging.Log4NetLogger
     /// </summary>
     public class Log4NetLogger
     {
-        public const string ConfigFileName = "log4net.config";
-        public const string LogDirName = "Log";
+        private const string ConfigFileName = "log4net.config";
+        private const string LogDirName = "Log";
 
         private static readonly object _lock = new object();
         private static readonly ConcurrentDictionary<LogFileTypes, Log4NetLogger> _loggers = new ConcurrentDictionary<LogFileTypes, Log4NetLogger>();
@@ -40,8 +40,6 @@ namespace Daltetec.Lohn.Crosscutting.Logging.Log4NetLogger
             Configure(repository, logFileType);
             _log = LogManager.GetLogger(repository.Name, logFileType.ToString());
         }
-
-        public static string LogDir => _logDir;
 
         /// <summary>
         /// Puts the log files into the payroll data folder. Called before each line by its callers,

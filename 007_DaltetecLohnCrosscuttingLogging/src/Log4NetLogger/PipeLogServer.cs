@@ -36,8 +36,6 @@ namespace Daltetec.Lohn.Crosscutting.Logging.Log4NetLogger
             _direction = direction;
         }
 
-        public bool IsRunning => _running;
-
         public void Start()
         {
             lock (_pipes)

@@ -1,25 +1,28 @@
-using Newtonsoft.Json;
-
 namespace DALTETEC.OneClick.Contracts.HybridLohn
 {
+    using Newtonsoft.Json;
+    
+    
     /// <summary>
-    /// All members stay null when their key is absent; house number is a string and not parsed.
+    /// Postal address block of the change record; each field binds to the camel-case JSON name
+    /// given in its attribute.
     /// </summary>
     public class Address
     {
+        
         [JsonProperty("city")]
-        public string City = null;
-
+        public string City;
+        
         [JsonProperty("countryNationalityId")]
-        public CountryNationalityId CountryNationalityId = null;
-
+        public CountryNationalityId CountryNationalityId;
+        
         [JsonProperty("foreignPostalCode")]
-        public string ForeignPostalCode = null;
-
+        public string ForeignPostalCode;
+        
         [JsonProperty("houseNumber")]
-        public string HouseNumber = null;
-
+        public string HouseNumber;
+        
         [JsonProperty("street")]
-        public string Street = null;
+        public string Street;
     }
 }

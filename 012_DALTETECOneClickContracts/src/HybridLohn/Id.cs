@@ -1,13 +1,15 @@
-using Newtonsoft.Json;
-
 namespace DALTETEC.OneClick.Contracts.HybridLohn
 {
+    using Newtonsoft.Json;
+    
+    
     /// <summary>
-    /// Wraps a single string so the JSON reads {"value": "..."}.
+    /// Wrapper for a text identifier under "value".
     /// </summary>
     public class Id
     {
+        
         [JsonProperty("value")]
-        public string Value = null;
+        public string Value;
     }
 }

@@ -36,8 +36,6 @@ namespace SQLite.CodeFirst
 
         public SqliteDropCreateDatabaseWhenModelChanges(DbModelBuilder modelBuilder, Type historyEntityType)
         {
-            if (!typeof(IHistory).IsAssignableFrom(historyEntityType))
-                throw new ArgumentException(historyEntityType + " does not implement " + nameof(IHistory), nameof(historyEntityType));
             _modelBuilder = modelBuilder;
             _historyType = historyEntityType;
             modelBuilder.RegisterEntityType(historyEntityType);
