@@ -145,5 +145,53 @@ namespace Daltetec.Lohn.Tests.Logging
                 }
             }
         }
+
+        [Fact]
+        public void PipeLogServer_RelaysLoggerLinesToReaders_AfterInitLogger()
+        {
+            using (var first = new TestFolder())
+            using (var second = new TestFolder())
+            {
+                L4N.InitLogger(first.Path);
+                var log = L4N.GetLog4NetLogger(LogFileTypes.UiClient);
+                LoggingInitializer.Initialize(log);
+                var lines = new List<string>();
+                try
+                {
+                    using (var client = new NamedPipeClientStream(".", PipeLogServer.DaltetecLogPipeReaders, PipeDirection.In))
+                    {
+                        client.Connect(5000);
+                        var reader = new StreamReader(client);
+                        new Thread(() =>
+                        {
+                            try { string line; while ((line = reader.ReadLine()) != null) lock (lines) lines.Add(line); }
+                            catch (Exception) { }
+                        }) { IsBackground = true }.Start();
+                        Func<string, bool> relayed = text =>
+                        {
+                            for (var i = 0; i < 50; i++)
+                            {
+                                log.Info(text);
+                                Thread.Sleep(100);
+                                lock (lines)
+                                    if (lines.Exists(l => l.Contains(text)))
+                                        return true;
+                            }
+                            return false;
+                        };
+                        Assert.True(relayed("vor InitLogger"));
+                        L4N.InitLogger(second.Path);
+                        Assert.True(relayed("nach InitLogger"));
+                        Assert.Contains("nach InitLogger", ReadShared(Path.Combine(second.Path, "Log", "UiClient.log")));
+                    }
+                }
+                finally
+                {
+                    LoggingInitializer.ShutdownLmg();
+                    LoggingInitializer.Shutdown();
+                    PipeRelayHub.SendToReaders = null;
+                }
+            }
+        }
     }
 }

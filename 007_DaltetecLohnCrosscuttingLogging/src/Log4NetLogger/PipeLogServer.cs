@@ -149,6 +149,8 @@ namespace Daltetec.Lohn.Crosscutting.Logging.Log4NetLogger
         {
             var hierarchy = (Hierarchy)logger.Repository;
             hierarchy.Root.AddAppender(new PublishAppender(this));
+            // InitLogger resets and reconfigures the repository, which drops the appender
+            hierarchy.ConfigurationChanged += (sender, e) => hierarchy.Root.AddAppender(new PublishAppender(this));
         }
 
         private class PublishAppender : AppenderSkeleton
