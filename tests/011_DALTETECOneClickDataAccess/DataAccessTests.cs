@@ -158,6 +158,22 @@ namespace Daltetec.Lohn.Tests.DataAccess
         }
 
         [Fact]
+        public void Losp_Loga_WriteReadNextUpdateDelete_AndLogaReadsTheRecordsOfOneAntrag()
+        {
+            CompanyRoundTrip(new LospRepository(_data.Path));
+            CompanyRoundTrip(new LogaRepository(_data.Path));
+            using (var loga = new LogaRepository(_data.Path))
+            {
+                foreach (var (pnr, lfn, typ) in new[] { (5L, 1L, 2L), (5L, 1L, 1L), (5L, 2L, 1L), (4L, 1L, 3L) })
+                {
+                    Assert.Equal(MistCodes.Ok, loga.Create(new LegacyLogaRecord { Pnr = pnr, Lfn = lfn, Typ = typ }, 1));
+                }
+                Assert.Equal(new[] { 1L, 2L }, loga.ReadAllOfAntrag(1, 5, 1).Select(r => r.Typ));
+                Assert.Empty(loga.ReadAllOfAntrag(1, 6, 1));
+            }
+        }
+
+        [Fact]
         public void GeneralTables_WriteReadNextUpdateDelete()
         {
             var d = _data.Path;

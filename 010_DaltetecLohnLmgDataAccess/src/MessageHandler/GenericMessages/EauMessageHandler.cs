@@ -13,8 +13,9 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Messagehandler.GenericMessages
     {
         private string _eAuImportPath;
         
+        public string NotificationMsg { get; private set; }
 
-        public EauMessageHandler(string dataPath)
+        public EauMessageHandler(string dataPath) : base(dataPath)
         {
             DataPath = dataPath;
             // The import folder must exist before any handler writes its CSV into it.

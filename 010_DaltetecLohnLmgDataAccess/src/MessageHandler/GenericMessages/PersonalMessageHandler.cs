@@ -15,7 +15,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Messagehandler.GenericMessages
     private Guid _orgId;
     private LmgMessageContext _message;
 
-    public PersonalMessageHandler(string lohnDataPath, Guid orgId)
+    public PersonalMessageHandler(string lohnDataPath, Guid orgId) : base(lohnDataPath)
     {
         // Both the OneClick folder and the personnel-and-time folder below it are created in the
         // constructor, so construction fails if the data path cannot be written.

@@ -1,4 +1,5 @@
 using DALTETEC.OneClick.Contracts;
+using DALTETEC.OneClick.Contracts.HybridLohn.EDokuments;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 
