@@ -34,7 +34,8 @@ namespace Dorrinex.ServiceFoundation.IO
 					// in the value.
 					dataPath = dataPath.Replace("/datapath:","").Replace("\"", "").Trim();
 
-					var messageDispatcherPath = Path.GetDirectoryName(Process.GetCurrentProcess().MainModule.FileName);
+					// The program's own folder; under Mono the process's main module is the mono binary.
+					var messageDispatcherPath = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar);
 					if (!string.IsNullOrEmpty(messageDispatcherPath))
 					{
 						string schedulerDataPath = dataPath;

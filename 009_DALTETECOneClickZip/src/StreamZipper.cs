@@ -100,9 +100,7 @@ public sealed class StreamZipper : IDisposable
   /// </summary>
   public Stream GetZipStream()
   {
-    // Closes the current entry so its data and header are complete before the caller uses the
-    // stream.
-    _zipStream.CloseEntry();
+    // Each Zip call has closed its entry; disposing the stream (or this zipper) finishes the zip.
     return _zipStream;
   }
 

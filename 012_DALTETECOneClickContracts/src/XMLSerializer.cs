@@ -3,6 +3,7 @@ namespace DALTETEC.OneClick.Contracts
     using System;
     using System.IO;
     using System.Text;
+    using System.Text.RegularExpressions;
     using System.Xml.Linq;
     using System.Xml.Serialization;
 
@@ -151,8 +152,8 @@ namespace DALTETEC.OneClick.Contracts
             {
                 if (ex is InvalidOperationException)
                 {
-                    // Retries from the start with every ampersand escaped, so "a & b" becomes "a
-                    // &amp; b". This needs a stream that can seek.
+                    // Retries from the start with every bare ampersand escaped, so "a & b" becomes
+                    // "a &amp; b". This needs a stream that can seek.
                     Stream input2 = EscapeXmlString(input);
                     return (T) new XmlSerializer(typeof(T), defaultNamespace).Deserialize(input2);
                 }
@@ -237,16 +238,17 @@ namespace DALTETEC.OneClick.Contracts
         }
 
         /// <summary>
-        /// Rewinds the input first, so it must be seekable. The returned stream always holds UTF-8
-        /// bytes, whatever the source encoding was.
+        /// Rewinds the input first, so it must be seekable. The bytes are kept as they are (read and
+        /// written as ISO-8859-1, one char per byte), so the declared encoding still holds; only a
+        /// bare '&amp;' that starts no entity or character reference becomes "&amp;amp;".
         /// </summary>
         public static Stream EscapeXmlString(Stream input)
         {
             input.Position = 0;
-            string xml = new StreamReader(input).ReadToEnd()
-                                                .Replace("&", "&amp;");
+            var bytewise = Encoding.GetEncoding("ISO-8859-1");
+            string xml = Regex.Replace(new StreamReader(input, bytewise, false).ReadToEnd(), "&(?!#?[A-Za-z0-9]+;)", "&amp;");
 
-            return new MemoryStream(Encoding.UTF8.GetBytes(xml));
+            return new MemoryStream(bytewise.GetBytes(xml));
         }
     }
 }

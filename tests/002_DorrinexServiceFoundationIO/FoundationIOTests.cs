@@ -33,6 +33,7 @@ namespace Daltetec.Lohn.Tests.FoundationIO
             {
                 ConfigFileHelper.InitUserConfigPath(new[] { "/datapath:\"" + data.Path + "\"" });
                 Assert.Equal(data.Path, LegacyApplicationHelper.ConfigValues.SchedulerDataPath);
+                Assert.Equal(Path.GetDirectoryName(typeof(FoundationIOTests).Assembly.Location), LegacyApplicationHelper.ConfigValues.SchedulerPath);
                 Assert.Equal(data.File("LMQ/LocalData/user.config"), ConfigFileHelper.UserConfigPath.Replace('\\', '/'));
                 Assert.True(Directory.Exists(data.File("LMQ/LocalData")));
 

@@ -32,6 +32,7 @@ namespace Daltetec.Lohn.Tests.CryptoZip
                 {
                     using (var zip = new ZipArchive(ms, ZipArchiveMode.Create, true))
                     {
+                        zip.CreateEntry("sub/"); // a folder entry, as zip -r writes it
                         using (var w = new StreamWriter(zip.CreateEntry("sub/Daten.xml").Open())) w.Write("<?xml version=\"1.0\" encoding=\"utf-8\"?><a>Grüße</a>");
                         using (var w = new StreamWriter(zip.CreateEntry("b.txt").Open())) w.Write("text");
                     }
@@ -43,7 +44,7 @@ namespace Daltetec.Lohn.Tests.CryptoZip
                 var xml = File.ReadAllText(Path.Combine(outDir, "Daten.xml"), Encoding.GetEncoding(1252));
                 Assert.StartsWith("<?xml version=\"1.0\" encoding=\"windows-1252\"?>", xml);
                 Assert.Contains("<a>Grüße</a>", xml);
-                Assert.Equal(new[] { "sub/Daten.xml", "b.txt" }, ZipHelper.GetZipEntries(new MemoryStream(content)).Select(e => e.FullName));
+                Assert.Equal(new[] { "sub/", "sub/Daten.xml", "b.txt" }, ZipHelper.GetZipEntries(new MemoryStream(content)).Select(e => e.FullName));
 
                 using (var gz = new MemoryStream())
                 {
@@ -97,11 +98,10 @@ namespace Daltetec.Lohn.Tests.CryptoZip
             using (var dir = new TestFolder())
             {
                 var ms = new MemoryStream();
-                using (var zipper = new StreamZipper("pw", ms))
-                {
-                    zipper.Zip("eins.txt", Encoding.UTF8.GetBytes("1"));
-                    zipper.Zip(new MemoryStream(Encoding.UTF8.GetBytes("2")), "zwei.txt");
-                }
+                var zipper = new StreamZipper("pw", ms);
+                zipper.Zip("eins.txt", Encoding.UTF8.GetBytes("1"));
+                zipper.Zip(new MemoryStream(Encoding.UTF8.GetBytes("2")), "zwei.txt");
+                zipper.GetZipStream().Dispose(); // finishes the zip
                 using (var zf = new SharpZipFile(new MemoryStream(ms.ToArray())) { Password = "pw" })
                     Assert.Equal("12", Read(zf.GetInputStream(zf.GetEntry("eins.txt"))) + Read(zf.GetInputStream(zf.GetEntry("zwei.txt"))));
 

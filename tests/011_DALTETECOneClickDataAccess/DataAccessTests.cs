@@ -224,7 +224,7 @@ namespace Daltetec.Lohn.Tests.DataAccess
         }
 
         [Fact]
-        public void Loxy_ReadCompanyLoxyRecord_FindsTheCompanysFirstRecordOfFile502()
+        public void Loxy_ReadCompanyLoxyRecord_FindsTheCompanysFirstRecordOfFile502_AndDeletesByMemberId()
         {
             using (var loxy = new Loxyrepository(_data.Path))
             {
@@ -233,6 +233,12 @@ namespace Daltetec.Lohn.Tests.DataAccess
                 {
                     loxy.Create(new LegacyLoxyRecord { Datei = datei, Schluessel1 = company, Schluessel2 = s2 });
                 }
+                var member = Guid.NewGuid();
+                loxy.Create(new LegacyLoxyRecord { Datei = 547, Schluessel1 = 1, Schluessel2 = 1, ADS_GUID = member });
+                Assert.True(loxy.Delete(member));
+                Assert.Null(loxy.Read(member));
+                Assert.False(loxy.Delete(member));
+                Assert.Equal(4, loxy.ReadAll().Count());
                 Assert.Equal(2L, loxy.ReadCompanyLoxyRecord(1).Schluessel2);
                 Assert.Null(loxy.ReadCompanyLoxyRecord(2));
                 Assert.True(loxy.TryRead(504, 2, 1, 0, out var access));
@@ -292,7 +298,9 @@ namespace Daltetec.Lohn.Tests.DataAccess
                 var record = general.Read(new IsamKeys(1L));
                 Assert.Equal("Muster GmbH", record.GetStr("FI-NAME1"));
                 record.UpdateValue("FI_NAME1", "Neu AG");
+                record.UpdateValue("FI-PORTAL-REG-DATUM", new IsamDate(2024, 5, 17));
                 Assert.Equal(MistCodes.Ok, general.Update(record));
+                Assert.Equal(new IsamDate(2024, 5, 17), general.Read(new IsamKeys(1L)).GetDate("FI_PORTAL_REG_DATUM"));
                 Assert.Equal(MistCodes.Ok, general.Create(new CobRecord(new Dictionary<string, object> { { "FI_NR", 2L } })));
                 Assert.Equal(new[] { "Neu AG", "" }, general.ReadAll().Select(r => r.GetStr("FI_NAME1")));
                 Assert.Equal(MistCodes.Ok, general.PositioningOnStart());

@@ -111,7 +111,7 @@ namespace Daltetec.Lohn.Tests.Contracts
             Assert.Equal("Import", folder.Path.SearchDirectoryies("Imp*").Single().Name);
 
             var table = Path.Combine(folder.Path, "lohnarten.csv");
-            File.WriteAllText(table, "Nr;Bezeichnung\n100;Gehalt\n200;Überstunden;zu viel\n300;Prämie\n", Encoding.GetEncoding("Windows-1252"));
+            File.WriteAllText(table, "Nr;Bezeichnung\n100;Gehalt\n\n200;Überstunden;zu viel\n300;Prämie\n", Encoding.GetEncoding("Windows-1252"));
             var rows = table.ReadFileAsDictionaryList();
             Assert.Equal(new[] { "Gehalt", "Prämie" }, rows.Select(r => r["Bezeichnung"]));
             Assert.Equal("300", rows[1]["Nr"]);

@@ -4,10 +4,12 @@ using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
 using DALTETEC.OneClick.Contracts;
+using DALTETEC.OneClick.Contracts.Attributes;
 using DALTETEC.OneClick.Contracts.Communication;
 using DALTETEC.OneClick.Contracts.Enums;
 using DALTETEC.OneClick.Contracts.Helper;
 using DALTETEC.OneClick.Contracts.Ini;
+using DALTETEC.OneClick.Contracts.LMG;
 using Daltetec.OneClick.Contracts.Extensions;
 using Xunit;
 
@@ -114,6 +116,9 @@ namespace Daltetec.Lohn.Tests.Contracts
             Assert.Throws<ArgumentOutOfRangeException>(() => EnumHelper.GetValue<Farbe>(2));
             Assert.Equal(Farbe.Gruen, EnumHelper.GetValueWithOptionalXmlEnumAttribute<Farbe>("GRUEN"));
             Assert.Equal("createWithSecret", LmgOperation.CreateWithSecret.GetStringValue());
+            Assert.Equal(new[] { "undefined", "lohnvorerfassung", "print", "clearingOutmessages" },
+                new[] { GenericMessageSubType.Unknown, GenericMessageSubType.Personal, GenericMessageSubType.printServiceResult, GenericMessageSubType.InstantMessageCreated }.Select(t => t.GetStringValue()));
+            Assert.Equal("print", GenericMessageSubType.Printservice.GetAttribute<GenericMessageSubType, EnumStringValueAttribute>().MessageTypeString);
             Assert.Equal(LmgOperation.ResetPassword, "resetpassword".GetEnumValue<LmgOperation>());
             Assert.Equal(LmgOperation.None, "unbekannt".GetEnumValue<LmgOperation>());
         }

@@ -23,8 +23,9 @@ namespace Daltetec.Lohn.Tests.Contracts
             File.WriteAllText(latin1, "<?xml version=\"1.0\" encoding=\"iso-8859-1\"?><Sample><Name>Größe</Name><Count>1</Count></Sample>", Encoding.GetEncoding("iso-8859-1"));
             Assert.Equal("Größe", XMLSerializer.DeserializeLookingForEncoding<Sample>(latin1).Name);
 
-            using (var raw = new MemoryStream(Encoding.UTF8.GetBytes("<Sample><Name>A & B</Name><Count>2</Count></Sample>")))
-                Assert.Equal("A & B", XMLSerializer.Deserialize<Sample>(raw).Name);
+            var ansi = "<?xml version=\"1.0\" encoding=\"windows-1252\"?><Sample><Name>Müller & Söhne &amp; Co &#228;</Name><Count>2</Count></Sample>";
+            using (var raw = new MemoryStream(Encoding.GetEncoding(1252).GetBytes(ansi)))
+                Assert.Equal("Müller & Söhne & Co ä", XMLSerializer.Deserialize<Sample>(raw).Name);
 
             var xsdDir = Directory.CreateDirectory(Path.Combine(dir, "xsd")).FullName;
             File.WriteAllText(Path.Combine(xsdDir, "sample.xsd"),

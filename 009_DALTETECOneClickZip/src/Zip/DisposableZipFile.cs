@@ -92,6 +92,9 @@ public abstract class DisposableZipFile : IDisposable
       {
         foreach (var entry in zipArchive.Entries)
         {
+          // A folder entry (empty Name) holds no file to write.
+          if (entry.Name.Length == 0)
+            continue;
           // The extension check is culture-sensitive; matching entries are re-encoded rather than
           // copied byte for byte.
           if (entry.Name.EndsWith(".xml", StringComparison.CurrentCultureIgnoreCase))

@@ -46,7 +46,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM {
         }
 
         public IsamDate GetDate(string fieldName) {
-            // ISAM reads hold IsamDate values; values set through UpdateValue are yyyyMMdd strings.
+            // ISAM reads and UpdateValue hold IsamDate values; a yyyyMMdd string handed in is parsed.
             return GetObj(fieldName) as IsamDate ?? IsamDate.Parse(GetStr(fieldName), IsamDateFmt.JJJJMMTT, DateDel.None);
         }
 
@@ -73,13 +73,10 @@ namespace DALTETEC.OneClick.DataAccess.ISAM {
 
         public void UpdateValue(string fieldName, object value) {
             ReplaceHivenAndDoUpper(ref fieldName);
-            // Ints are widened to long and dates written as yyyyMMdd text, so GetLong and GetDate
-            // can read them back.
+            // Ints are widened to long, so GetLong can read them back; dates stay IsamDate, the
+            // type that reads give and that the write converts.
             if (value is int) {
                 value = Convert.ToInt64(value);
-            }
-            else if (value is IsamDate) {
-                value = ((IsamDate)value).ToString(IsamDateFmt.JJJJMMTT);
             }
 
             // Throws when the record was built without a dictionary.

@@ -65,7 +65,8 @@ namespace DALTETEC.OneClick.DataAccess.ISAM
 
         public bool Delete(Guid memberId)
         {
-            return Delete(new IsamKeys(memberId)) == MistCodes.Ok;
+            // As in Read(Guid): the record is found by a scan, then deleted by its keys.
+            return Read(memberId) is LegacyLoxyRecord access && Delete(access) == MistCodes.Ok;
         }
 
         #endregion

@@ -247,8 +247,9 @@ namespace Daltetec.OneClick.Contracts.Extensions
     {
         /// <summary>
         /// Returns the EnumStringValueAttribute text, or the member name when the attribute is
-        /// absent. A combined or undefined value has no matching member and throws
-        /// NotSupportedException.
+        /// absent. The first declared member of the value answers, so a later alias gives the
+        /// string of the member it names. A combined or undefined value has no matching member
+        /// and throws NotSupportedException.
         /// </summary>
         public static string GetStringValue<T>(this T enumValue)
         {
@@ -257,7 +258,7 @@ namespace Daltetec.OneClick.Contracts.Extensions
                 throw new InvalidOperationException($"{typeof(T)} is no enum");
             }
 
-            var attrString = typeof(T).GetMember(enumValue.ToString());
+            var attrString = typeof(T).GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.GetValue(null).Equals(enumValue));
 
             if (!attrString.Any())
             {
@@ -286,7 +287,7 @@ namespace Daltetec.OneClick.Contracts.Extensions
                 throw new InvalidOperationException($"{typeof(T)} is no enum");
             }
 
-            var attrString = typeof(T).GetMember(enumValue.ToString());
+            var attrString = typeof(T).GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.GetValue(null).Equals(enumValue));
 
             if (!attrString.Any())
             {

@@ -63,12 +63,12 @@ namespace DALTETEC.OneClick.Contracts.Helper
                         continue;
                     }
 
-                    // An empty line keeps addedValues from the previous line, so it produces
-                    // another row with that line's values.
-                    if (!string.IsNullOrEmpty(line))
+                    // An empty line is no row.
+                    if (string.IsNullOrEmpty(line))
                     {
-                        addedValues = line.Split(';');
+                        continue;
                     }
+                    addedValues = line.Split(';');
 
                     // Rows whose field count differs from the header are dropped without logging.
                     if (firstColumns.Length != addedValues.Length)
