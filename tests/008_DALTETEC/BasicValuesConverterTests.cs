@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using DALTETEC.OneClick.HybridLohn.HybridLohn;
@@ -7,9 +9,15 @@ using Xunit;
 
 namespace Daltetec.Lohn.Tests.HybridLohn
 {
-    public class BasicValuesConverterTests
+    public class BasicValuesConverterTests : IDisposable
     {
         private const string Ns = "DALTETEC.OneClick.HybridLohn.HybridLohn.";
+        private readonly CultureInfo culture = CultureInfo.CurrentCulture;
+
+        // The export's dates and amounts are German-formatted, as on the payroll machines.
+        public BasicValuesConverterTests() => CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+
+        public void Dispose() => CultureInfo.CurrentCulture = culture;
 
         [Fact]
         public void ConvertsLegacyRecordsToProtobufFilesAndBack()
@@ -18,20 +26,28 @@ namespace Daltetec.Lohn.Tests.HybridLohn
             Directory.CreateDirectory(dir);
             File.WriteAllLines(Path.Combine(dir, "export.csv"), new[]
             {
-                "organizationDescription.organizationId;organizationDescription.clientNumber;MasterData.PersonalNumber;MasterData.EstablishmentExternalKey;BasicData.FirstName;" + Ns + "TaxValues.TaxClass",
-                "org1;42;1001;;Max;TcClass3"
+                "organizationDescription.organizationId;organizationDescription.clientNumber;MasterData.PersonalNumber;BasicData.FirstName;BasicData.Birthday;" + Ns + "ContractValues.EntryDate;" + Ns + "ContractValues.HourlyWage;" + Ns + "TaxValues.MonthlyAllowance;" + Ns + "TaxValues.TaxClass",
+                "org1;42;1001;Max;24.12.1980;01.04.2019;15,75;-0,50;TcClass3"
             });
             var employee = Assert.Single(BasicValuesConverter.GetConvertedData(dir));
             Assert.Equal("1001", employee.MasterData.PersonalNumber);
             Assert.Equal("Max", employee.MasterData.BasicData.FirstName);
+            Assert.Equal(new NullableDate { Day = 24, Month = 12, Year = 1980 }, employee.MasterData.BasicData.Birthday);
+            Assert.Equal(new Date { Day = 1, Month = 4, Year = 2019 }, employee.MasterData.ContractData.EntryDate);
             Assert.Equal(TaxClass.TcClass3, employee.MasterData.TaxData.TaxClass);
+            var employeeFields = new List<FieldDescriptorContext>();
+            BasicValuesConverter.GetFieldsByReflection(employee.MasterData, employeeFields);
+            var employeeLegacy = BasicValuesConverter.OutputDaltetecFieldValues(Path.Combine(dir, "employee.csv"), employeeFields);
+            Assert.Equal("15,75", employeeLegacy["ContractValues.HourlyWage"]);
+            Assert.Equal("-0,50", employeeLegacy["TaxValues.MonthlyAllowance"]);
+            Assert.Equal("0", employeeLegacy["TaxValues.TaxFactor"]);
 
             var company = new Dictionary<string, string> { { "CompanyMasterData.Name", "Muster GmbH" }, { "CompanyMasterData.FederalState", "FsBadenWuerttemberg" }, { Ns + "Address.City", "Musterstadt" } };
             foreach (var name in new[] { "OperationNumber", "Name2", "Name3", "CountryIsoCode", "TaxAuthorityNumber", "CompanyLegalFormKey1", "CompanyLegalFormKey2", "OperationNumberPayrollProcessing", "OperationNumberPensionAdmin" })
                 company.Add("CompanyMasterData." + name, "");
             var companyData = BasicValuesConverter.To<CompanyMasterData>(company, "CompanyMasterData", new Dictionary<string, string>());
             Assert.Equal("Musterstadt", companyData.Address.City);
-            var wage = new Dictionary<string, string> { { "WageType.Number", "100" }, { "WageType.Name", "Gehalt" }, { "WageType.Comment", "" }, { "WageType.WagetypeplanNumber", "1" }, { "WageType.ExternalKey", "" }, { "WageType.RecordingFormat", "RfMoneyAmount" } };
+            var wage = new Dictionary<string, string> { { "WageType.Number", "100" }, { "WageType.Name", "Gehalt" }, { "WageType.WagetypeplanNumber", "1" }, { "WageType.RecordingFormat", "RfMoneyAmount" } };
             var wageTypes = new WageTypes { Items = { BasicValuesConverter.To<WageType>(wage, "WageType", new Dictionary<string, string>()) } };
 
             BasicValuesConverter.Save(employee.DirectoryToProtoFiles, employee.MasterData);

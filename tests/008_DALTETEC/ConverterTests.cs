@@ -21,6 +21,7 @@ namespace Daltetec.Lohn.Tests.HybridLohn
         [InlineData("Decimal", "12,34", "12,34")]
         [InlineData("Percentage", "7,25", "7,25")]
         [InlineData("Days", "-1,5", "-1,5")]
+        [InlineData("Days", "-0,5", "-0,5")]
         [InlineData("Minutes", "90,5", "90")]
         [InlineData("UUID", "{0F8FAD5B-D9CB-469F-A165-70867728950E}", "0f8fad5b-d9cb-469f-a165-70867728950e")]
         [InlineData("NationalityIdentifier", "4:2", "004:2")]
@@ -40,6 +41,7 @@ namespace Daltetec.Lohn.Tests.HybridLohn
             Assert.Equal(new Money { Units = 1, Nanos = 50000000, Scale = 2 }, money);
             Assert.Equal(1.05m, money.ToDecimal());
             Assert.Equal(money, 1.05m.FromDecimal());
+            Assert.Equal(-0.5m, (-0.5m).FromDecimal().ToDecimal());
             Assert.Equal("TcClass3", BasisConverter.GetDaltetecValue(TaxClass.TcClass3, "TaxClass"));
             Assert.Equal(TaxClass.TcClass3, "tcclass3".ToEnum<TaxClass>());
         }

@@ -16,12 +16,17 @@ namespace Daltetec.Lohn.Tests.HybridLohn
             {
                 new[] { "MasterData.NetworkMemberId.Value", "MasterData.PersonalNumber", "MasterData.BasicData.FirstName", "MasterData.BasicData.LastName", "CommunicationItem.Value", "CommunicationItem.Type" }
                     .Select(k => new DaltetecKeyValueContext { Key = k }).ToList()
-            }
+            },
+            KinderInformations = { new[] { "ChildInformation.FirstName", "ChildInformation.TaxIdentificationNumber" }.Select(k => new DaltetecKeyValueContext { Key = k }).ToList() }
         };
 
-        private static string Employee(string number, string firstName, string mail) =>
+        private static string Employee(string number, string firstName, string mail, string child = "") =>
             "{\"id\":\"" + number + "\",\"version\":1,\"data\":{\"networkMemberId\":{\"value\":\"" + Guid.NewGuid() + "\"},\"personalNumber\":\"" + number +
-            "\",\"basicData\":{\"firstName\":\"" + firstName + "\"},\"communicationItems\":[{\"id\":{\"value\":\"" + Guid.NewGuid() + "\"},\"type\":\"CT_E_MAIL1\",\"value\":\"" + mail + "\"}]}}";
+            "\",\"basicData\":{\"firstName\":\"" + firstName + "\"},\"communicationItems\":[{\"id\":{\"value\":\"" + Guid.NewGuid() + "\"},\"type\":\"CT_E_MAIL1\",\"value\":\"" + mail + "\"}]" +
+            child + "}}";
+
+        private static string Child(string firstName, string taxId) =>
+            ",\"childInformation\":[{\"id\":{\"value\":\"" + Guid.NewGuid() + "\"},\"firstName\":\"" + firstName + "\"" + (taxId == null ? "" : ",\"taxIdentificationNumber\":\"" + taxId + "\"") + "}]";
 
         private static Dictionary<string, object> Row(List<DaltetecKeyValueContext> row) => row.ToDictionary(x => x.Key, x => x.Value);
 
@@ -43,15 +48,23 @@ namespace Daltetec.Lohn.Tests.HybridLohn
             Assert.Equal(new object[] { "1001", "a@b.de", "1002", "c@d.de" },
                 several.PersonalStamm.Select(r => r.First(x => x.Key == "MasterData.PersonalNumber" || x.Key == "CommunicationItem.Value").Value));
 
+            // Each employee's child rows come from the caller's pattern, not from the previous employee's rows.
+            var pattern = Pattern();
+            var children = DataExchanger.GetChangesForMultipleANs("[" + Employee("1001", "Max", "a@b.de", Child("Tim", null)) + "," + Employee("1002", "Erika", "c@d.de", Child("Ida", "11"))
+                + "," + Employee("1003", "Eva", "e@f.de", Child("Leo", "22")) + "]", pattern).KinderInformations.Select(Row).ToList();
+            Assert.Equal(new object[] { "Tim", "Ida", "Leo" }, children.Select(r => r["ChildInformation.FirstName"]));
+            Assert.Equal(new object[] { "11", "22" }, children.Skip(1).Select(r => r["ChildInformation.TaxIdentificationNumber"]));
+            Assert.Equal(2, Assert.Single(pattern.KinderInformations).Count);
+
             var exchanger = new DataExchanger();
             var data = exchanger.ConvertTo<MasterData>(exchanger.ConvertToHybridLohnDirection(one.PersonalStamm[0]));
             Assert.Equal("Max", data.BasicData.FirstName);
             Assert.Equal(master["MasterData.NetworkMemberId.Value"], data.NetworkMemberId.Value);
 
-            var rows = new[] { ("MasterData.CommunicationItems.Value_1", "a@b.de"), ("MasterData.CommunicationItems.Note_1", "privat"), ("MasterData.CommunicationItems.Value_2", "c@d.de"), ("MasterData.PersonalNumber", "1001") }
+            var rows = new[] { ("MasterData.CommunicationItems.Note_1", "privat"), ("MasterData.PersonalNumber", "1001") }.Concat(Enumerable.Range(1, 12).Select(i => ("MasterData.CommunicationItems.Value_" + i, i + "@b.de")))
                 .Select(x => new DaltetecKeyValueContext { Key = x.Item1, Value = x.Item2 }).ToList();
             var items = exchanger.GetItems<DALTETEC.OneClick.HybridLohn.HybridLohn.CommunicationItem>(rows, ItemTypes.CommunicationItems);
-            Assert.Equal(new[] { "a@b.de", "c@d.de" }, items.Select(x => x.Value));
+            Assert.Equal(Enumerable.Range(1, 12).Select(i => i + "@b.de"), items.Select(x => x.Value));
             Assert.Equal("privat", items[0].Note);
             Assert.Equal("MasterData.PersonalNumber", Assert.Single(rows).Key);
         }

@@ -28,10 +28,16 @@ namespace Daltetec.Lohn.Tests.HybridLohn
             Assert.False(ProtobufFieldDataValidationFactory.IsValid(Field("PersonalNumber", "", "String", ExistenzCheck), out errors));
             Assert.Equal("PersonalNumber darf nicht leer sein!", Assert.Single(errors));
             Assert.False(ProtobufFieldDataValidationFactory.IsValid(Field("NetworkMemberId", new UUID { Value = Guid.Empty.ToString() }, "UUID", ExistenzCheck), out _));
+            foreach (var (filled, empty, type) in new (object, object, string)[] { (new Date { Day = 1, Month = 4, Year = 2019 }, new Date(), "Date"), (new Money { Units = 15 }, new Money(), "Money"), (4711L, 0L, "Int64") })
+            {
+                Assert.True(ProtobufFieldDataValidationFactory.IsValid(Field("EntryDate", filled, type, ExistenzCheck), out _), type);
+                Assert.False(ProtobufFieldDataValidationFactory.IsValid(Field("EntryDate", empty, type, ExistenzCheck), out _), type);
+            }
 
             Assert.True(new List<ProtoBufDataFieldMapper> { Field("GermanPostalCode", null, "String", XorExistenzCheck), Field("ForeignPostalCode", "A-1010", "String", XorExistenzCheck) }.IsValid(XorExistenzCheck));
             Assert.False(new List<ProtoBufDataFieldMapper> { Field("GermanPostalCode", null, "String", XorExistenzCheck), Field("ForeignPostalCode", "", "String", XorExistenzCheck) }.IsValid(XorExistenzCheck));
             Assert.False(new List<ProtoBufDataFieldMapper> { Field("Iban", "DE02", "String", AllExistenzInBlockCheck), Field("Bic", "", "String", AllExistenzInBlockCheck) }.IsDataBlockValid());
+            Assert.True(new List<ProtoBufDataFieldMapper> { Field("Iban", "", "String", AllExistenzInBlockCheck), Field("Bic", "", "String", AllExistenzInBlockCheck) }.IsDataBlockValid());
         }
 
         [Fact]

@@ -247,48 +247,37 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
 
                 var grouppedChildItem = GrouppedListItem(flattendWithoutNullValues,
                     ChildInformation);
-                // Copied before the Clear below; otherwise clearing would empty the pattern too.
+                // A copy: the caller's pattern stays the same for every employee.
                 var musterChildInformation = HybridLohnDataContext.DeepCopyPattern(hpLohnContxt.KinderInformations);
-                // The child rows of hpLohnContxt are replaced by the converted rows, which are
-                // then copied into the result.
-                hpLohnContxt.KinderInformations.Clear();
                 foreach (var childItem in tes.Data.ChildInformation)
                 {
                     var resultChildItem = ExtractListItem(childItem, childItem.Id.Value,
                         grouppedChildItem, compareKeyIdValuey, musterChildInformation, textExportImport,
                         "ChildInformation.");
                     resultChildItem.Add(networkMemberId);
-                    hpLohnContxt.KinderInformations.Add(resultChildItem);
+                    backupContext.KinderInformations.Add(resultChildItem);
                 }
-                backupContext.KinderInformations.AddRange(hpLohnContxt.KinderInformations);
             }
 
             if (hpLohnContxt.Festbetrage.Any() && tes.Data.CompensationAgreements.Any())
             {
                 var grouppedCompensationAgreement = GrouppedListItem(flattendWithoutNullValues,
                     CompensationAgreement);
-                // Copied before the Clear below; otherwise clearing would empty the pattern too.
                 var musterCompensationAgreement = HybridLohnDataContext.DeepCopyPattern(hpLohnContxt.Festbetrage);
-                hpLohnContxt.Festbetrage.Clear();
                 foreach (var compensationAgreement in tes.Data.CompensationAgreements)
                 {
                     var resultCompensationAgreement = ExtractListItem(compensationAgreement, compensationAgreement.Id.Value,
                         grouppedCompensationAgreement, compareKeyIdValuey, musterCompensationAgreement, textExportImport,
                         "CompensationAgreement.");
                     resultCompensationAgreement.Add(networkMemberId);
-                    hpLohnContxt.Festbetrage.Add(resultCompensationAgreement);
+                    backupContext.Festbetrage.Add(resultCompensationAgreement);
                 }
-
-                backupContext.Festbetrage.AddRange(hpLohnContxt.Festbetrage);
             }
             // Without capital-building contracts the result is complete at this point.
             if (tes.Data?.CapitalBuilding == null || !tes.Data.CapitalBuilding.Contracts.Any()) return backupContext;
             var grouppedCapitalBuildingContract = GrouppedListItem(flattendWithoutNullValues,
                 CapitalBuilding);
-            // Copied before the Clear below; otherwise clearing would empty the pattern too.
             var musterCapitalBuildingContract = HybridLohnDataContext.DeepCopyPattern(hpLohnContxt.DiverseVertraege);
-
-            hpLohnContxt.DiverseVertraege.Clear();
             foreach (var capitalBuildingContract in tes.Data.CapitalBuilding.Contracts)
             {
                 // Contracts are paired with their JSON entries by Position instead of an Id.
@@ -296,10 +285,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                     grouppedCapitalBuildingContract, compareKeyPosition, musterCapitalBuildingContract, textExportImport,
                     "CapitalBuildingContract.");
                 resultCommunicationItem.Add(networkMemberId);
-                hpLohnContxt.DiverseVertraege.Add(resultCommunicationItem);
+                backupContext.DiverseVertraege.Add(resultCommunicationItem);
             }
-            
-            backupContext.DiverseVertraege.AddRange(hpLohnContxt.DiverseVertraege);
             return backupContext;
         }
 
@@ -960,7 +947,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
         
         /// <summary>
         /// Builds list items of T from flattened pairs such as "X.CommunicationItems.Number_1". The
-        /// part after the item name becomes the property name ("Number"), and the digit after '_'
+        /// part after the item name becomes the property name ("Number"), and the number after '_'
         /// becomes the entry index (1). Keys without '_' belong to entry 0. Matched pairs are
         /// re-keyed in place and removed from personalData.
         /// </summary>
@@ -1022,7 +1009,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                 if (!string.IsNullOrEmpty(itemName) && propertyName.Contains("_"))
                 {
                     var indexDieser = propertyName.IndexOf("_", StringComparison.Ordinal);
-                    var indexWertOfindex = propertyName.Substring(indexDieser + 1, 1);
+                    var indexWertOfindex = propertyName.Substring(indexDieser + 1);
                     
                     propertyName = propertyName.Substring(0, indexDieser).TrimStart('.');
                     listenIndex = int.Parse(indexWertOfindex);

@@ -100,8 +100,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                 }
 
                 // A block passes when every field is filled or every field is empty; only a partly
-                // filled block fails.
-                if (dataBlock.All(x => x.IsValid(out _)))
+                // filled block fails. Non-short-circuit & so every field is validated first.
+                if (dataBlock.Aggregate(true, (current, pb) => current & pb.IsValid(out _)))
                 {
                     return true;
                 }

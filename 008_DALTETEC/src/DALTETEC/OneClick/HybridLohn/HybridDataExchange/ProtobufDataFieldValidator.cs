@@ -87,13 +87,19 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                     // The cast throws if the value is not a boxed int, for example a long.
                     res = ((int) value == 0);
                     break;
+                case "Int64":
+                    res = ((long) value == 0);
+                    break;
+                case "Money":
+                    res = ((Money) value).Units == 0 && ((Money) value).Nanos == 0;
+                    break;
 
                 case "String":
                     res = string.IsNullOrEmpty(value.ToString());
                     break;
                 case "Date":
                 case "DateTime":
-                    res = (DateTime.MinValue == (DateTime) value);
+                    res = value is DateTime dateTime ? dateTime == DateTime.MinValue : value.Equals(new Date());
                     break;
                 case "NullableDate":
                     // A date with day, month and year all zero counts as unset.

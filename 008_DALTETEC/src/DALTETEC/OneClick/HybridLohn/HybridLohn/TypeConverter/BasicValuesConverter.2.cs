@@ -262,10 +262,10 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                 {
                     tempKeyValuePairs = daltetecValue.Where(x => x.Key.Equals(keyPrefix + "." + propertyInfo.Name)).ToDictionary(x => x.Key, x => x.Value);
                 }
-                // If no direct "prefix.Name" key exists, the property is treated as a nested
-                // object and keys are looked up by the property type's full name, then by the
-                // alternative name from alternativeKeys.
-                if (tempKeyValuePairs.Count == 0)
+                // If no direct "prefix.Name" key exists, a message-typed property is treated as a
+                // nested object and keys are looked up by the property type's full name, then by
+                // the alternative name from alternativeKeys.
+                if (tempKeyValuePairs.Count == 0 && typeof(IMessage).IsAssignableFrom(propertyInfo.PropertyType))
                 {
                     var tempkeyPrefix = propertyInfo.PropertyType.FullName;
 
@@ -979,7 +979,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                     }
                     else
                     {
-                        propInfo.SetValue(pm, GetValue(keyValuePair.Value, propInfo.PropertyType.ToString()));
+                        propInfo.SetValue(pm, GetValue(keyValuePair.Value, (Nullable.GetUnderlyingType(propInfo.PropertyType) ?? propInfo.PropertyType).Name));
                     }
                     listOfKeys.Add(keyValuePair.Key);
                 }
@@ -1006,7 +1006,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
             }
             else
             {
-                propInfo.SetValue(pm, GetValue(daltetecValue, propInfo.PropertyType.ToString()));
+                propInfo.SetValue(pm, GetValue(daltetecValue, (Nullable.GetUnderlyingType(propInfo.PropertyType) ?? propInfo.PropertyType).Name));
             }
         }
 

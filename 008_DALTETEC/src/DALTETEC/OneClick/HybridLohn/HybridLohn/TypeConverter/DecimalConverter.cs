@@ -24,14 +24,13 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
         }
 
         /// <summary>
-        /// Unlike Money, Scale 0 prints no decimals and a zero fraction prints ",0". m must not be
-        /// null, because m.Scale is read directly.
+        /// Unlike Money, Scale 0 prints no decimals and a zero fraction prints ",0". Null gives "0".
         /// </summary>
         public static String GetDaltetecFieldValue(Decimal m)
         {
             
             var value = FloatTypeConverter.ConvertToFloat(m);
-            if (value == null)
+            if (m == null)
             {
                 return "0";
             }
@@ -42,7 +41,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
 
             var nanos = value.Nanos == 0 ? "0" : GetPreciseNanoAsString(m.Nanos, m.Scale);
 
-            return string.Format("{0},{1}", value.Units, nanos);
+            return string.Format("{0}{1},{2}", m.Units == 0 && m.Nanos < 0 ? "-" : "", value.Units, nanos);
         }
 
         public static float GetMoneyAsFloat(Decimal value)

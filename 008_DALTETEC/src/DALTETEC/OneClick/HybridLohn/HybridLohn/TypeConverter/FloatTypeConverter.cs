@@ -15,7 +15,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
         /// <summary>
         /// Any parse failure resets Units, Nanos and Scale to 0 and logs both the input and the
         /// exception instead of throwing. "12,50" gives Units 12, Nanos 50, Scale 2. "1,05" gives
-        /// Nanos 5 but Scale 2, so the leading zero lives only in Scale.
+        /// Nanos 5 but Scale 2, so the leading zero lives only in Scale. The sign is kept in Units,
+        /// and between -1 and 0 in Nanos: "-0,50" gives Units 0, Nanos -50.
         /// </summary>
         protected FloatTypeConverter(String value)
         {
@@ -37,6 +38,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
 
                     Scale = mutepartValues[1].Length;
                     Nanos = GenericConverter.Parse<Int32>(mutepartValues[1]);
+                    if (Units == 0 && mutepartValues[0].Trim().StartsWith("-")) Nanos = -Nanos;
                 }
                 else
                 {
@@ -119,7 +121,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
 
         /// <summary>
         /// Null gives "0". The sign comes from Units and is prefixed, so the fraction is added to
-        /// the absolute value. Output uses the current culture: Units -3, Scale 0 gives "-3".
+        /// the absolute value; with Units 0 it comes from Nanos. Output uses the current culture:
+        /// Units -3, Scale 0 gives "-3".
         /// </summary>
         public static string GetFieldValue(object obj)
         {

@@ -48,7 +48,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
             
             var nanos = value.Nanos == 0 ? "00" : GetPreciseNanoAsString(m.Nanos, m.Scale);
 
-            return string.Format("{0},{1}", value.Units, nanos);
+            return string.Format("{0}{1},{2}", m.Units == 0 && m.Nanos < 0 ? "-" : "", value.Units, nanos);
         }
 
 
