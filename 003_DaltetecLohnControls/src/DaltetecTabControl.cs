@@ -14,5 +14,16 @@ namespace Daltetec.Lohn.Controls
 				this.SelectedTab.SelectNextControl(this.SelectedTab, true, true, true, true);
 			}
 		}
+
+		protected override void OnMouseDown(MouseEventArgs e)
+		{
+			base.OnMouseDown(e);
+			// Mono focuses the control (and so the page shown before) before a click on a page's
+			// header switches pages: the focus goes on to the page clicked.
+			if (this.SelectedTab != null)
+			{
+				this.SelectedTab.SelectNextControl(this.SelectedTab, true, true, true, true);
+			}
+		}
 	}
 }

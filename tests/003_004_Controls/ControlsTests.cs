@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -38,8 +39,11 @@ namespace Daltetec.Lohn.Tests.Controls
                 var nud = new DaltetecNumericUpDown { Top = 30 };
                 var tabs = new DaltetecTabControl { Top = 60 };
                 var inner = new TextBox();
+                var inner2 = new TextBox();
+                tabs.TabPages.Add(new TabPage());
                 tabs.TabPages.Add(new TabPage());
                 tabs.TabPages[0].Controls.Add(inner);
+                tabs.TabPages[1].Controls.Add(inner2);
                 form.Controls.AddRange(new Control[] { txt, nud, tabs });
                 form.Show();
 
@@ -61,6 +65,17 @@ namespace Daltetec.Lohn.Tests.Controls
 
                 tabs.Focus();
                 Assert.True(inner.Focused);
+
+                // a mouse click on the second page's header (WM_LBUTTONDOWN, MK_LBUTTON at its middle)
+                var header = tabs.GetTabRect(1);
+                var at = (IntPtr)((header.Y + header.Height / 2) << 16 | (header.X + header.Width / 2));
+                foreach (var msg in new[] { 0x0201, 0x0202 })
+                {
+                    var click = Message.Create(tabs.Handle, msg, (IntPtr)(msg == 0x0201 ? 1 : 0), at);
+                    tabs.WindowTarget.OnMessage(ref click);
+                }
+                Assert.Equal(1, tabs.SelectedIndex);
+                Assert.True(inner2.Focused);
             }
         }
     
@@ -89,14 +104,21 @@ namespace Daltetec.Lohn.Tests.Controls
         }
 
         [Fact]
-        public void PrinterDialog_InvalidRange_WarnsAndStaysOpen_CancelKeepsSettings()
+        public void PrinterDialog_InvalidRange_WarnsAndStaysOpen_ValidRangeReturnsOk()
         {
-            var vorgabe = new DruckVorgaben { Auswahl = SeitenAuswahl.VonBisSeiten, SeiteVon = 2, SeiteBis = 5 };
             using (var dlg = new DaltetecPrinterDialog())
             {
-                dlg.Settings = vorgabe;
+                dlg.Settings = new DruckVorgaben { Auswahl = SeitenAuswahl.VonBisSeiten, SeiteVon = 2, SeiteBis = 5 };
                 var messages = new List<string>();
                 bool openAfterOk = false;
+                var later = new Timer { Interval = 300 };
+                later.Tick += (s, e) =>
+                {
+                    later.Stop();
+                    openAfterOk = dlg.Visible;
+                    Find<TextBox>(dlg, "txtSeiteBis").Text = "4";
+                    Find<Button>(dlg, "btnOk").PerformClick();
+                };
                 var result = Drive(dlg, () =>
                 {
                     Find<TextBox>(dlg, "txtSeiteBis").Text = "7";
@@ -115,24 +137,52 @@ namespace Daltetec.Lohn.Tests.Controls
                     };
                     timer.Start();
                     Find<Button>(dlg, "btnOk").PerformClick();
-                    openAfterOk = dlg.Visible && dlg.DialogResult == DialogResult.None;
-                    Find<Button>(dlg, "btnAbbrechen").PerformClick();
+                    later.Start(); // still open once the dialog's loop ran on, then OK on a valid range
                 });
+                later.Dispose();
                 Assert.Equal(new[] { "Ungültiger Druckbereich" }, messages);
                 Assert.True(openAfterOk);
-                Assert.Equal(DialogResult.Cancel, result);
-                Assert.Same(vorgabe, dlg.Settings);
+                Assert.Equal(DialogResult.OK, result);
+                Assert.Equal((SeitenAuswahl.VonBisSeiten, 2, 4), (dlg.Settings.Auswahl, dlg.Settings.SeiteVon, dlg.Settings.SeiteBis));
             }
         }
 
         [Fact]
-        public void PrinterDialog_FlagsHideGroups_UebernehmenReturnsRetry()
+        public void PrinterDialog_WithoutOptionenTab_OkReturnsDuplexPassedIn_OtherPrintersOwn()
         {
-            int fullHeight;
             using (var dlg = new DaltetecPrinterDialog())
             {
-                Drive(dlg, () => Find<Button>(dlg, "btnAbbrechen").PerformClick());
+                dlg.Settings = new DruckVorgaben { Duplex = Duplex.Vertical };
+                int tabCount = 0;
+                var result = Drive(dlg, () =>
+                {
+                    tabCount = Find<TabControl>(dlg, "tabCtrlMain").TabCount;
+                    Find<Button>(dlg, "btnOk").PerformClick();
+                });
+                Assert.Equal((DialogResult.OK, 1, Duplex.Vertical), (result, tabCount, dlg.Settings.Duplex));
+            }
+            // the printer passed in is gone: the duplex is the selected printer's own, a Duplex member
+            using (var dlg = new DaltetecPrinterDialog())
+            {
+                dlg.Settings = new DruckVorgaben { DruckerName = "Weg", Duplex = Duplex.Vertical };
+                Assert.Equal(DialogResult.OK, Drive(dlg, () => Find<Button>(dlg, "btnOk").PerformClick()));
+                Assert.True(Enum.IsDefined(typeof(Duplex), dlg.Settings.Duplex), dlg.Settings.Duplex.ToString());
+            }
+        }
+
+        [Fact]
+        public void PrinterDialog_FlagsHideAndShowGroups_CancelKeepsSettings_UebernehmenReturnsRetry()
+        {
+            int fullHeight;
+            Point fullRange;
+            using (var dlg = new DaltetecPrinterDialog())
+            {
+                var vorgabe = new DruckVorgaben();
+                dlg.Settings = vorgabe;
+                Assert.Equal(DialogResult.Cancel, Drive(dlg, () => Find<Button>(dlg, "btnAbbrechen").PerformClick()));
+                Assert.Same(vorgabe, dlg.Settings);
                 fullHeight = dlg.Height;
+                fullRange = Find<GroupBox>(dlg, "grpDruckbereich").Location;
             }
             using (var dlg = new DaltetecPrinterDialog { ShowAuswahlEmulation = false, ShowAuswahlDruckbereichExemplare = false, ShowButtonUebernehmen = true })
             {
@@ -145,6 +195,18 @@ namespace Daltetec.Lohn.Tests.Controls
                 Assert.Equal(fullHeight - 50 - 116, height);
                 Assert.Equal(DialogResult.Retry, result);
                 Assert.Equal(SeitenAuswahl.AlleSeiten, dlg.Settings.Auswahl);
+            }
+            // shown again, Emulation's row is back and the range and copies groups sit below it
+            using (var dlg = new DaltetecPrinterDialog { ShowAuswahlEmulation = false })
+            {
+                dlg.ShowAuswahlEmulation = true;
+                int height = 0;
+                Drive(dlg, () =>
+                {
+                    height = dlg.Height;
+                    Find<Button>(dlg, "btnAbbrechen").PerformClick();
+                });
+                Assert.Equal((fullHeight, fullRange, fullRange.Y), (height, Find<GroupBox>(dlg, "grpDruckbereich").Location, Find<GroupBox>(dlg, "grpExemplare").Top));
             }
         }
 

@@ -31,12 +31,12 @@ namespace Daltetec.Lohn.BasicServices.Dialoge {
             _grpDruckbereichLocationBak = grpDruckbereich.Location;
             _formHeightBak = Height;
             SetDruckerZusatzInfos();
+            // ShowTabOptionen is still false: the Options tab goes, also when no printer exists.
+            tabCtrlMain.TabPages.Remove(tabOptionen);
             cmbDrucker.Items.Clear();
             cmbDrucker.Items.AddRange(_printerInfoSvc.InstalledPrinters());
             _defaultPrinterName = _printerInfoSvc.DefaultPrinterName();
             // Selecting the default printer raises SelectedIndexChanged, which loads its trays.
-            // Because ShowTabOptionen is still false at that point, the same refresh also drops
-            // the Options tab.
             cmbDrucker.SelectedItem = _defaultPrinterName;
         }
         #endregion
@@ -201,7 +201,7 @@ namespace Daltetec.Lohn.BasicServices.Dialoge {
             get { return grpEmulation.Visible; }
             set {
                 if (value) {
-                    grpEmulation.Location = _grpEmulationLocationBak;
+                    grpDruckbereich.Location = _grpDruckbereichLocationBak;
                 }
                 else {
                     grpDruckbereich.Location = new Point(grpDruckbereich.Location.X, _grpEmulationLocationBak.Y);
@@ -457,20 +457,23 @@ namespace Daltetec.Lohn.BasicServices.Dialoge {
                 // For "all pages" and "current page" there is nothing to validate, and the dialog
                 // closes with OK.
                 if (!rbSeiten.Checked) {
+                    DialogResult = DialogResult.OK;
                     return;
                 }
                 // The caller's SeiteBis is the upper limit for both ends. With SeiteBis 10, the
-                // range 3 to 12 and the range 7 to 4 are both rejected. Setting DialogResult to
-                // None cancels the close that the button's own DialogResult OK would cause.
+                // range 3 to 12 and the range 7 to 4 are both rejected. The button has no
+                // DialogResult of its own (Mono closes a modal form on it): an invalid range
+                // leaves the dialog open, a valid one closes it with OK.
                 if (txtSeiteVon.AsInteger < 1 || txtSeiteVon.AsInteger > _settings.SeiteBis) {
                     MessageBox.Show("Ungültiger Druckbereich", Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     txtSeiteVon.Focus();
-                    DialogResult = DialogResult.None;
                 }
                 else if (txtSeiteBis.AsInteger < 1 || txtSeiteBis.AsInteger > _settings.SeiteBis || txtSeiteVon.AsInteger > txtSeiteBis.AsInteger) {
                     MessageBox.Show("Ungültiger Druckbereich", Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     txtSeiteBis.Focus();
-                    DialogResult = DialogResult.None;
+                }
+                else {
+                    DialogResult = DialogResult.OK;
                 }
             }
             catch (Exception) {
@@ -598,7 +601,6 @@ namespace Daltetec.Lohn.BasicServices.Dialoge {
             //
             // btnOk
             //
-            btnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
             btnOk.Location = new System.Drawing.Point(316, 6);
             btnOk.Name = "btnOk";
             btnOk.Size = new System.Drawing.Size(100, 23);

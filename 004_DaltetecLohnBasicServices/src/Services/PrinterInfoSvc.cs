@@ -162,7 +162,9 @@ namespace Daltetec.Lohn.BasicServices.Services
 		{
 			try
 			{
-				return Printer(printerName).Duplex;
+				// Mono leaves Duplex at 0, no Duplex member, when it does not know the setting
+				var duplex = Printer(printerName).Duplex;
+				return Enum.IsDefined(typeof(Duplex), duplex) ? duplex : Duplex.Default;
 			}
 			catch
 			{
