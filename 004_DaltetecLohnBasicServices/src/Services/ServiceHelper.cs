@@ -162,7 +162,7 @@ namespace Daltetec.Lohn.BasicServices.Services
 			{
 				serviceController = new ServiceController(serviceName, machineName == "localhost" ? "." : machineName);
 
-				if (serviceController.CanStop)
+				if (serviceController.CanStop || serviceController.Status == ServiceControllerStatus.Stopped)
 				{
 					// A service that is already stopping returns AlredyStopped immediately,
 					// without waiting for Stopped.
