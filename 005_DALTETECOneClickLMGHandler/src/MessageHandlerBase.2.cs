@@ -46,6 +46,8 @@ namespace DALTETEC.OneClick.LMG.Handler
                         // flag false.
                         isResultToLmgCall = LmgMessageProcessor.Process(context) ==
                                             LmgMessageProcessor.MessageProcessingResult.Success;
+                        if (!isResultToLmgCall)
+                            throw new InvalidOperationException("Message Typ: " + messageTypeName + ", id: " + description.MessageId + " wurde nicht erfolgreich verarbeitet.");
                         break;
                     case LmgMessageProcessor.MessageProcessingMethod.Delete:
                         LmgHandlerHelper.LogMessage("Diese Message-Typ " + messageTypeName + " wird einfach gelöscht.", DataPath);
@@ -60,6 +62,7 @@ namespace DALTETEC.OneClick.LMG.Handler
             {
 
                 LmgHandlerHelper.LogFehler(e, DataPath);
+                throw;
             }
             finally
             {
