@@ -230,7 +230,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                                             x.ValidationRules.Any(y =>
                                                 y.Rule == ProtobufDatafieldValidationRule.XorExistenzCheck &&
                                                 y.RelatedProtobufDataFieldName == "XorCheckInOderAuslandsPLZ"));
-                                        isvalid &= dataBlock.ToList().IsDataBlockValid();
+                                        isvalid &= dataBlock.ToList().IsValid(ProtobufDatafieldValidationRule.XorExistenzCheck);
                                         if (isvalid)
                                         {
                                             errors2.ForEach(x => { pb.ValidationErrors.Remove(x); });
