@@ -32,8 +32,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
             {
                 var resKeyResult = false;
                 var resValueResult = false;
-                // Only the key's rule list is checked for null, so a value with no rule list
-                // throws at the next check, and that exception is rethrown.
+                // A key with no rule list skips the check; a value with no rule list counts as
+                // lacking the either-or rule.
                 if (dataField.Key.ValidationRules == null)
                 {
                     return;
@@ -44,7 +44,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                 }
                 // A field without the either-or rule counts as empty, so if neither field carries
                 // it the pair always fails.
-                if (dataField.Value.ValidationRules.Any(x => x.Rule == ProtobufDatafieldValidationRule.XorExistenzCheck))
+                if (dataField.Value.ValidationRules != null && dataField.Value.ValidationRules.Any(x => x.Rule == ProtobufDatafieldValidationRule.XorExistenzCheck))
                 {
                     resValueResult = ExistsCheck(dataField.Value);
                 }
