@@ -522,7 +522,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                     if (hasValue && fieldDescriptor.FieldType == FieldType.Message)
                     {
                         var savedState = new List<FieldDescriptorContext>();
-                        var keyContext = createNewOnlyValue(fieldDescriptor, parentType, parentproperty, submessage);
+                        var keyContext = createNewOnlyValue(fieldDescriptor, parentType, parentproperty, message);
                         GetFieldsByReflectionOnlyValueFields(submessage, savedState, keyContext.Modified_Protobuff_ID, fieldDescriptor.PropertyName);
                         allFields.AddRange(savedState);
                         submessage = null;
