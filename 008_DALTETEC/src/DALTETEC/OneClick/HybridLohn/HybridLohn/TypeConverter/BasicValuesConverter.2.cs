@@ -449,7 +449,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
             }
         }
         /// <summary>
-        /// With onlyStammCheck false, only the first field in number order is examined. With it
+        /// With onlyStammCheck false, any set field that has presence counts. With it
         /// true, any custom-type field makes the result true at once, and any value with non-empty
         /// text also counts.
         /// </summary>
@@ -471,7 +471,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                     {
                         hasValue = true;
                     }
-                    if (!onlyStammCheck) return hasValue;
+                    if (!onlyStammCheck) continue;
                     if (fieldDescriptor.File.Name == "custom_types.proto" && IsCustomType(fieldDescriptor))
                     {
                         return true;

@@ -387,7 +387,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                     // expanded.
                     MethodInfo mi = typeof(BasicValuesConverter).GetMethod("GetDeepPropertyValue");
                     MethodInfo generic = mi.MakeGenericMethod(property.PropertyType);
-                    var subFameFields = generic.Invoke(null, new[] { fieldData.PropertyPath, fieldData.ReflectedType });
+                    var subFameFields = generic.Invoke(null, new object[] { obj == null ? null : property.GetValue(obj), fieldData.PropertyPath, fieldData.ReflectedType });
 
                     fieldsData.AddRange((List<FieldContext>)subFameFields);
                 }
@@ -540,7 +540,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                     }
                     if (!onlyStammCheck)
                     {
-                        return result;
+                        continue;
                     }
                     else if (field.File.Name == "custom_types.proto" && IsCustomType(field))
                     {
@@ -578,7 +578,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                     if (field.HasPresence && field.Accessor.HasValue(message))
                     {
                         var value = field.Accessor.GetValue(message) as IMessage;
-                        var hasValue = value.Descriptor.Fields.InFieldNumberOrder().ToList()
+                        var hasValue = value != null && value.Descriptor.Fields.InFieldNumberOrder().ToList()
                             .Any(x => x.HasPresence && x.Accessor.HasValue(value));
 
                         Log4NetLogger.GetLog4NetLogger(LogFileTypes.DataConnectivity).Info(
@@ -590,7 +590,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                         if (hasValue && field.FieldType == FieldType.Message)
                         {
                             var subFields = new List<FieldDescriptorContext>();
-                            var temp = createNewOnlyValue(field, parentType, parentproperty, value);
+                            var temp = createNewOnlyValue(field, parentType, parentproperty, message);
                             GetFieldsByReflectionOnlyValueFields(value, subFields, temp.Modified_Protobuff_ID,
                                 field.PropertyName);
                             allFields.AddRange(subFields);

@@ -313,7 +313,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                 {
                     var method = typeof(BasicValuesConverter).GetMethod("GetDeepPropertyValue").MakeGenericMethod(propertyInfo.PropertyType);
 
-                    var list = method.Invoke(null, new object[] { context.PropertyPath, context.ReflectedType });
+                    var list = method.Invoke(null, new object[] { null, context.PropertyPath, context.ReflectedType });
 
                     fieldContext.AddRange((List<FieldContext>)list);
                 }
