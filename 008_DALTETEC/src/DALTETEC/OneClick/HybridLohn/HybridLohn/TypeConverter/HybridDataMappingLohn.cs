@@ -310,6 +310,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                 case "Percentage": return PercentageConverter.GetDaltetecFieldValue((Percentage)value);
                 case "Minutes": return MinutesConverter.GetDaltetecFieldValue((Minutes)value);
                 case "Money": return MoneyConverter.GetDaltetecFieldValue((Money)value);
+                case "Decimal": return DecimalConverter.GetDaltetecFieldValue((Decimal)value);
                 case "UUID": return UUIDConverter.GetDaltetecFieldValue((UUID)value);
                 case "Int64":
                 case "System.Nullable`1[System.Int64]":
@@ -703,9 +704,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                 return "0,0";
             }
 
-            // This is integer division, Nanos / Scale. For example Nanos 5 and Scale 100 give "0".
-            // The fraction digits are not printed back as written.
-            var nanos = value.Nanos == 0 ? "0" : string.Format("{0}", value.Nanos / value.Scale);
+            // Nanos is padded to the digit count of Scale. For example Nanos 5 and Scale 100 give "05".
+            var nanos = value.Nanos == 0 ? "0" : string.Format("{0}", value.Nanos.ToString().PadLeft(value.Scale.ToString().Length - 1, '0'));
 
             var result = string.Format("{0},{1}", value.Units, nanos);
             return result;
@@ -744,7 +744,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                 return "0,0";
             }
 
-            var nanos = value.Nanos == 0 ? "0" : string.Format("{0}", value.Nanos / value.Scale);
+            var nanos = value.Nanos == 0 ? "0" : string.Format("{0}", value.Nanos.ToString().PadLeft(value.Scale.ToString().Length - 1, '0'));
 
             var result = string.Format("{0},{1}", value.Units, nanos);
             return result;
