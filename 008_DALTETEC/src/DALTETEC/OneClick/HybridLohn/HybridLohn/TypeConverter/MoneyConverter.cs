@@ -55,7 +55,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
         public static float GetMoneyAsFloat(Money value)
         {
             var t = GetDaltetecFieldValue(value);
-          return float.Parse(t);
+          return float.Parse(t, new System.Globalization.NumberFormatInfo { NumberDecimalSeparator = ",", NumberGroupSeparator = "." });
         }
     }
 }
