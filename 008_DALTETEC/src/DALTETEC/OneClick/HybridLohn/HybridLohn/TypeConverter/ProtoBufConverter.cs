@@ -11,7 +11,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
             foreach (var entry in sourceValue)
             {
             }
-            return (MasterData)Convert.ChangeType(sourceValue, typeof(String));
+            return new MasterData();
         }
 
         public static Dictionary<String, String> GetDaltetecEmployeeData(MasterData sourceValue)
