@@ -120,9 +120,10 @@ public sealed class Zipper : IZipper
       File.Delete(destPath);
 
     RaiseCountChanged(false);
-    // Adds to rather than resets the total, and the list of contexts is not cleared, so reusing an
-    // instance carries over earlier files.
-    _completeCount += filesToZip.Length;
+    // Resets the total and clears the list of contexts, so reusing an instance does not carry over
+    // earlier files.
+    alleDirPathContexts.Clear();
+    _completeCount = filesToZip.Length;
 
     RaiseCountChanged(true, _completeCount);
 
@@ -153,7 +154,8 @@ public sealed class Zipper : IZipper
       File.Delete(destPath);
 
     RaiseCountChanged(false);
-    // Unlike the array overload, this resets the total count.
+    // Like the array overload, this resets the total count and the list of contexts.
+    alleDirPathContexts.Clear();
     _completeCount = filesToZip.Count;
 
     RaiseCountChanged(true, _completeCount);
@@ -217,6 +219,10 @@ public sealed class Zipper : IZipper
   /// </summary>
   private void CreateZipBySharpZipLib(string destPath, bool optimaizeTheEntryName = true)
   {
+    // Progress starts anew for each archive, also when an instance is reused.
+    _count          = 0;
+    _lastPercentage = 0;
+
     try
     {
       using (var destFileStream = File.Create(destPath))
@@ -248,6 +254,7 @@ public sealed class Zipper : IZipper
     catch (Exception e)
     {
       Log4NetLogger.GetLog4NetLogger(LogFileTypes.App).Error(e);
+      throw;
     }
   }
 
