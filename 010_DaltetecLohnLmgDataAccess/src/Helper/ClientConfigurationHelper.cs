@@ -66,7 +66,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Helper
                     var lohnDataPath = m.Value.Split('=');
                     if (lohnDataPath.Length == 2)
                     {
-                        return lohnDataPath[1];
+                        return lohnDataPath[1].TrimEnd('\r');
                     }
                 }
 
@@ -87,13 +87,21 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Helper
         {
             var channelFactory = GetMessageChanel(servername, serverport);
 
-            var messagesImmidiateIn = channelFactory.CreateChannel().GetMessages(queueId + "_ImmediateIn");
-            var messages = channelFactory.CreateChannel().GetMessages(queueId + "_In");
-            var allMessages = messagesImmidiateIn.ToList();
-            allMessages.AddRange(messages);
-            var count = allMessages.Where(m => m.CreationDate < DateTime.Now.AddHours(-36)).Count();
+            try
+            {
+                var messagesImmidiateIn = channelFactory.CreateChannel().GetMessages(queueId + "_ImmediateIn");
+                var messages = channelFactory.CreateChannel().GetMessages(queueId + "_In");
+                var allMessages = messagesImmidiateIn.ToList();
+                allMessages.AddRange(messages);
+                var count = allMessages.Where(m => m.CreationDate < DateTime.Now.AddHours(-36)).Count();
+                channelFactory.Close();
 
-            return count > 0;
+                return count > 0;
+            }
+            finally
+            {
+                channelFactory.Abort();
+            }
         }
 
         /// <summary>
@@ -104,10 +112,18 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Helper
         {
             var channelFactory = GetMessageChanel(servername, serverport);
 
-            var messages = channelFactory.CreateChannel().GetMessages(queueId + "_FailedIn");
-            var count = messages.ToList().Where(m => m.CreationDate > DateTime.Now.AddHours(-36)).Count();
+            try
+            {
+                var messages = channelFactory.CreateChannel().GetMessages(queueId + "_FailedIn");
+                var count = messages.ToList().Where(m => m.CreationDate > DateTime.Now.AddHours(-36)).Count();
+                channelFactory.Close();
 
-            return count > 0;
+                return count > 0;
+            }
+            finally
+            {
+                channelFactory.Abort();
+            }
         }
 
         private static ChannelFactory<IMessageGateway> GetMessageChanel(string servername, string serverport)
