@@ -65,7 +65,11 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Helper
         {
             using (var cts = new CancellationTokenSource())
             {
-                var getWriter = GetWriter(PipeLogServer.DaltetecLogPipeWriters, cts.Token);
+                bool getWriter;
+                lock (objLock)
+                {
+                    getWriter = GetWriter(PipeLogServer.DaltetecLogPipeWriters, cts.Token);
+                }
                 var versuch = 0;
                 while (!getWriter)
                 {
@@ -130,18 +134,21 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Helper
             {
                 try
                 {
-                    if (client != null && client.IsConnected)
+                    lock (objLock)
                     {
-                        writer?.WriteLine(msg);
-                    }
-                    else
-                    {
-                        writer?.Dispose();
-                        writer = null;
-                        client?.Dispose();
-                        client = null;
-                        // pipe is false so this notice does not come back into WriteMsg.
-                        LmgHandlerHelper.LogMessage("Pipe-Verbindung ist getrennt", _dataDir, false);
+                        if (client != null && client.IsConnected)
+                        {
+                            writer?.WriteLine(msg);
+                        }
+                        else
+                        {
+                            writer?.Dispose();
+                            writer = null;
+                            client?.Dispose();
+                            client = null;
+                            // pipe is false so this notice does not come back into WriteMsg.
+                            LmgHandlerHelper.LogMessage("Pipe-Verbindung ist getrennt", _dataDir, false);
+                        }
                     }
                 }
                 catch (IOException ex)
