@@ -138,6 +138,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.MessageHandler
             catch (Exception e)
             {
                 Logging.Log4NetLogger.GetLog4NetLogger(Logging.LogFileTypes.Debug).Error(e);
+                return false;
             }
             finally
             {

@@ -192,9 +192,8 @@ namespace Daltetec.Lohn.Lmg.DataAccess.MessageHandler
                 
              catch (Exception ex)
             {
-                // Exceptions are only logged and LastError is not changed, so a failed stack still
-                // returns the default success result.
                 Log4NetLogger.GetLog4NetLogger(LogFileTypes.Error).Error(ex);
+                return false;
             }
             finally
             {
