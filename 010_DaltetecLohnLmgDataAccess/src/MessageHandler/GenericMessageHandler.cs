@@ -162,7 +162,9 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Messagehandler
         {
             var param = new PersonalUndZeitSofortmeldungParam
             {
-                SofortmeldungId = userdata.SofortmeldungID != Guid.Empty ? userdata.SofortmeldungID.ToString("B") : messageId.ToString("B"),
+                SofortmeldungId = userdata.MessageSubType == GenericMessageSubType.Sofortmeldung
+                    ? (userdata.SofortmeldungID != Guid.Empty ? userdata.SofortmeldungID : messageId).ToString("B")
+                    : (userdata.PersonalfragebogenID != Guid.Empty ? userdata.PersonalfragebogenID : messageId).ToString("B"),
                 CreationDate = creationDate.ToOADate(),
                 OrganizationId = userdata.OrganizationId.ToString("B"),
                 MessageId = messageId.ToString("B"),

@@ -120,11 +120,12 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Messagehandler.GenericMessages
 
         private void SaveSofortmeldungPostkorbEntry(Guid messageId, string networkMemberId, DateTime creationDate, string errorMessage)
         {
-            // Unlike the file name, this id falls back only from SofortmeldungID, whatever the
-            // subtype; ids use the braced "B" format.
+            // The same id as the file name; ids use the braced "B" format.
             var entry = new PersonalUndZeitSofortmeldungParam
             {
-                SofortmeldungId = userData.SofortmeldungID != Guid.Empty ? userData.SofortmeldungID.ToString("B") : messageId.ToString("B"),
+                SofortmeldungId = userData.GetMessageSubType() == GenericMessageSubType.SofortmeldungsAnfrageVonLK
+                    ? (userData.SofortmeldungID != Guid.Empty ? userData.SofortmeldungID : messageId).ToString("B")
+                    : (userData.PersonalfragebogenID != Guid.Empty ? userData.PersonalfragebogenID : messageId).ToString("B"),
                 CreationDate = creationDate.ToOADate(),
                 OrganizationId = userData.OrganizationId.ToString("B"),
                 MessageId = messageId.ToString("B"),
