@@ -61,18 +61,18 @@ namespace Daltetec.Lohn.Lmg.DataAccess.MessageHandler.GenericMessages
 
                 if (activated)
                 {
-                    if (!(mandant.ActivatedApps.HasFlag(MarketplaceAppType.AdditionalSevice)))
+                    if (!(mandant.ActivatedApps.HasFlag(MarketplaceAppType.OnlineBanking)))
                     {
-                        mandant.ActivatedApps |= MarketplaceAppType.AdditionalSevice;
+                        mandant.ActivatedApps |= MarketplaceAppType.OnlineBanking;
                     }
                 }
                 else
                 {
-                    if ((mandant.ActivatedApps.HasFlag(MarketplaceAppType.AdditionalSevice)))
+                    if ((mandant.ActivatedApps.HasFlag(MarketplaceAppType.OnlineBanking)))
                     {
                         // XOR clears the bit only because HasFlag confirmed it is set; without
                         // that check it would set it instead.
-                        mandant.ActivatedApps ^= MarketplaceAppType.AdditionalSevice;
+                        mandant.ActivatedApps ^= MarketplaceAppType.OnlineBanking;
                     }
                 }
 
