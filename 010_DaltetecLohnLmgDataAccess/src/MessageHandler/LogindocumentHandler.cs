@@ -261,9 +261,12 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Messagehandler
 
         private bool HandleEmployeeDocument(MemoryStream data)
         {
-            // Unlike the clerk path, a missing company is not checked here; a null company makes
-            // FindEmployee return null and the following member access throws.
+            // As in the clerk path, a missing company is reported as not found.
             var company = FindCompanyWithId(_logindata.OrganizationId);
+            if (company is null)
+            {
+                throw new OrganizationNotFoundException(_logindata.OrganizationId);
+            }
             // The employee is looked up twice, once for the path and once for the update, each
             // time reading the repository again.
             var savingPath = GetEmployeeSavingPath(company);
@@ -290,6 +293,10 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Messagehandler
         private FileInfo GetEmployeeSavingPath(LegacyFirma company)
         {
             var employee = FindEmployee(company);
+            if (employee is null)
+            {
+                throw new MemberNotFoundException(_logindata.Id);
+            }
             // Personnel number is padded to six digits, e.g. 17 gives folder "000017" under the
             // company's employee folder.
             var savingPath = Path.Combine(GetCompanyBasePath(company), Constants.An, $"{employee.Personalnummer:000000}");
@@ -389,8 +396,13 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Messagehandler
 
         private FileInfo GetPostmasterSavingPath()
         {
+            var company = FindCompany();
+            if (company is null)
+            {
+                throw new OrganizationNotFoundException(_logindata.Id);
+            }
             var savingPath
-                = Path.Combine(GetCompanyBasePath(FindCompany()), Constants.Ag);
+                = Path.Combine(GetCompanyBasePath(company), Constants.Ag);
             var filename = GetFilename("Firmenlogin");
             var retVal = new FileInfo(Path.Combine(savingPath, filename));
             if (retVal.Directory is not null && !retVal.Directory.Exists)
