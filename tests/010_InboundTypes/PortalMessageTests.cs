@@ -100,7 +100,7 @@ namespace Daltetec.Lohn.Tests.InboundTypes
             var stb = StbEmployee();
             Assert.Equal(("stb", 7L), (stb.Loginname, stb.PortalAnmeldStatus));
             Assert.Equal("c1i3nt-s3cr3t-0123456789abcdef", new SimpleDaltetecKeyManagerService().DecryptString(stb.ClientSecret));
-            Assert.Equal($"BK_SETZEN;{_org};{_org}", File.ReadAllText(Data.File($"Scheduler/{_org}.bk")).Trim());
+            Assert.Equal($"BK_SETZEN;{_org};{_postmaster}", File.ReadAllText(Data.File($"Scheduler/{_postmaster}.bk")).Trim());
         }
 
         private void Marketplace(string task, string app, string setting)

@@ -295,7 +295,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Messagehandler
             // Runs only after the clerk update has succeeded.
             if (company.Berichtskreise == 1)
             {
-                CreateBkFlagDatei(_firmenOrgId.ToString(), _logindata.Id.ToString());
+                CreateBkFlagDatei(_firmenOrgId.ToString(), _networkMemberId.ToString());
             }
 
             // When an Administrator document is handed on from HandleOrganizationDocument, the PDF

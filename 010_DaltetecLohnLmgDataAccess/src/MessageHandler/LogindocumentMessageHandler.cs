@@ -300,11 +300,9 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Messagehandler
                 throw new InvalidOperationException($"Fi-Member mit der ID {_networkMemberId} konnte nicht verarbeitet werden.");
             }
 
-            // The flag file is written with _logindata.Id, not _networkMemberId. These differ when
-            // the postmaster id was taken over.
             if (company.Berichtskreise == 1)
             {
-                CreateBkFlagDatei(_firmenOrgId.ToString(), _logindata.Id.ToString());
+                CreateBkFlagDatei(_firmenOrgId.ToString(), _networkMemberId.ToString());
             }
 
             // For a Networkcompany the document was already saved as the company's postmaster
