@@ -312,7 +312,13 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Messagehandler
                 return true;
             }
 
-            SaveDocument(GetClerkSavingPath(company, clerk), data);
+            if (!SaveDocument(GetClerkSavingPath(company, clerk), data))
+            {
+                clerk.OCAnmeldeStatus = OcStatusError;
+                _loofRepository.Update(clerk, company.Firmennummer);
+                return false;
+            }
+
             return true;
         }
 
@@ -504,10 +510,10 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Messagehandler
             {
                 if (logindata.MemberType == MemberType.Networkcompany)
                 {
-                    if (logindata.MultiUserDocument)
+                    if (logindata.MultiUserDocument || _networkMemberId == Guid.Empty)
                     {
-                        // For a multi-user document the constructor left the member id empty, so
-                        // the company's postmaster becomes the clerk to update. .Value throws
+                        // When the constructor left the member id empty (multi-user or non-2.0
+                        // document), the company's postmaster becomes the clerk to update. .Value throws
                         // InvalidOperationException when PostmasterId is null.
                         _networkMemberId = company.PostmasterId.Value;
                     }
