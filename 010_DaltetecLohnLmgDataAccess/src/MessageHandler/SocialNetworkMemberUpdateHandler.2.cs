@@ -84,9 +84,8 @@ namespace Daltetec.Lohn.Lmg.DataAccess.MessageHandler
             return this.LastError ?? (this.LastError = new SocialNetworkMemberUpdateHandleResult(true, LmgMessageHandleErrorTypes.NoError));
         }
         /// <summary>
-        /// Returns the AND of all staff and employee updates, but a Company, CompanyManagerNotInUse
-        /// or Postmaster member ends the whole run with that member's result. Members and
-        /// organizations after it are not processed.
+        /// Returns the AND of all staff, employee, company and postmaster updates. A missing
+        /// company ends the whole run with false.
         /// </summary>
         private bool UpdateMember(SocialNetworkRueck data)
         {
@@ -117,7 +116,8 @@ namespace Daltetec.Lohn.Lmg.DataAccess.MessageHandler
                                 return false;
                             }
 
-                            return UpdateCompany(company, member, memeberType);
+                            upateResult &= UpdateCompany(company, member, memeberType);
+                            break;
                         case MemberType.CompanyEmployee:
                             if (!this.GetCompany(out var firma))
                             {
@@ -133,7 +133,8 @@ namespace Daltetec.Lohn.Lmg.DataAccess.MessageHandler
                                 return false;
                             }
 
-                            return this.HandlePostmasterUpdate(postCompany, member);
+                            upateResult &= this.HandlePostmasterUpdate(postCompany, member);
+                            break;
                         case MemberType.TaxEmployee:
                         case MemberType.Taxoffice:
                         case MemberType.ExternCommunityExpert:
