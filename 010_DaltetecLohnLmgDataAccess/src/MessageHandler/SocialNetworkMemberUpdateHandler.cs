@@ -96,8 +96,8 @@ namespace Daltetec.Lohn.Lmg.DataAccess.MessageHandler
                         case MemberType.Stbemployee:
                             result &= HandleStbEmployeeUpdate(member);
                             break;
-                        // These cases return at once, so members and organizations after this one
-                        // are not processed.
+                        // These cases stamp a change date on the company of the current
+                        // organization.
                         case MemberType.StbAsHrRepresentative:
                         case MemberType.Stbpostmaster:
                             // A missing company sets LastError to CompanyNotExist and stops all
@@ -107,7 +107,8 @@ namespace Daltetec.Lohn.Lmg.DataAccess.MessageHandler
                                 return false;
                             }
 
-                            return UpdateCompany(company5, member, memberType);
+                            result &= UpdateCompany(company5, member, memberType);
+                            break;
                         case MemberType.StbembployeeMember:
                             if (!GetCompany(out LegacyFirma company4))
                             {
@@ -122,7 +123,8 @@ namespace Daltetec.Lohn.Lmg.DataAccess.MessageHandler
                                 return false;
                             }
 
-                            return HandlePostmasterUpdate(company3, member);
+                            result &= HandlePostmasterUpdate(company3, member);
+                            break;
                         case MemberType.Admin:
                         case MemberType.Auditor:
                         case MemberType.Auditordelegate:
