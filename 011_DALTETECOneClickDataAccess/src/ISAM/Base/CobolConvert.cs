@@ -230,9 +230,9 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             }
 
 
-            // Clears every byte except the last two. The last byte carries the sign, and the one
-            // before it is always overwritten because the loop writes its low nibble first.
-            for (int i = 0; i < pic9Comp.Length - 2; ++i)
+            // Clears every byte except the last one, which carries the sign, so no digits of an
+            // earlier value remain in the reused buffer.
+            for (int i = 0; i < pic9Comp.Length - 1; ++i)
             {
                 pic9Comp[i] = 0;
             }
@@ -336,7 +336,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             }
 
 
-            for (int i = 0; i < pic9Comp.Length - 2; ++i)
+            for (int i = 0; i < pic9Comp.Length - 1; ++i)
             {
                 pic9Comp[i] = 0;
             }
