@@ -282,7 +282,10 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             var fieldBytes = new byte[fieldDefinition.RawSize];
             // A record shorter than the field end copies only what is there; the remaining bytes
             // stay zero and decode as empty.
-            Array.Copy(rawBytes, startIndex, fieldBytes, 0, Math.Min(rawBytes.Length - startIndex, fieldDefinition.RawSize));
+            if (startIndex < rawBytes.Length)
+            {
+                Array.Copy(rawBytes, startIndex, fieldBytes, 0, Math.Min(rawBytes.Length - startIndex, fieldDefinition.RawSize));
+            }
 
             return fieldBytes;
         }
