@@ -87,6 +87,8 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             {
                 integerDateAsString = 0 + integerDateAsString;
             }
+            var requiredLength = Math.Max(Math.Max(dayIndex, monthIndex) + 2, yearIndex + (twoDigitYear ? 2 : 4));
+            integerDateAsString = integerDateAsString.PadLeft(requiredLength, '0');
 
             var day = 0;
             var month = 0;
@@ -192,7 +194,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
                 case IsamDateFmt.CcYy:
                     return ToInt64(year);
                 case IsamDateFmt.YyMm:
-                    return ToInt64(month, ToTwoDigitYearString(year));
+                    return ToInt64(ToTwoDigitYearString(year), month);
                 case IsamDateFmt.MmYy_2:
                     return ToInt64(year, month);
                 case IsamDateFmt.YyMmDd_2:
