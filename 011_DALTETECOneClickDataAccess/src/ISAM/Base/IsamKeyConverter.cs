@@ -118,12 +118,12 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
                             ? Math.Pow(10, fieldDef.IntegerParts) * -1d + 1d
                             : 0;
                     // 2 decimal places give a fraction of 0.99, so the highest value of a 3.2
-                    // field is 999.99. For a signed field's lowest value the fraction is added to
-                    // the negative integer part, giving -998.01.
+                    // field is 999.99. For a signed field's lowest value the fraction is subtracted
+                    // from the negative integer part, giving -999.99.
                     double decimalParts = highest
                         ? (Math.Pow(10, fieldDef.DecimalParts) - 1d) / Math.Pow(10, fieldDef.DecimalParts)
                         : fieldDef.IsSigned
-                            ? (Math.Pow(10, fieldDef.DecimalParts) - 1d) / Math.Pow(10, fieldDef.DecimalParts)
+                            ? -(Math.Pow(10, fieldDef.DecimalParts) - 1d) / Math.Pow(10, fieldDef.DecimalParts)
                             : 0;
                     return Convert.ToDecimal(integerParts + decimalParts);
                 case DbType.String:
