@@ -1,5 +1,6 @@
 using DALTETEC.OneClick.Contracts;
 using System;
+using System.Globalization;
 
 namespace DALTETEC.OneClick.DataAccess.ISAM.Base
 {
@@ -16,7 +17,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             }
             else
             {
-                if (DateTime.TryParse(value, out DateTime result))
+                if (DateTime.TryParseExact(value, "dd.MM.yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime result))
                 {
                     return result;
                 }
