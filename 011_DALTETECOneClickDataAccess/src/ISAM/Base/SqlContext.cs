@@ -703,6 +703,13 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
         private IEnumerable<ResultContext> GetAllRecords(long firmennummer,
             IDictionary<string, object> partialKeys = null)
         {
+            if (partialKeys != null && partialKeys.Count > 0)
+            {
+                var whereClausel = " where " + string.Join(" and ", partialKeys.Keys.Select(k => k + " = @" + k));
+                var sqlParameters = partialKeys.Keys.Select(k => (object)GetParameter(partialKeys, new ColumnDefinition { COLUMN_NAME = k }, new byte[] { 255 }));
+                return _dbContext.GetRecordsByCompanyNr(GetTableName(firmennummer), whereClausel, sqlParameters.ToArray())
+                    .Select(CopyPayload);
+            }
             return _dbContext.GetAllRecordsByCompanyNr(GetTableName(firmennummer))
                 .Select(CopyPayload);
         }
