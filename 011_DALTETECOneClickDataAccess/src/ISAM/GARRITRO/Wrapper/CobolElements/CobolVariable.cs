@@ -97,7 +97,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.GARRITRO.Wrapper.CobolElements
             }
             
             // convert int to DateTime
-            return DateTime.ParseExact(variable.ToString(), "ddMMyy", CultureInfo.InvariantCulture);
+            return DateTime.ParseExact(variable.ToString().PadLeft(6, '0'), "ddMMyy", CultureInfo.InvariantCulture);
         }
 
         /// <summary>
