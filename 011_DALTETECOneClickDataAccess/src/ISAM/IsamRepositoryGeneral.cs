@@ -98,7 +98,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM
             TableDefinition = sbtInstance.GetTableDefinition(TableName);
             // FieldDefs is a separate list, so adding or removing entries leaves the definition's
             // own list unchanged.
-            FieldDefs = new List<IsamFieldDefinition>(TableDefinition.FieldDefs);
+            FieldDefs = TableDefinition == null ? new List<IsamFieldDefinition>() : new List<IsamFieldDefinition>(TableDefinition.FieldDefs);
         }
 
         #endregion
