@@ -264,10 +264,10 @@ namespace DALTETEC.OneClick.DataAccess.TurboDb
         {
             try
             {
-                // Get catches its own errors, so this returns true even when Get returned null.
+                // Get catches its own errors and returns null, so a null result gives false.
                 values = Get(primaryKey);
 
-                return true;
+                return values != null;
             }
             catch (Exception ex)
             {
@@ -290,9 +290,9 @@ namespace DALTETEC.OneClick.DataAccess.TurboDb
                 T t;
                 var success = TryRead(primaryKey, out t);
 
-                // success is always true in practice, so a missing record gets mapped from null.
+                // success is false when no record was read, and an empty dictionary is returned then.
                 values = !success ? new Dictionary<string, object>() : _mapper.MapObjectToDictionary(t);
-                return true;
+                return success;
             }
             catch (Exception ex)
             {
@@ -349,9 +349,8 @@ namespace DALTETEC.OneClick.DataAccess.TurboDb
             try
             {
                 var values = _mapper.MapObjectToDictionary(obj);
-                // The inner result is ignored, so this returns true even when the key is missing.
-                Update(values);
-                return true;
+                // The inner result is passed on, so a missing key or record gives false.
+                return Update(values);
             }
             catch (Exception ex)
             {
@@ -387,10 +386,11 @@ namespace DALTETEC.OneClick.DataAccess.TurboDb
                     }
 
                     _turboDbContext.Post();
+                    return true;
                 }
 
-                // True also when Locate found no record and nothing was changed.
-                return true;
+                // False when Locate found no record and nothing was changed.
+                return false;
 
             }
             catch (Exception ex)
@@ -410,10 +410,9 @@ namespace DALTETEC.OneClick.DataAccess.TurboDb
             try
             {
                 var values = _mapper.MapObjectToDictionary(obj);
-                // The inner result is ignored, so a missing key or missing record still gives
-                // true.
-                Delete(values);
-                return true;
+                // The inner result is passed on, so a missing key or missing record gives
+                // false.
+                return Delete(values);
             }
             catch (Exception ex)
             {
