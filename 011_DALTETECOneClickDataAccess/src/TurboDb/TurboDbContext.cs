@@ -225,10 +225,9 @@ namespace DALTETEC.OneClick.DataAccess.TurboDb
         {
             try
             {
-                // Get logs its own failures and returns null, so this can return true while values
-                // is null.
+                // Get logs its own failures and returns null, so a null value counts as not found.
                 values = Get(primaryKey);
-                return true;
+                return values != null;
             }
             catch (Exception ex)
             {
@@ -245,7 +244,7 @@ namespace DALTETEC.OneClick.DataAccess.TurboDb
             {
                 var found = TryRead(primaryKey, out T _values);
                 values = (!found) ? values = new Dictionary<string, object>() : _mapper.MapObjectToDictionary(_values);
-                return true;
+                return found;
             }
             catch (Exception ex)
             {
@@ -306,10 +305,8 @@ namespace DALTETEC.OneClick.DataAccess.TurboDb
             try
             {
                 var values = _mapper.MapObjectToDictionary(obj);
-                // The result of the dictionary overload is not passed on; this returns true unless
-                // mapping throws.
-                Update(values);
-                return true;
+                // The result of the dictionary overload is passed on.
+                return Update(values);
             }
             catch (Exception ex)
             {
@@ -339,10 +336,11 @@ namespace DALTETEC.OneClick.DataAccess.TurboDb
                         _turboDbContext.FieldByName(v.Key).AsVariant = v.Value;
                     }
                     _turboDbContext.Post();
+                    return true;
                 }
 
-                // Returns true even when no record has that key.
-                return true;
+                // No record with that key was found.
+                return false;
             }
             catch (Exception ex)
             {
@@ -361,10 +359,8 @@ namespace DALTETEC.OneClick.DataAccess.TurboDb
             try
             {
                 var values = _mapper.MapObjectToDictionary(obj);
-                // The result of the dictionary overload is not passed on; this returns true unless
-                // mapping throws.
-                Delete(values);
-                return true;
+                // The result of the dictionary overload is passed on.
+                return Delete(values);
             }
             catch (Exception ex)
             {
