@@ -58,8 +58,12 @@ namespace DALTETEC.OneClick.Contracts.Helper
                     {
                         if (!string.IsNullOrEmpty(zeile))
                         {
-                            // On an empty line the values of the previous line are kept.
                             arrayValues = zeile.Split(';');
+                        }
+                        else
+                        {
+                            // An empty line produces no row.
+                            continue;
                         }
                         // Rows whose field count differs from the header are dropped without
                         // notice.
