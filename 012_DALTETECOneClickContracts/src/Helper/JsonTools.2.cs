@@ -13,9 +13,7 @@ namespace DALTETEC.OneClick.Contracts.Helper
             using (MemoryStream stream = new MemoryStream())
             {
                 ser.WriteObject(stream, obj);
-                // Bytes are decoded with the system ANSI code page, not with the serializer's
-                // output encoding.
-                return Encoding.Default.GetString(stream.ToArray());
+                return Encoding.UTF8.GetString(stream.ToArray());
             }
         }
         /// <summary>

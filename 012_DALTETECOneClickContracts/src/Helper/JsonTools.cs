@@ -13,7 +13,7 @@ namespace DALTETEC.OneClick.Contracts.Helper
             using (var ms = new MemoryStream())
             {
                 serializer.WriteObject(ms, obj);
-                return Encoding.Default.GetString(ms.ToArray());
+                return Encoding.UTF8.GetString(ms.ToArray());
             }
         }
 
