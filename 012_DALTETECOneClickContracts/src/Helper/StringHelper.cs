@@ -164,7 +164,7 @@ namespace DALTETEC.OneClick.Contracts.Helper
             foreach (string target in targets)
             {
                 //Check to see (on the first round only) that this can be a match
-                int currentLength = earliestMatch > -1 ? earliestMatch + target.Length - 1 - startIndex : value.Length - startIndex;
+                int currentLength = earliestMatch > -1 ? Math.Min(earliestMatch + target.Length - 1 - startIndex, value.Length - startIndex) : value.Length - startIndex;
 
                 //Get the index of this match
                 int matchIndex = value.IndexOf(target, startIndex, currentLength);
