@@ -85,9 +85,9 @@ namespace DALTETEC.OneClick.Contracts.Ini
         private static bool TryParseEntry(string line, out IniEntry entry)
         {
             entry = null;
-            // The line is split at every '=', but only the first two parts are kept. "Key=a=b"
-            // therefore yields the value "a", and a line with no '=' is skipped.
-            string[] split = line.Split(EntryKeyValueSeparator);
+            // The line is split at the first '=' only, so "Key=a=b" yields the value "a=b", and a
+            // line with no '=' is skipped.
+            string[] split = line.Split(new[] { EntryKeyValueSeparator }, 2);
             if (split.Count() <= 1)
             {
                 return false;
