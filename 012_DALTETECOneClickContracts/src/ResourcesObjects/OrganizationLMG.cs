@@ -152,7 +152,7 @@ namespace DALTETEC.OneClick.Contracts.ResourcesObjects
             var xmlSerializer = new XmlSerializer(typeof(SocialNetwork));
             var memoryStream = new MemoryStream();
             xmlSerializer.Serialize(memoryStream, socialNetwork);
-          
+            memoryStream.Position = 0;
 
             return memoryStream;
         }
