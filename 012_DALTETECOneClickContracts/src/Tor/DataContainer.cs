@@ -41,7 +41,7 @@ namespace DALTETEC.OneClick.Contracts.Tor
         }
 
         /// <summary>
-        /// Releases the COM references before dropping the entry; absent values are ignored.
+        /// Absent values are ignored.
         /// </summary>
         public void Remove(object value)
         {
@@ -52,9 +52,6 @@ namespace DALTETEC.OneClick.Contracts.Tor
             }
         }
 
-        /// <summary>
-        /// Unlike Remove, does not release COM references.
-        /// </summary>
         public void RemoveAt(int index)
         {
             if (index < 0 || index >= Count)
@@ -64,9 +61,6 @@ namespace DALTETEC.OneClick.Contracts.Tor
             InternalData.RemoveAt(index);
         }
 
-        /// <summary>
-        /// Releases every element's COM references and then empties the list.
-        /// </summary>
         public void Clear()
         {
             foreach (object obj in InternalData)

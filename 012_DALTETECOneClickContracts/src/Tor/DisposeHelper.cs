@@ -6,18 +6,15 @@ namespace DALTETEC.OneClick.Contracts.Tor
     public static  class DisposeHelper
     {
         /// <summary>
-        /// Releases the IUnknown reference until its count reaches zero, including the one
-        /// GetIUnknownForObject added.
+        /// Releases the IUnknown reference that GetIUnknownForObject added, leaving references
+        /// held by others intact.
         /// </summary>
         static public void UnMarshal(object obj)
         {
             if (obj != null)
             {
                 IntPtr punk = Marshal.GetIUnknownForObject(obj);
-                do
-                {
-                }
-                while (Marshal.Release(punk) > 0);
+                Marshal.Release(punk);
             }
         }
 
