@@ -27,7 +27,8 @@ namespace DALTETEC.OneClick.Contracts.UncPathResolve
                     // every path.
                     if (si.Path.Length > 0)
                     {
-                        if (path.StartsWith(si.Path, StringComparison.OrdinalIgnoreCase))
+                        if (path.StartsWith(si.Path, StringComparison.OrdinalIgnoreCase)
+                            && (path.Length == si.Path.Length || si.Path.EndsWith(@"\") || path[si.Path.Length] == '\\'))
                         {
                             string fullName = path.Substring(si.Path.Length);
                             return BuildPath(@"\\" + Environment.MachineName, si.ShareName, fullName);
