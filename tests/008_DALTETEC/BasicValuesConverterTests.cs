@@ -41,6 +41,10 @@ namespace Daltetec.Lohn.Tests.HybridLohn
             Assert.Equal("15,75", employeeLegacy["ContractValues.HourlyWage"]);
             Assert.Equal("-0,50", employeeLegacy["TaxValues.MonthlyAllowance"]);
             Assert.Equal("0", employeeLegacy["TaxValues.TaxFactor"]);
+            var valueFields = new List<FieldDescriptorContext>();
+            BasicValuesConverter.GetFieldsByReflectionOnlyValueFields(employee.MasterData, valueFields);
+            Assert.Equal("Max", valueFields.Single(x => x.Modified_Protobuff_ID == "Employee.BasicData.FirstName").Value);
+            Assert.True(BasicValuesConverter.HasValue(employee.MasterData.TaxData, false));
 
             var company = new Dictionary<string, string> { { "CompanyMasterData.Name", "Muster GmbH" }, { "CompanyMasterData.FederalState", "FsBadenWuerttemberg" }, { Ns + "Address.City", "Musterstadt" } };
             foreach (var name in new[] { "OperationNumber", "Name2", "Name3", "CountryIsoCode", "TaxAuthorityNumber", "CompanyLegalFormKey1", "CompanyLegalFormKey2", "OperationNumberPayrollProcessing", "OperationNumberPensionAdmin" })
