@@ -12,9 +12,9 @@ namespace Daltetec.Lohn.Tests.HybridLohn
 {
     public class ValidationTests
     {
-        private static ProtoBufDataFieldMapper Field(string name, object value, string type, ProtobufDatafieldValidationRule rule)
+        private static ProtoBufDataFieldMapper Field(string name, object value, string type, ProtobufDatafieldValidationRule rule, string block = null)
         {
-            var field = new ProtoBufDataFieldMapper(name) { ValidationRules = new List<ValidationTargetContext> { new ValidationTargetContext { Rule = rule } } };
+            var field = new ProtoBufDataFieldMapper(name) { ValidationRules = new List<ValidationTargetContext> { new ValidationTargetContext { Rule = rule, RelatedProtobufDataFieldName = block } } };
             field.ProtobufFieldDefinition.Value = value;
             field.ProtobufFieldDefinition.TypeNameOfValue = type;
             return field;
@@ -38,6 +38,8 @@ namespace Daltetec.Lohn.Tests.HybridLohn
             Assert.False(new List<ProtoBufDataFieldMapper> { Field("GermanPostalCode", null, "String", XorExistenzCheck), Field("ForeignPostalCode", "", "String", XorExistenzCheck) }.IsValid(XorExistenzCheck));
             Assert.False(new List<ProtoBufDataFieldMapper> { Field("Iban", "DE02", "String", AllExistenzInBlockCheck), Field("Bic", "", "String", AllExistenzInBlockCheck) }.IsDataBlockValid());
             Assert.True(new List<ProtoBufDataFieldMapper> { Field("Iban", "", "String", AllExistenzInBlockCheck), Field("Bic", "", "String", AllExistenzInBlockCheck) }.IsDataBlockValid());
+            const string plz = "XorCheckInOderAuslandsPLZ";
+            Assert.True(new List<ProtoBufDataFieldMapper> { Field("City", "Berlin", "String", ConditionalExistenceCheck, plz), Field("GermanPostalCode", "10115", "String", XorExistenzCheck, plz), Field("ForeignPostalCode", "", "String", XorExistenzCheck, plz) }.IsValid(ConditionalExistenceCheck));
         }
 
         [Fact]
