@@ -191,6 +191,7 @@ namespace Daltetec.Lohn.Tests.Handlers
             Assert.False(Deliver(broken, new byte[] { 0xFF, 0xFF, 0xFF }));
             Assert.Contains(broken.MessageId, File.ReadAllText(Path.Combine(failedIn, broken.MessageId + ".header")));
             Assert.Contains($"id: {broken.MessageId} wurde nicht korrekt verarbeitet", HandlerLog);
+            Assert.False(Deliver(Message("documentstack"), new byte[0]));
 
             File.WriteAllText(Data.File(LmgHandlerIni.LmgHandlerIniName), "[Allgemein]\r\nLohnDataPath=" + Data.File("fehlt") + "\r\n");
             var unreachable = Message("documentstack");

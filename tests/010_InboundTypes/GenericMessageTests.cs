@@ -103,6 +103,16 @@ namespace Daltetec.Lohn.Tests.InboundTypes
         }
 
         [Fact]
+        public void QuestionnaireWithItsOwnId_InTrayEntryNamesTheSavedFile()
+        {
+            var form = Guid.NewGuid();
+            Assert.True(Deliver(Generic("personalfragebogen", $"<PersonalfragebogenID>{form}</PersonalfragebogenID>"), Zip("b.pdf", "b")));
+
+            Assert.True(File.Exists(Path.Combine(Data.Path, "OneClick", "PersonalUndZeit", "Personalfragebogen", form + ".zip")));
+            Assert.Contains($"{{{form}}};{{{_org}}}", InTray("PuZSofortmeldung"));
+        }
+
+        [Fact]
         public void PrintServiceResult_WritesTheInTrayEntry_AndNotifies()
         {
             var job = Guid.NewGuid();
