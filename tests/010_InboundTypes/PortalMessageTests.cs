@@ -103,6 +103,14 @@ namespace Daltetec.Lohn.Tests.InboundTypes
             Assert.Equal($"BK_SETZEN;{_org};{_postmaster}", File.ReadAllText(Data.File($"Scheduler/{_postmaster}.bk")).Trim());
         }
 
+        [Fact]
+        public void SocialNetwork_NetworkcompanyWithoutMultiUserFlag_UpdatesThePostmaster()
+        {
+            Login($"id=\"{_org}\" type=\"Networkcompany\" name=\"chef\"");
+            using (var loof = new LoofRepository(Data.Path))
+                Assert.Equal("chef", loof.Read(1, 1).Loginname);
+        }
+
         private void Marketplace(string task, string app, string setting)
         {
             var content = $"<MarketPlace Task=\"{task}\" CreatedOn=\"2026-01-05T10:00:00\"><Receiver OrganizationId=\"{_org}\"/><App Name=\"{app}\"/>" +
@@ -155,6 +163,14 @@ namespace Daltetec.Lohn.Tests.InboundTypes
             using (var loof = new LoofRepository(Data.Path))
                 Assert.Equal("pm-neu", loof.Read(1, 1).Loginname);
             Assert.False(Company().OCAendDatumPostmaster.IsZeroDate());
+        }
+
+        [Fact]
+        public void RueckSocialNetwork_MembersAfterAPostmaster_AreUpdatedToo()
+        {
+            MemberUpdate($"<user id=\"{_postmaster}\" type=\"Stbpostmaster\"/><user id=\"{_employee}\" type=\"StbembployeeMember\" loginname=\"an-neu\"/>");
+            using (var lope = new LopeRepository(Data.Path))
+                Assert.Equal("an-neu", lope.Read(1, 3).MemberLoginName);
         }
 
         [Fact]
