@@ -57,6 +57,7 @@ namespace Daltetec.Lohn.Tests.DataAccess
             {
                 Assert.Equal(new[] { "Anna", "Bernd" }, TurboDbAccess.Get<TestRow>().Select(r => r.Name));
                 Assert.Equal("Bernd", TurboDbAccess.GetById<TestRow>(2).Name);
+                Assert.False(TurboDbAccess.Update(new TestRow { Id = 3, Name = "Carl" })); // Locate finds no record 3
                 Assert.Contains("5:Free", calls);
             }
             finally
