@@ -93,6 +93,24 @@ namespace Daltetec.Lohn.Tests.CryptoZip
         }
 
         [Fact]
+        public void Zipper_Reused_ZipsOnlyTheNewFiles_AndCountsAnew()
+        {
+            using (var dir = new TestFolder())
+            {
+                File.WriteAllText(dir.File("a.txt"), "A");
+                File.WriteAllText(dir.File("b.txt"), "B");
+                var zipper = new Zipper();
+                var progress = new List<ProgressChangedEventArgs>();
+                zipper.ProgressChanged += (s, e) => progress.Add(e);
+                zipper.Zip(new[] { dir.File("a.txt") }, dir.File("first.zip"));
+                zipper.Zip(new Dictionary<string, string> { [dir.File("b.txt")] = dir.File("b.txt") }, dir.File("second.zip"));
+                using (var zf = new SharpZipFile(dir.File("second.zip")))
+                    Assert.Equal(new[] { "b.txt" }, zf.Cast<SharpZipEntry>().Select(e => e.Name));
+                Assert.All(progress, e => Assert.True(e.FileCount < e.TotalFileCount));
+            }
+        }
+
+        [Fact]
         public void StreamZipperAndZipBuilder_WriteEntries_AndRefuseADuplicateName()
         {
             using (var dir = new TestFolder())
