@@ -70,6 +70,16 @@ namespace Daltetec.Lohn.Tests.Contracts
         }
 
         [Fact]
+        public void IniReader_KeepsAnEqualsSignInTheValue()
+        {
+            using var folder = new TestFolder();
+            var file = folder.File("lohn.ini");
+            File.WriteAllText(file, "[SQL]\nVerbindung=Server=sql01;Database=lohn\n");
+            Assert.True(IniReader.Read(file).TryGetValue("SQL", "Verbindung", out var value));
+            Assert.Equal("Server=sql01;Database=lohn", value);
+        }
+
+        [Fact]
         public void Values_ParseFormatAndLookUp()
         {
             var date = new IsamDate(2024, 5, 1);
