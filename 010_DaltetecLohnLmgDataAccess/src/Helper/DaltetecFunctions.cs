@@ -123,18 +123,18 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Helper
         {
             //Auslesen des RegistryKey
             string path = string.Empty;
-            string ret = "datapath:";
+            string marker = "datapath:";
             try
             {
                 // "Nichts" is returned when the value is absent but the key exists. It contains no
                 // marker, so the path stays empty.
-                string reg = (string)Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SYSTEM\ControlSet001\Services\DORRINEX Scheduler Server", "ImagePath", "Nichts");
-                int reti = reg.IndexOf(ret, StringComparison.InvariantCulture);
+                string imagePath = (string)Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SYSTEM\ControlSet001\Services\DORRINEX Scheduler Server", "ImagePath", "Nichts");
+                int markerIndex = imagePath.IndexOf(marker, StringComparison.InvariantCulture);
                 // The marker must not be at index 0. The text after it has its quotes removed, is
                 // lower-cased and loses a trailing backslash.
-                if (reti > 0)
+                if (markerIndex > 0)
                 {
-                    path = reg.Substring(reti + ret.Length).Trim('"').ToLower().TrimEnd('\\');
+                    path = imagePath.Substring(markerIndex + marker.Length).Trim('"').ToLower().TrimEnd('\\');
                 }
             }
             catch

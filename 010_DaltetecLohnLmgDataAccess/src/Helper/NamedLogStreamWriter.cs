@@ -52,16 +52,16 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Helper
         /// Returns at once. Connecting runs on the thread pool, so writes made right after this
         /// call can find no connection and are dropped.
         /// </summary>
-        public void Init(string dadaDir)
+        public void Init(string dataDir)
         {
-            Task.Run(() => { InitLocal(dadaDir); });
+            Task.Run(() => { InitLocal(dataDir); });
         }
 
         /// <summary>
         /// Retries until a connection succeeds, with no upper bound. Without a pipe server this
         /// task keeps running.
         /// </summary>
-        private void InitLocal(string dadaDir)
+        private void InitLocal(string dataDir)
         {
             using (var cts = new CancellationTokenSource())
             {
@@ -88,7 +88,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Helper
                     }
                     else
                     {
-                        _dataDir = dadaDir;
+                        _dataDir = dataDir;
                         LmgHandlerHelper.LogMessage("Pipe-Verbindung ist aufgebaut", _dataDir);
                         versuch = 0;
                     }

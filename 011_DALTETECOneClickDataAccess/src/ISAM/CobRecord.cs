@@ -63,7 +63,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM {
         /// key throws KeyNotFoundException.
         /// </summary>
         public object GetObj(string fieldName) {
-            ReplaceHivenAndDoUpper(ref fieldName);
+            ReplaceHyphenAndDoUpper(ref fieldName);
             return Ds[fieldName];
         }
 
@@ -72,7 +72,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM {
         #region Werte setzen
 
         public void UpdateValue(string fieldName, object value) {
-            ReplaceHivenAndDoUpper(ref fieldName);
+            ReplaceHyphenAndDoUpper(ref fieldName);
             // Ints are widened to long, so GetLong can read them back; dates stay IsamDate, the
             // type that reads give and that the write converts.
             if (value is int) {
@@ -83,7 +83,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM {
             Ds[fieldName] = value;
         }
 
-        private static void ReplaceHivenAndDoUpper(ref string fieldName) {
+        private static void ReplaceHyphenAndDoUpper(ref string fieldName) {
             fieldName = fieldName.Replace('-', '_').ToUpper();
         }
 

@@ -34,10 +34,10 @@ namespace DALTETEC.OneClick.DataAccess.Sql
             // CREATE PROCEDURE must be the first statement in its batch, so it is wrapped in exec
             // to run it under the IF. The table name parameter is limited to 30 characters.
             createStoredProcedure += " exec('CREATE PROCEDURE dbo.GetColumnDefinitions @TableName nvarchar(30) AS BEGIN select COLUMN_NAME, DATA_TYPE from Information_schema.columns  where TABLE_NAME = @TableName; END')";
-            var x = context.Database.ExecuteSqlCommand(createStoredProcedure);
+            var affectedRows = context.Database.ExecuteSqlCommand(createStoredProcedure);
             // True only when the command reports affected rows, not whether the procedure exists
             // afterwards.
-            return x > 0;
+            return affectedRows > 0;
         }
 
         public static string GetTableName<T>(this ObjectContext context) where T : class

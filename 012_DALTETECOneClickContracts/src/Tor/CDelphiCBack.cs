@@ -125,13 +125,13 @@ namespace DALTETEC.OneClick.Contracts.Tor
             {
                 // A fresh placeholder object lets the reference check below tell whether the host
                 // wrote a value back.
-                var temp=new object();
-                object _temp=temp;
-                result=instance._cBackDefault(oDelphi, cmd, ref _temp);
+                var placeholder=new object();
+                object answer=placeholder;
+                result=instance._cBackDefault(oDelphi, cmd, ref answer);
                 
                 // An error container returned by the host is logged; error results throw, and
                 // other results count as success with wert left at default.
-                var funcResult = _temp as IErrocContainerIntern;
+                var funcResult = answer as IErrocContainerIntern;
                 if(funcResult!=null)
                 {
                     var strError= "Wert "+Daltetec.Lohn.Crosscutting.Logging.Log4NetLogger.Log4NetLogger.GetLog4NetLogger().SerializerToSting(funcResult.GetError())+" für Key: "+cmd+" ist nicht erwarteter Wert!!";
@@ -149,14 +149,14 @@ namespace DALTETEC.OneClick.Contracts.Tor
                 }
                 else
                 {
-                    if(result && _temp!=temp)
+                    if(result && answer!=placeholder)
                     {
-                        if(_temp!=null)
+                        if(answer!=null)
                         {
-                            wert=(T)System.Convert.ChangeType(_temp,typeof(T));
+                            wert=(T)System.Convert.ChangeType(answer,typeof(T));
                         }
                         // A null answer only counts as success when T is object.
-                        if(_temp==null)
+                        if(answer==null)
                         {
                             if(typeof(T)!=typeof(object))
                             {

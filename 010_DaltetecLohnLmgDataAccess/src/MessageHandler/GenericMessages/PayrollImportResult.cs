@@ -16,13 +16,13 @@ namespace Daltetec.Lohn.Lmg.DataAccess.MessageHandler.GenericMessages
         private readonly Guid _orgId;
         private readonly string lohnDataDir;
         private readonly NotificationCallBackHandler _notificationCallBackHandler;
-        private readonly UserdataXml _userdateXml;
+        private readonly UserdataXml _userdataXml;
 
         public PayrollImportResult(string lohnDataDirectory,UserdataXml userdataXml,NotificationCallBackHandler notificationCallBack)
             :base(lohnDataDirectory)
         {
             lohnDataDir = lohnDataDirectory;
-            _userdateXml = userdataXml;
+            _userdataXml = userdataXml;
             _notificationCallBackHandler = notificationCallBack;
         }
         /// <summary>
@@ -33,12 +33,12 @@ namespace Daltetec.Lohn.Lmg.DataAccess.MessageHandler.GenericMessages
         public virtual bool HandleGenericMessage(LmgMessageContext message)
         {
             var log = Log4NetLogger.GetLog4NetLogger(LogFileTypes.LohnMessaging);
-            var x = log.SerializerToSting(_userdateXml);
+            var userDataText = log.SerializerToSting(_userdataXml);
             var userDtaXmlContent = new List<SerializableKeyValuePair>
             {
-                new SerializableKeyValuePair("OrgId", _userdateXml.OrganizationId.ToString()),
+                new SerializableKeyValuePair("OrgId", _userdataXml.OrganizationId.ToString()),
             };
-            LmgHandlerHelper.LogMessage(x,lohnDataDir, true);
+            LmgHandlerHelper.LogMessage(userDataText,lohnDataDir, true);
             // The notification text is fixed and does not depend on the message.
             _notificationCallBackHandler.Invoke("Kauf von AN/AG-Service ist Erfolgreich!",NotificationMessageTypes.MobilePushReceiveCoinAndExitPolitics, userDtaXmlContent);
             return true;

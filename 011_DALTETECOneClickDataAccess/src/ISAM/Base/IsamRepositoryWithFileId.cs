@@ -234,9 +234,9 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
         {
             // Reads from the current position set by a Positioning call. obj is mapped even when
             // the result is not Ok.
-            var result = Context.ReadSequential(out var uhrKeyValues, fiNr, false);
+            var result = Context.ReadSequential(out var values, fiNr, false);
 
-            obj = MapToObject(uhrKeyValues);
+            obj = MapToObject(values);
             _obj = obj;
 
             return result;
@@ -245,9 +245,9 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
         public MistCodes ReadPrevious(long fiNr, out T obj)
         {
             // true reads backwards from the current position.
-            var result = Context.ReadSequential(out var uhrKeyValues, fiNr, true);
+            var result = Context.ReadSequential(out var values, fiNr, true);
 
-            obj = MapToObject(uhrKeyValues);
+            obj = MapToObject(values);
             _obj = obj;
 
             return result;

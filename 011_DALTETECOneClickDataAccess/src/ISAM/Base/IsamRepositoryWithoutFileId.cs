@@ -233,9 +233,9 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
         public MistCodes ReadNext(out T obj)
         {
             // Continues from the last positioning. obj is mapped whatever the result code.
-            var result = Context.ReadSequential(out var uhrKeyValues, NoFileId, false);
+            var result = Context.ReadSequential(out var values, NoFileId, false);
 
-            obj = MapToObject(uhrKeyValues);
+            obj = MapToObject(values);
             _obj = obj;
 
             return result;
@@ -244,9 +244,9 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
         public MistCodes ReadPrevious(out T obj)
         {
             // true reads backwards.
-            var result = Context.ReadSequential(out var uhrKeyValues, NoFileId, true);
+            var result = Context.ReadSequential(out var values, NoFileId, true);
 
-            obj = MapToObject(uhrKeyValues);
+            obj = MapToObject(values);
             _obj = obj;
 
             return result;
