@@ -94,7 +94,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
 
             // Must run before the parse: it turns a 0x70..0x79 last byte back into an ASCII digit
             // so the text becomes parseable.
-            bool isNegative = IsByteArrayNegativeNegative(bytes);
+            bool isNegative = IsByteArrayNegative(bytes);
 
             // Any byte other than a digit, such as spaces, makes the parse throw a
             // FormatException.
@@ -173,7 +173,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             Buffer.BlockCopy(pic9, 0, bytes, 0, pic9.Length);
 
 
-            bool isNegative = IsByteArrayNegativeNegative(bytes);
+            bool isNegative = IsByteArrayNegative(bytes);
 
             Int64 returnValue = Int64.Parse(Encoding.Default.GetString(bytes));
 
@@ -189,7 +189,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
         /// Treats a last byte in 0x70..0x79 as a negative digit and rewrites it in place to
         /// 0x30..0x39; any other byte means positive and the array is left unchanged.
         /// </summary>
-        private static bool IsByteArrayNegativeNegative(byte[] bytes)
+        private static bool IsByteArrayNegative(byte[] bytes)
         {
             if (bytes[bytes.Length - 1] < 0x70 || bytes[bytes.Length - 1] > 0x79)
             {
@@ -283,7 +283,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             int resultValue = 0;
             // Only the sign nibble 0x0D marks a negative value; every other sign nibble reads as
             // positive.
-            bool isNegativeNegative = (pic9Comp[pic9Comp.Length - 1] & 0x0F) == 0x0D;
+            bool isNegative = (pic9Comp[pic9Comp.Length - 1] & 0x0F) == 0x0D;
 
 
             int timesTen = 0;
@@ -293,19 +293,19 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             {
                 if (i < pic9Comp.Length - 1)
                 {
-                    byte byteValue = (byte)((int)pic9Comp[i] & 0x0F);
+                    byte byteValue = (byte)(pic9Comp[i] & 0x0F);
                     // Nibbles are not checked to be 0..9, and an Int32 field with more than about
                     // nine digits overflows silently.
-                    resultValue += (byteValue * ((int)Math.Pow(10.0, (double)timesTen)));
+                    resultValue += (byteValue * ((int)Math.Pow(10.0, timesTen)));
                     timesTen++;
                 }
 
                 byte bytes = (byte)(pic9Comp[i] >> 0x04);
-                resultValue += (bytes * ((int)Math.Pow(10.0, (double)timesTen)));
+                resultValue += (bytes * ((int)Math.Pow(10.0, timesTen)));
                 timesTen++;
             }
 
-            if (isNegativeNegative)
+            if (isNegative)
             {
                 resultValue = -resultValue;
             }
@@ -349,13 +349,13 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             {
                 if (index < (pic9Comp.Length - 1))
                 {
-                    Int64 temp1 = temp % 10;
-                    pic9Comp[index] = (byte)temp1;
+                    Int64 lowDigit = temp % 10;
+                    pic9Comp[index] = (byte)lowDigit;
                     temp = temp / 10;
                 }
 
-                Int64 temp2 = temp % 10;
-                pic9Comp[index] += (byte)(temp2 * 0x10);
+                Int64 highDigit = temp % 10;
+                pic9Comp[index] += (byte)(highDigit * 0x10);
                 temp = temp / 10;
 
                 index--;
@@ -382,7 +382,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             }
 
             Int64 resultValue = 0;
-            bool isNegativeNegative = (pic9Comp[pic9Comp.Length - 1] & 0x0F) == 0x0D;
+            bool isNegative = (pic9Comp[pic9Comp.Length - 1] & 0x0F) == 0x0D;
 
 
             int timesTen = 0;
@@ -390,19 +390,19 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             {
                 if (i < pic9Comp.Length - 1)
                 {
-                    byte byteValue = (byte)((int)pic9Comp[i] & 0x0F);
+                    byte byteValue = (byte)(pic9Comp[i] & 0x0F);
                     // The power of ten goes through double, which represents it exactly up to
                     // 10^15 and not reliably beyond.
-                    resultValue += (byteValue * ((long)Math.Pow(10.0, (double)timesTen)));
+                    resultValue += (byteValue * ((long)Math.Pow(10.0, timesTen)));
                     timesTen++;
                 }
 
                 byte bytes = (byte)(pic9Comp[i] >> 0x04);
-                resultValue += (bytes * ((long)Math.Pow(10.0, (double)timesTen)));
+                resultValue += (bytes * ((long)Math.Pow(10.0, timesTen)));
                 timesTen++;
             }
 
-            if (isNegativeNegative)
+            if (isNegative)
             {
                 resultValue = -resultValue;
             }
