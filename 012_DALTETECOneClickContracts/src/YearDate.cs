@@ -34,9 +34,9 @@ namespace DALTETEC.OneClick.Contracts
         /// Built through the constructor, so the range check and the shift apply to these values
         /// too.
         /// </summary>
-        public static YearDate MinimumValue { get; } = new YearDate(1900);
+        public static YearDate MinimumValue { get; } = new YearDate(DateConstants.MINIMUM_YEAR);
 
-        public static YearDate MaximumValue { get; } = new YearDate(9999);
+        public static YearDate MaximumValue { get; } = new YearDate(DateConstants.MAXIMUM_YEAR);
 
         public int CompareTo(YearDate other)
         {

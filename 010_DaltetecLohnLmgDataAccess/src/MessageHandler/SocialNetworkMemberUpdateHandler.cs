@@ -288,8 +288,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.MessageHandler
         {
             if (!string.IsNullOrEmpty(userIsDisabled))
             {
-                var userIsDisabled2 = userIsDisabled.ToLower();
-                if (userIsDisabled2 == "true")
+                if (userIsDisabled.ToLower() == "true")
                 {
                     return 1; // deaktiviert
                 }
