@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 namespace DALTETEC.OneClick.Contracts
 {
     /// <summary>
-    /// ISAM record of LORA (written for the build: no caller reads its columns; key columns first).
+    /// ISAM record of LORA (key columns first).
     /// </summary>
     [Table("LORA")]
     public class LegacyLoraRecord

@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 namespace DALTETEC.OneClick.Contracts
 {
     /// <summary>
-    /// ISAM record of LORF (written for the build: no caller reads its columns; key columns first).
+    /// ISAM record of LORF (key columns first).
     /// </summary>
     [Table("LORF")]
     public class LegacyLorfRecord

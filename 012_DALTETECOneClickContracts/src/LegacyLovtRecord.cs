@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 namespace DALTETEC.OneClick.Contracts
 {
     /// <summary>
-    /// ISAM record of LOVT (written for the build: no caller reads its columns; key columns first).
+    /// ISAM record of LOVT (key columns first).
     /// </summary>
     [Table("LOVT")]
     public class LegacyLovtRecord

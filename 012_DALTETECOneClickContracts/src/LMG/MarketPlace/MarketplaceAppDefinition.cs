@@ -34,7 +34,7 @@ namespace DALTETEC.OneClick.Contracts.LMG.MarketPlace
         public bool LohnAn { get; set; }
 
         /// <summary>
-        /// Setting key chosen in this project (no key is given in the tree).
+        /// Setting key of the hybrid payroll app.
         /// </summary>
         [MarketPlaceMetadata("de_sdn_hybridpayroll", DbType.Boolean)]
         public bool IslHybridPayrolActivated { get; set; }
