@@ -9,14 +9,14 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
     public partial class DataExchanger
     {
         /// <summary>
-        /// Resolves each key against a top-level property of temp, ignoring case, and fills its
+        /// Resolves each key against a top-level property of source, ignoring case, and fills its
         /// Value from that property. Resolved fields are removed from the caller's list. The rest
         /// go to GetHeriachiyProperty, and whatever that cannot resolve stays in mappedFields for
         /// the caller.
         /// </summary>
-        public List<DaltetecKeyValueContextRueck> GetDirektProperty<T>(List<DaltetecKeyValueContextRueck> mappedFields, T temp)
+        public List<DaltetecKeyValueContextRueck> GetDirektProperty<T>(List<DaltetecKeyValueContextRueck> mappedFields, T source)
         {
-            List<DaltetecKeyValueContextRueck>  convertedDateFields = new List<DaltetecKeyValueContextRueck> ();
+            List<DaltetecKeyValueContextRueck>  resolvedFields = new List<DaltetecKeyValueContextRueck> ();
             List<DaltetecKeyValueContextRueck> notFoundFeature = new List<DaltetecKeyValueContextRueck>();
             foreach (var dataField in mappedFields)
             {
@@ -28,12 +28,12 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                 var propertyInfo = typeof(T).GetProperties().FirstOrDefault(x => x.Name.Equals(tempPropName, System.StringComparison.CurrentCultureIgnoreCase));
                 if (propertyInfo != null)
                 {
-                    var feldValue = propertyInfo.GetValue(temp);
+                    var feldValue = propertyInfo.GetValue(source);
                     var isDataFeldExist = feldValue != null;
                     if (isDataFeldExist)
                     {
-                        dataField.Value = GetValue(temp, propertyInfo);
-                        convertedDateFields.Add(dataField);
+                        dataField.Value = GetValue(source, propertyInfo);
+                        resolvedFields.Add(dataField);
                     }
                     else
                     {
@@ -45,7 +45,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
 
             // Removal waits until after the loop because a List cannot be changed while it is
             // being enumerated.
-            foreach (var feld in convertedDateFields)
+            foreach (var feld in resolvedFields)
             {
                 mappedFields.Remove(feld);
             }
@@ -54,8 +54,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                 mappedFields.Remove(feld);
             }
             
-            convertedDateFields.AddRange(GetHeriachiyProperty(mappedFields, temp));
-            return convertedDateFields;
+            resolvedFields.AddRange(GetHeriachiyProperty(mappedFields, source));
+            return resolvedFields;
         }
 
         

@@ -11,14 +11,14 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
     {
 
         /// <summary>
-        /// Resolves dotted keys against nested properties of temp and fills Value from the leaf.
+        /// Resolves dotted keys against nested properties of source and fills Value from the leaf.
         /// Found fields are returned and removed from mappedFields. Fields with an absent value
         /// along the path are removed and dropped. Fields naming an unknown property stay in
         /// mappedFields for the caller.
         /// </summary>
-        public List<DaltetecKeyValueContextRueck> GetHeriachiyProperty<T>(List<DaltetecKeyValueContextRueck> mappedFields, T temp)
+        public List<DaltetecKeyValueContextRueck> GetHeriachiyProperty<T>(List<DaltetecKeyValueContextRueck> mappedFields, T source)
         {
-            var convertedDateFields = new List<DaltetecKeyValueContextRueck>();
+            var resolvedFields = new List<DaltetecKeyValueContextRueck>();
             var notFoundFeature = new List<DaltetecKeyValueContextRueck>();
             var typeName = typeof(T).Name;
             foreach (var feldMapper in mappedFields)
@@ -33,20 +33,20 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                 }
                 else
                 {
-                    var ddd = "."+ typeName + ".";
-                    if(tempPropName.Contains(ddd))
+                    var typeNameSegment = "."+ typeName + ".";
+                    if(tempPropName.Contains(typeNameSegment))
                     {
-                        var cccc = tempPropName.IndexOf(ddd, System.StringComparison.Ordinal);
-                       if(cccc >=0)
+                        var segmentIndex = tempPropName.IndexOf(typeNameSegment, System.StringComparison.Ordinal);
+                       if(segmentIndex >=0)
                         {
-                            tempPropName = tempPropName.Substring(cccc + ddd.Length);
+                            tempPropName = tempPropName.Substring(segmentIndex + typeNameSegment.Length);
 
 
                         }
                     }
                 }
 
-                object tempTemp = temp;
+                object current = source;
                 do
                 {
                     if (tempPropName.Contains("."))
@@ -57,9 +57,9 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                         {
                             var firstPartOf = tempPropName.Substring(0, indexFirstPointer);
 
-                            var restOfList1 = tempPropName.Substring(indexFirstPointer);
-                            PropertyInfo propertyInfo12 = tempTemp.GetType().GetProperties().FirstOrDefault(x => x.Name.Equals(firstPartOf, System.StringComparison.CurrentCultureIgnoreCase));
-                            if (propertyInfo12 == null)
+                            var restOfPath = tempPropName.Substring(indexFirstPointer);
+                            PropertyInfo propertyInfo = current.GetType().GetProperties().FirstOrDefault(x => x.Name.Equals(firstPartOf, System.StringComparison.CurrentCultureIgnoreCase));
+                            if (propertyInfo == null)
                             {
                                 GetLog4NetLogger(LogFileTypes.HybridLohn)
                                     .Warn("Der ersten Teil [" + firstPartOf + "] der zu konvertierenden Property "
@@ -69,16 +69,16 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                                 break;
                             }
 
-                            var hubba = propertyInfo12.GetValue(tempTemp);
+                            var propertyValue = propertyInfo.GetValue(current);
                             // An intermediate value counts as absent when it is null or equal to a
                             // fresh instance of its type. This needs a public parameterless
                             // constructor or a value type; for a value type the default value
                             // counts as absent.
-                            var hubba1 = System.Activator.CreateInstance(propertyInfo12.PropertyType);
-                            var hubba2 = hubba == null || hubba.Equals(hubba1);
-                            if (!hubba2)
+                            var freshInstance = System.Activator.CreateInstance(propertyInfo.PropertyType);
+                            var isAbsent = propertyValue == null || propertyValue.Equals(freshInstance);
+                            if (!isAbsent)
                             {
-                                hubba = propertyInfo12.GetValue(tempTemp);
+                                propertyValue = propertyInfo.GetValue(current);
                             }
                             else
                             {
@@ -86,14 +86,14 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                                 break;
                             }
 
-                            tempTemp = hubba;
-                            tempPropName = restOfList1.TrimStart('.');
+                            current = propertyValue;
+                            tempPropName = restOfPath.TrimStart('.');
 
                         }
                     }
                     else
                     {
-                        var endfeature = tempTemp.GetType().GetProperties().FirstOrDefault(x => x.Name.Equals(tempPropName, System.StringComparison.CurrentCultureIgnoreCase));
+                        var endfeature = current.GetType().GetProperties().FirstOrDefault(x => x.Name.Equals(tempPropName, System.StringComparison.CurrentCultureIgnoreCase));
                         if (endfeature == null)
                         {
                             // The field is neither found nor dropped, so it stays in mappedFields.
@@ -101,11 +101,11 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                             tempPropName = string.Empty;
                             continue;
                         }
-                        var hubba = endfeature.GetValue(tempTemp);
-                        if (hubba != null)
+                        var propertyValue = endfeature.GetValue(current);
+                        if (propertyValue != null)
                         {
-                            convertedDateFields.Add(feldMapper);
-                            feldMapper.Value = GetValue(tempTemp, endfeature);
+                            resolvedFields.Add(feldMapper);
+                            feldMapper.Value = GetValue(current, endfeature);
                             tempPropName = string.Empty;
 
                         }
@@ -122,7 +122,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
             }
             // Removal waits until after the loop because a List cannot be changed while it is
             // being enumerated.
-            foreach (var mappedField in convertedDateFields)
+            foreach (var mappedField in resolvedFields)
             {
                 mappedFields.Remove(mappedField);
             }
@@ -131,7 +131,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
             {
                 mappedFields.Remove(mappedField);
             }
-            return convertedDateFields;
+            return resolvedFields;
         }
     }
 }

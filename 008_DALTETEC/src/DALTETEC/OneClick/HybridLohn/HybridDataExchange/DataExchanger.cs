@@ -193,8 +193,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
             // part, and the typed object supplies their values.
             var obj = JObject.Parse(anChanges);
             var flattendWithoutNullValues = obj.Flatten("data.", false).ToList();
-            var tes = JsonConvert.DeserializeObject<EmployeeProtoMasterData>(anChanges, GetConverter());
-            return ExtractDataForAn(hpLohnContxt, flattendWithoutNullValues, tes);
+            var employeeData = JsonConvert.DeserializeObject<EmployeeProtoMasterData>(anChanges, GetConverter());
+            return ExtractDataForAn(hpLohnContxt, flattendWithoutNullValues, employeeData);
         }
 
         /// <summary>
@@ -202,7 +202,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
         /// PersonalStamm pattern. A list section is converted only when its JSON list has entries;
         /// children and agreements also need pattern rows to map onto.
         /// </summary>
-        private static HybridLohnDataContext ExtractDataForAn(HybridLohnDataContext hpLohnContxt, List<KeyValuePair<string, object>> flattendWithoutNullValues, EmployeeProtoMasterData tes)
+        private static HybridLohnDataContext ExtractDataForAn(HybridLohnDataContext hpLohnContxt, List<KeyValuePair<string, object>> flattendWithoutNullValues, EmployeeProtoMasterData employeeData)
         {
             var textExportImport = new DataExchanger();
             var backupContext = HybridLohnDataContext.DeepCopyThePattern(hpLohnContxt);
@@ -214,7 +214,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
             backupContext.PersonalStamm.Add(ExtracData(hpLohnContxt.PersonalStamm,
                                                         flattendWithoutNullValues,
                                                         textExportImport,
-                                                        tes,
+                                                        employeeData,
                                                         "MasterData."));
 
             // The NetworkMemberId entry of the master-data row, or null when it is absent. It is
@@ -225,13 +225,13 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
 
             // Communication items use PersonalStamm as their pattern, so unlike the sections below
             // they do not depend on the pattern having list rows.
-            if (tes.Data.CommunicationItems.Any())
+            if (employeeData.Data.CommunicationItems.Any())
             {
                 var grouppedCommunicationItem = GrouppedListItem(flattendWithoutNullValues,
                     CommunicationItem);
                 var musterCommunicationItem = HybridLohnDataContext.DeepCopyPattern(hpLohnContxt.PersonalStamm);
 
-                foreach (var communicationItem in tes.Data.CommunicationItems)
+                foreach (var communicationItem in employeeData.Data.CommunicationItems)
                 {
                     // Each item is paired with its flattened JSON entry by its Id value.
                     var resultCommunicationItem = ExtractListItem(communicationItem, communicationItem.Id.Value,
@@ -242,14 +242,14 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                 }
             }
 
-            if (hpLohnContxt.KinderInformations.Any() && tes.Data.ChildInformation.Any())
+            if (hpLohnContxt.KinderInformations.Any() && employeeData.Data.ChildInformation.Any())
             {
 
                 var grouppedChildItem = GrouppedListItem(flattendWithoutNullValues,
                     ChildInformation);
                 // A copy: the caller's pattern stays the same for every employee.
                 var musterChildInformation = HybridLohnDataContext.DeepCopyPattern(hpLohnContxt.KinderInformations);
-                foreach (var childItem in tes.Data.ChildInformation)
+                foreach (var childItem in employeeData.Data.ChildInformation)
                 {
                     var resultChildItem = ExtractListItem(childItem, childItem.Id.Value,
                         grouppedChildItem, compareKeyIdValuey, musterChildInformation, textExportImport,
@@ -259,12 +259,12 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                 }
             }
 
-            if (hpLohnContxt.Festbetrage.Any() && tes.Data.CompensationAgreements.Any())
+            if (hpLohnContxt.Festbetrage.Any() && employeeData.Data.CompensationAgreements.Any())
             {
                 var grouppedCompensationAgreement = GrouppedListItem(flattendWithoutNullValues,
                     CompensationAgreement);
                 var musterCompensationAgreement = HybridLohnDataContext.DeepCopyPattern(hpLohnContxt.Festbetrage);
-                foreach (var compensationAgreement in tes.Data.CompensationAgreements)
+                foreach (var compensationAgreement in employeeData.Data.CompensationAgreements)
                 {
                     var resultCompensationAgreement = ExtractListItem(compensationAgreement, compensationAgreement.Id.Value,
                         grouppedCompensationAgreement, compareKeyIdValuey, musterCompensationAgreement, textExportImport,
@@ -274,18 +274,18 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                 }
             }
             // Without capital-building contracts the result is complete at this point.
-            if (tes.Data?.CapitalBuilding == null || !tes.Data.CapitalBuilding.Contracts.Any()) return backupContext;
+            if (employeeData.Data?.CapitalBuilding == null || !employeeData.Data.CapitalBuilding.Contracts.Any()) return backupContext;
             var grouppedCapitalBuildingContract = GrouppedListItem(flattendWithoutNullValues,
                 CapitalBuilding);
             var musterCapitalBuildingContract = HybridLohnDataContext.DeepCopyPattern(hpLohnContxt.DiverseVertraege);
-            foreach (var capitalBuildingContract in tes.Data.CapitalBuilding.Contracts)
+            foreach (var capitalBuildingContract in employeeData.Data.CapitalBuilding.Contracts)
             {
                 // Contracts are paired with their JSON entries by Position instead of an Id.
-                var resultCommunicationItem = ExtractListItem(capitalBuildingContract, capitalBuildingContract.Position,
+                var resultCapitalBuildingContract = ExtractListItem(capitalBuildingContract, capitalBuildingContract.Position,
                     grouppedCapitalBuildingContract, compareKeyPosition, musterCapitalBuildingContract, textExportImport,
                     "CapitalBuildingContract.");
-                resultCommunicationItem.Add(networkMemberId);
-                backupContext.DiverseVertraege.Add(resultCommunicationItem);
+                resultCapitalBuildingContract.Add(networkMemberId);
+                backupContext.DiverseVertraege.Add(resultCapitalBuildingContract);
             }
             return backupContext;
         }
@@ -296,14 +296,14 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
         /// values from item. It then removes the used group, so a second entry with an equal key
         /// gets a different group.
         /// </summary>
-        private static List<DaltetecKeyValueContext> ExtractListItem<T>(T item, Object valueToCompare, IDictionary<int, List<KeyValuePair<string, object>>> grouppedListItem1,
-            string compareKeIdValuey, List<List<DaltetecKeyValueContext>> muster1, DataExchanger TextExportImport, string typename)
+        private static List<DaltetecKeyValueContext> ExtractListItem<T>(T item, Object valueToCompare, IDictionary<int, List<KeyValuePair<string, object>>> grouppedListItem,
+            string compareKeIdValuey, List<List<DaltetecKeyValueContext>> muster, DataExchanger TextExportImport, string typename)
         {
-            var groupedCommunicationItems = GetItemGroup(valueToCompare, grouppedListItem1, compareKeIdValuey);
-            var commuItemMuster = GetPattern(muster1, groupedCommunicationItems.Value, typename);
-            var communicationItemData = ExtracData(commuItemMuster, groupedCommunicationItems.Value, TextExportImport, item, typename);
-            grouppedListItem1.Remove(groupedCommunicationItems.Key);
-            return communicationItemData;
+            var itemGroup = GetItemGroup(valueToCompare, grouppedListItem, compareKeIdValuey);
+            var itemMuster = GetPattern(muster, itemGroup.Value, typename);
+            var itemData = ExtracData(itemMuster, itemGroup.Value, TextExportImport, item, typename);
+            grouppedListItem.Remove(itemGroup.Key);
+            return itemData;
         }
 
         /// <summary>
@@ -398,12 +398,12 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
         }
 
         /// <summary>
-        /// Runs in two passes. Fields are first resolved against tes.Data, and GetDirektProperty
-        /// removes from werte every field it resolves or finds empty. The second pass, against tes
+        /// Runs in two passes. Fields are first resolved against employeeData.Data, and GetDirektProperty
+        /// removes from werte every field it resolves or finds empty. The second pass, against employeeData
         /// itself, therefore sees only fields whose path matched no property of Data.
         /// </summary>
         private static List<DaltetecKeyValueContext> ExtracData(List<List<DaltetecKeyValueContext>> orginalList,
-            List<KeyValuePair<string, object>> flattendWithoutNullValues, DataExchanger dataExchanger, EmployeeProtoMasterData tes,
+            List<KeyValuePair<string, object>> flattendWithoutNullValues, DataExchanger dataExchanger, EmployeeProtoMasterData employeeData,
             string typeName)
         {
             // Only pattern fields whose key is a prefix of a flattened JSON key take part.
@@ -413,10 +413,10 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                 .Select(y => new DaltetecKeyValueContextRueck(y))).ToList();
 
 
-            var changedDirectField = dataExchanger.GetDirektProperty(werte, tes.Data);
+            var changedDirectField = dataExchanger.GetDirektProperty(werte, employeeData.Data);
             // The second pass runs only if some fields are left over.
             if (werte.Any())
-                changedDirectField.AddRange(dataExchanger.GetDirektProperty(werte, tes));
+                changedDirectField.AddRange(dataExchanger.GetDirektProperty(werte, employeeData));
             return changedDirectField.Select(x => (DaltetecKeyValueContext)x).ToList();
         }
 
@@ -427,14 +427,14 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
         /// pattern context in place.
         /// </summary>
         private static List<DaltetecKeyValueContext> ExtracData<T>(List<DaltetecKeyValueContext> orginalList,
-            List<KeyValuePair<string, object>> flattendWithoutNullValues, DataExchanger dataExchanger, T tes, string typeName)
+            List<KeyValuePair<string, object>> flattendWithoutNullValues, DataExchanger dataExchanger, T item, string typeName)
         {
             var werte = orginalList.Where(
                     feld => flattendWithoutNullValues.Any(flattedFeld =>
                         ExistValueInJsonData(feld, flattedFeld, typeName))).Select(y => new DaltetecKeyValueContextRueck(y))
                 .ToList();
 
-            var changedDirectField = dataExchanger.GetDirektProperty(werte, tes);
+            var changedDirectField = dataExchanger.GetDirektProperty(werte, item);
             orginalList.Clear();
             return changedDirectField.Select(x => (DaltetecKeyValueContext)x).ToList();
 
@@ -484,11 +484,11 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
         /// missing property, a null value, or an intermediate value that HasValue rejects yields
         /// "".
         /// </summary>
-        private static object GetValueFrom(ProtoBufImportFieldMapAttribute propertyInfo, object masterData)
+        private static object GetValueFrom(ProtoBufImportFieldMapAttribute fieldMapAttribute, object masterData)
         {
             string returnValue = "";
-            if (propertyInfo == null) return null;
-            string tempPropName = propertyInfo.PropertyName;
+            if (fieldMapAttribute == null) return null;
+            string tempPropName = fieldMapAttribute.PropertyName;
             const string StrPrpperty = "MasterData";
             if (tempPropName.StartsWith(StrPrpperty))
             {
@@ -503,7 +503,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                     if (indexFirstPointer > 0)
                     {
                         var firstPartOf = tempPropName.Substring(0, indexFirstPointer);
-                        var restOfList1 = tempPropName.Substring(indexFirstPointer);
+                        var restOfPath = tempPropName.Substring(indexFirstPointer);
                         var propInfo = tempObject.GetType().GetProperties().FirstOrDefault(x => x.Name.Equals(firstPartOf));
                         if (propInfo == null)
                         {
@@ -515,29 +515,29 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                         if (propValue == null) return "";
                         // IsDetailCheckRequird is passed on to decide which intermediate values
                         // count as present.
-                        var isItBasicValue = DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter.BasicValuesConverter.HasValue(propValue, propertyInfo.IsDetailCheckRequird);
+                        var isItBasicValue = DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter.BasicValuesConverter.HasValue(propValue, fieldMapAttribute.IsDetailCheckRequird);
                         if (!isItBasicValue)
                         {
 
                             return "";
                         }
                         tempObject = propValue;
-                        tempPropName = restOfList1.TrimStart('.');
+                        tempPropName = restOfPath.TrimStart('.');
 
                     }
                 }
                 else
                 {
-                    var propertyInfo1 = tempObject.GetType().GetProperties().FirstOrDefault(x => x.Name.Equals(tempPropName));
-                    if (propertyInfo1 == null)
+                    var propertyInfo = tempObject.GetType().GetProperties().FirstOrDefault(x => x.Name.Equals(tempPropName));
+                    if (propertyInfo == null)
                     {
                         return "";
                     }
 
-                    var value = propertyInfo1.GetValue(tempObject);
+                    var value = propertyInfo.GetValue(tempObject);
                     // The leaf value is converted using the name of its declared property type.
                     return value != null
-                        ? DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter.BasisConverter.GetDaltetecValue(value, propertyInfo1.PropertyType.Name)
+                        ? DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter.BasisConverter.GetDaltetecValue(value, propertyInfo.PropertyType.Name)
                         : "";
                 }
 
@@ -590,11 +590,11 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
         /// </summary>
         public T ConvertTo<T>(List<ProtoBufDataFieldMapper> mappedFields)
         {
-            T temp = (T)Activator.CreateInstance(typeof(T));
+            T target = (T)Activator.CreateInstance(typeof(T));
             ReplaceKeyWord<T>(mappedFields);
-            SetDirektProperty(mappedFields, temp);
-            SetHierachyProperty(mappedFields, temp);
-            return temp;
+            SetDirektProperty(mappedFields, target);
+            SetHierachyProperty(mappedFields, target);
+            return target;
         }
 
         /// <summary>
@@ -639,9 +639,9 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
         /// Sets properties matched by bare name or by "TypeName.Name", ignoring case. Unmatched
         /// fields stay unconverted for SetHierachyProperty.
         /// </summary>
-        private void SetDirektProperty<T>(List<ProtoBufDataFieldMapper> mappedFields, T temp)
+        private void SetDirektProperty<T>(List<ProtoBufDataFieldMapper> mappedFields, T target)
         {
-            List<ProtoBufDataFieldMapper> convertedDateFields = new List<ProtoBufDataFieldMapper>();
+            List<ProtoBufDataFieldMapper> convertedFields = new List<ProtoBufDataFieldMapper>();
             var typeName = typeof(T).Name;
             foreach (var feldMapper in mappedFields.Where(x => !x.IsConverted))
             {
@@ -652,7 +652,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                      (typeName +"." +x.Name).Equals(feldMapper.FieldName, System.StringComparison.CurrentCultureIgnoreCase));
                 if (propertyInfo == null) continue;
 
-                SetValue(temp, propertyInfo, feldValue, feldMapper.ProtobufFieldDefinition);
+                SetValue(target, propertyInfo, feldValue, feldMapper.ProtobufFieldDefinition);
                 feldMapper.IsConverted = true;
                 // A field with the ExistenzCheck rule is marked required before it is validated.
                 if (feldMapper.ValidationRules.Any(x => x.Rule == ProtobufDatafieldValidationRule.ExistenzCheck))
@@ -660,7 +660,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                     feldMapper.IsRequiredField = true;
                     ProtobufFieldDataValidationFactory.IsValid(feldMapper, out List <string> messages, true);
                 }
-                convertedDateFields.Add(feldMapper);
+                convertedFields.Add(feldMapper);
             }
         }
 
@@ -720,7 +720,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
         /// also receives the converted value and its type name. Exceptions are logged with the
         /// property name and value and are not rethrown.
         /// </summary>
-        private void SetValue<T>(T temp, PropertyInfo destinationProperty, Object value,  MapFieldDefinition protobufConvertedFeldValue, bool isListField = false)
+        private void SetValue<T>(T target, PropertyInfo destinationProperty, Object value,  MapFieldDefinition protobufConvertedFeldValue, bool isListField = false)
         {
             try
             {
@@ -731,7 +731,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                     var genericMethodInfo = typeof(DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter.HelperClass).GetMethod("ToEnum");
                     var generic = genericMethodInfo.MakeGenericMethod(destinationProperty.PropertyType);
                     var enumValue = generic.Invoke(null, new object[] {value?.ToString()});
-                    destinationProperty.SetValue(temp, enumValue);
+                    destinationProperty.SetValue(target, enumValue);
                     if(protobufConvertedFeldValue == null ) return;
 
 
@@ -763,7 +763,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
 
 
 
-                            destinationProperty.SetValue(temp, valueToMap);
+                            destinationProperty.SetValue(target, valueToMap);
 
                             if (protobufConvertedFeldValue != null)
                             {
@@ -786,7 +786,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
         /// with their name, strings stay text (null stays null), and the two list properties give
         /// null. Any exception is logged and yields null.
         /// </summary>
-        private object GetValue<T>(T temp, PropertyInfo destinationProperty)
+        private object GetValue<T>(T source, PropertyInfo destinationProperty)
         {
             object value;
             try
@@ -797,8 +797,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                     var generic = genericMethodInfo.MakeGenericMethod(destinationProperty.PropertyType);
 
 
-                    var ttt = destinationProperty.GetValue(temp)?.ToString();
-                    var enumValue = generic.Invoke(null, new object[] { ttt });
+                    var enumText = destinationProperty.GetValue(source)?.ToString();
+                    var enumValue = generic.Invoke(null, new object[] { enumText });
                     value = enumValue;
 
 
@@ -808,7 +808,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                 {
                     if (destinationProperty.PropertyType == typeof(string))
                     {
-                        value = destinationProperty.GetValue(temp)?.ToString();
+                        value = destinationProperty.GetValue(source)?.ToString();
                     }
                     else
                     {
@@ -825,7 +825,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                                 var sourceTypeName = GetPropertyTypeName(destinationProperty);
 
                                 var valueToMap =
-                                    DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter.BasisConverter.GetDaltetecValue(destinationProperty.GetValue(temp), sourceTypeName);
+                                    DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter.BasisConverter.GetDaltetecValue(destinationProperty.GetValue(source), sourceTypeName);
 
                                 value = valueToMap;
                                 break;
@@ -839,7 +839,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
             }
             catch (Exception e)
             {
-                GetLog4NetLogger(LogFileTypes.HybridLohn).Error("Fehler bei der Konvertierung: " + destinationProperty.Name + "/" + destinationProperty.GetValue(temp)?.ToString());
+                GetLog4NetLogger(LogFileTypes.HybridLohn).Error("Fehler bei der Konvertierung: " + destinationProperty.Name + "/" + destinationProperty.GetValue(source)?.ToString());
                 GetLog4NetLogger(LogFileTypes.HybridLohn).Error(e);
                 value = null;
             }
@@ -861,13 +861,13 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
 
 
         /// <summary>
-        /// Walks each remaining dotted field name from temp, creates null intermediate objects on
-        /// the way, and sets the leaf. With T named Foo, "Foo.A.B" sets temp.A.B and creates A if
+        /// Walks each remaining dotted field name from target, creates null intermediate objects on
+        /// the way, and sets the leaf. With T named Foo, "Foo.A.B" sets target.A.B and creates A if
         /// it is null. Intermediate property types need a public parameterless constructor.
         /// </summary>
-        private void SetHierachyProperty<T>(List<ProtoBufDataFieldMapper> mappedFields, T temp)
+        private void SetHierachyProperty<T>(List<ProtoBufDataFieldMapper> mappedFields, T target)
         {
-            var convertedDateFields = new List< ProtoBufDataFieldMapper>();
+            var convertedFields = new List< ProtoBufDataFieldMapper>();
             var typeName = typeof(T).Name;
             foreach (var feldMapper in mappedFields.Where(x => !x.IsConverted))
             {
@@ -880,7 +880,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                     tempPropName = tempPropName.Replace(typeName+ ".", "");
                 }
 
-                object tempTemp = temp;
+                object current = target;
                 do
                 {
                     if (tempPropName.Contains("."))
@@ -889,8 +889,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                         if (indexFirstPointer > 0)
                         {
                             var firstPartOf = tempPropName.Substring(0, indexFirstPointer);
-                            var restOfList1 = tempPropName.Substring(indexFirstPointer);
-                            var propInfo = tempTemp.GetType().GetProperties().FirstOrDefault(x => x.Name.Equals(firstPartOf, System.StringComparison.CurrentCultureIgnoreCase));
+                            var restOfPath = tempPropName.Substring(indexFirstPointer);
+                            var propInfo = current.GetType().GetProperties().FirstOrDefault(x => x.Name.Equals(firstPartOf, System.StringComparison.CurrentCultureIgnoreCase));
                             if (propInfo == null)
                             {
 
@@ -904,20 +904,20 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                                 break;
                             }
 
-                            var hespañol = propInfo.GetValue(tempTemp);
-                            if (hespañol == null)
+                            var childValue = propInfo.GetValue(current);
+                            if (childValue == null)
                             {
-                                hespañol = Activator.CreateInstance(propInfo.PropertyType);
-                                propInfo.SetValue(tempTemp, hespañol);
+                                childValue = Activator.CreateInstance(propInfo.PropertyType);
+                                propInfo.SetValue(current, childValue);
                             }
-                            tempTemp = hespañol;
-                            tempPropName = restOfList1.TrimStart('.');
+                            current = childValue;
+                            tempPropName = restOfPath.TrimStart('.');
                         }
                     }
                     else
                     {
-                        var propertyInfo1 = tempTemp.GetType().GetProperties().FirstOrDefault(x => x.Name.Equals(tempPropName, System.StringComparison.CurrentCultureIgnoreCase));
-                        if (propertyInfo1 == null)
+                        var propertyInfo = current.GetType().GetProperties().FirstOrDefault(x => x.Name.Equals(tempPropName, System.StringComparison.CurrentCultureIgnoreCase));
+                        if (propertyInfo == null)
                         {
                             GetLog4NetLogger(LogFileTypes.HybridLohn).Warn("ZielField " + tempPropName + " nicht gefunden!");
                             if (!feldMapper.ProtobufFieldDefinition.IsRequired )
@@ -927,9 +927,9 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                             tempPropName = string.Empty;
                             continue;
                         }
-                        convertedDateFields.Add(feldMapper);
+                        convertedFields.Add(feldMapper);
                         
-                        SetValue(tempTemp, propertyInfo1, feldValue, feldMapper.ProtobufFieldDefinition);
+                        SetValue(current, propertyInfo, feldValue, feldMapper.ProtobufFieldDefinition);
 
 
                         feldMapper.IsConverted = true;
