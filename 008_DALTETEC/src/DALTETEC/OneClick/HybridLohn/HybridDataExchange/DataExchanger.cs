@@ -798,8 +798,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
 
 
                     var enumText = destinationProperty.GetValue(source)?.ToString();
-                    var enumValue = generic.Invoke(null, new object[] { enumText });
-                    value = enumValue;
+                    value = generic.Invoke(null, new object[] { enumText });
 
 
 
@@ -824,10 +823,9 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                             default:
                                 var sourceTypeName = GetPropertyTypeName(destinationProperty);
 
-                                var valueToMap =
+                                value =
                                     DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter.BasisConverter.GetDaltetecValue(destinationProperty.GetValue(source), sourceTypeName);
 
-                                value = valueToMap;
                                 break;
 
 
@@ -1000,8 +998,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                     // the name either way.
                     if (indexOfFuegeEinContainertListenName > 0)
                     {
-                        var s1 = givenKey.Substring(indexOfFuegeEinContainertListenName).TrimStart('.');
-                        givenKey = s1;
+                        givenKey = givenKey.Substring(indexOfFuegeEinContainertListenName).TrimStart('.');
                     }
                     propertyName = givenKey.Replace(itemName, "");
                 }
