@@ -163,12 +163,12 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
         /// The field values are read from the "data" token itself; removing it from obj does not
         /// alter that token.
         /// </summary>
-        private static List<ProtoBufDataFieldMapper> GetHybridLohnChangeNew(JObject obj, List<ProtoBufDataFieldMapper> temp)
+        private static List<ProtoBufDataFieldMapper> GetHybridLohnChangeNew(JObject obj, List<ProtoBufDataFieldMapper> dataFields)
         {
             var token = obj["data"];
             Parser.ParseJson(token.ToString());
             obj.Remove("data");
-            var result = GetChangedFields(temp, token);
+            var result = GetChangedFields(dataFields, token);
 
             return result;
         }
@@ -177,13 +177,13 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
         /// All elements share the same mapper instances, so values written for one change overwrite
         /// those of the previous one. Each result list refers to the same objects.
         /// </summary>
-        public static List<List<ProtoBufDataFieldMapper>> SerializeChangesNew(this string changeValue, List<ProtoBufDataFieldMapper> temp)
+        public static List<List<ProtoBufDataFieldMapper>> SerializeChangesNew(this string changeValue, List<ProtoBufDataFieldMapper> dataFields)
         {
             JArray arr = JArray.Parse(changeValue);
             var changeList = new List<List<ProtoBufDataFieldMapper>>();
             foreach (JToken obj in arr)
             {
-                var tempList = temp;
+                var tempList = dataFields;
                 changeList.Add(GetHybridLohnChangeNew(obj.ToObject<JObject>()!, tempList));
             }
             return changeList;
@@ -213,15 +213,15 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
         /// the JSON text is stored as the value, yet the field is not reported as changed. Any
         /// exception is logged and counted as unchanged.
         /// </summary>
-        private static bool GetChangedFieldsByPath(ProtoBufDataFieldMapper fieldMapper, string restOfName, JToken testity)
+        private static bool GetChangedFieldsByPath(ProtoBufDataFieldMapper fieldMapper, string restOfName, JToken data)
         {
             try
             {
-                var hugo = restOfName.Replace("MasterData.", "");
+                var nameWithoutMasterData = restOfName.Replace("MasterData.", "");
                 var path = restOfName;
-                if (!string.IsNullOrEmpty(hugo))
+                if (!string.IsNullOrEmpty(nameWithoutMasterData))
                 {
-                    var parts = hugo.Split('.');
+                    var parts = nameWithoutMasterData.Split('.');
                     if (parts.Length != 0)
                     {
                         path = parts.Aggregate(string.Empty, (current, s) => current + "." + s.ToCamelCase());
@@ -234,7 +234,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                     return false;
                 }
 
-                var token = testity.SelectToken(path);
+                var token = data.SelectToken(path);
                 if (token == null)
                 {
                     return false;
