@@ -183,8 +183,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
             var changeList = new List<List<ProtoBufDataFieldMapper>>();
             foreach (JToken obj in arr)
             {
-                var tempList = dataFields;
-                changeList.Add(GetHybridLohnChangeNew(obj.ToObject<JObject>()!, tempList));
+                changeList.Add(GetHybridLohnChangeNew(obj.ToObject<JObject>()!, dataFields));
             }
             return changeList;
         }
