@@ -344,8 +344,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                 if (prop.PropertyType.IsClass && prop.PropertyType.Assembly.FullName.Contains("DALTETEC.OneClick.DataAccess") && !prop.PropertyType.FullName.Equals("UUID"))
                 {
                     var getDeepProperty = typeof(BasicValuesConverter).GetMethod("GetDeepPropertyValue").MakeGenericMethod(prop.PropertyType);
-                    var allContext1 = getDeepProperty.Invoke(null, new object[] { null, context.PropertyPath, context.ReflectedType });
-                    allContext.AddRange((List<FieldContext>)allContext1);
+                    var deepContext = getDeepProperty.Invoke(null, new object[] { null, context.PropertyPath, context.ReflectedType });
+                    allContext.AddRange((List<FieldContext>)deepContext);
                 }
             }
             return allContext;
@@ -369,8 +369,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                 if (prop.PropertyType.IsClass && prop.PropertyType.Assembly.FullName.Contains("DALTETEC.OneClick.DataAccess") && !prop.PropertyType.FullName.Equals("UUID"))
                 {
                     var getDeepProperty = typeof(BasicValuesConverter).GetMethod("GetDeepProperties").MakeGenericMethod(prop.PropertyType);
-                    var allContext1 = getDeepProperty.Invoke(null, new[] { context.PropertyPath, context.ReflectedType });
-                    allContext.AddRange((List<FieldContext>)allContext1);
+                    var deepContext = getDeepProperty.Invoke(null, new[] { context.PropertyPath, context.ReflectedType });
+                    allContext.AddRange((List<FieldContext>)deepContext);
                 }
             }
             return allContext;
@@ -422,8 +422,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                     {
                         if (GetType(fieldDescriptor) != "Address")
                         {
-                            var allFields1 = new List<FieldDescriptorContext>();
-                            GetFieldsByReflection(submessage, allFields1, fieldDescriptor.PropertyName, fieldDescriptor.PropertyName);
+                            var nestedFields = new List<FieldDescriptorContext>();
+                            GetFieldsByReflection(submessage, nestedFields, fieldDescriptor.PropertyName, fieldDescriptor.PropertyName);
                             allFields.Add(create(fieldDescriptor, parentType, parentproperty, message));
                             submessage = null;
                         }
@@ -566,8 +566,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                     Log4NetLogger.GetLog4NetLogger(LogFileTypes.Console).Info($"{fieldDescriptor.PropertyName}/{fieldDescriptor.Name}/{fieldDescriptor.JsonName}/{fieldDescriptor.Index}/{fieldDescriptor.FieldNumber}/{fieldDescriptor.FullName}", false, "");
                     if (submessage != null && fieldDescriptor.FieldType == FieldType.Message && fieldDescriptor.MessageType.File.Name == "custom_types.proto" && IsCustomType(fieldDescriptor))
                     {
-                        var allFields1 = new List<FieldDescriptorContext>();
-                        GetFieldsByReflectionNew(submessage, allFields1, fieldDescriptor.PropertyName, fieldDescriptor.PropertyName);
+                        var nestedFields = new List<FieldDescriptorContext>();
+                        GetFieldsByReflectionNew(submessage, nestedFields, fieldDescriptor.PropertyName, fieldDescriptor.PropertyName);
                         allFields.Add(createNew(fieldDescriptor, parentType, parentproperty, message));
                         submessage = null;
                     }
@@ -617,8 +617,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                         Log4NetLogger.GetLog4NetLogger(LogFileTypes.Console).Info($"{fieldDescriptor.PropertyName}/{fieldDescriptor.Name}/{fieldDescriptor.JsonName}/{fieldDescriptor.Index}/{fieldDescriptor.FieldNumber}/{fieldDescriptor.FullName}", false, "");
                         if (submessage != null && fieldDescriptor.FieldType == FieldType.Message && fieldDescriptor.MessageType.File.Name == "custom_types.proto" && IsCustomType(fieldDescriptor))
                         {
-                            var allFields1 = new List<FieldDescriptorContext>();
-                            GetFieldsByReflectionNewWithReapeatedItem(submessage, allFields1, fieldDescriptor.PropertyName, fieldDescriptor.PropertyName);
+                            var nestedFields = new List<FieldDescriptorContext>();
+                            GetFieldsByReflectionNewWithReapeatedItem(submessage, nestedFields, fieldDescriptor.PropertyName, fieldDescriptor.PropertyName);
                             Add(message, allFields, parentType, parentproperty, ListIndex, fieldDescriptor);
                             submessage = null;
                         }
@@ -1015,10 +1015,10 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
         /// duplicate LP_Field makes Dictionary.Add throw, and values that contain ';' are not
         /// escaped.
         /// </summary>
-        public static Dictionary<string, string> OutputDaltetecFieldValues(string fileName1, List<FieldDescriptorContext> allFields)
+        public static Dictionary<string, string> OutputDaltetecFieldValues(string fileName, List<FieldDescriptorContext> allFields)
         {
             var stringretVal = new Dictionary<string, string>();
-            using (var file1 = new System.IO.StreamWriter(fileName1))
+            using (var writer = new System.IO.StreamWriter(fileName))
             {
                 foreach (var fieldDescriptorContext in allFields)
                 {
@@ -1026,17 +1026,17 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                 }
 
                 var header = string.Join(";", stringretVal.Keys.ToList());
-                file1.WriteLine(header);
+                writer.WriteLine(header);
                 var valueLine = string.Join(";", stringretVal.Values.ToList());
-                file1.WriteLine(valueLine);
+                writer.WriteLine(valueLine);
             }
             return stringretVal;
         }
 
-        public static Dictionary<string, string> OutputDaltetecFieldValuesNew(string fileName1, List<FieldDescriptorContext> allFields)
+        public static Dictionary<string, string> OutputDaltetecFieldValuesNew(string fileName, List<FieldDescriptorContext> allFields)
         {
             var stringretVal = new Dictionary<string, string>();
-            using (var file1 = new System.IO.StreamWriter(fileName1))
+            using (var writer = new System.IO.StreamWriter(fileName))
             {
                 foreach (var fieldDescriptorContext in allFields)
                 {
@@ -1044,9 +1044,9 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                 }
 
                 var header = string.Join(";", stringretVal.Keys.ToList());
-                file1.WriteLine(header);
+                writer.WriteLine(header);
                 var valueLine = string.Join(";", stringretVal.Values.ToList());
-                file1.WriteLine(valueLine);
+                writer.WriteLine(valueLine);
             }
             return stringretVal;
         }

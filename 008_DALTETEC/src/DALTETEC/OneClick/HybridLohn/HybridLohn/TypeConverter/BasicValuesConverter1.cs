@@ -389,8 +389,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
 
                         if (fMessage != null && fieldDescriptor.FieldType == FieldType.Message && fieldDescriptor.MessageType.File.Name == "custom_types.proto" && GetType(fieldDescriptor)!="Address")
                         {
-                            var allFields1 = new List<FieldDescriptorContext>();
-                            GetFieldsByReflection(fMessage, allFields1, fieldDescriptor.PropertyName, fieldDescriptor.PropertyName);
+                            var nestedFields = new List<FieldDescriptorContext>();
+                            GetFieldsByReflection(fMessage, nestedFields, fieldDescriptor.PropertyName, fieldDescriptor.PropertyName);
                             allFields.Add(create(fieldDescriptor, parentType, parentproperty, message));
                             fMessage = null;
                         }
@@ -599,8 +599,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                     if (property.PropertyType.BaseType.Name == "Enum")
                     {
                         var method = typeof(HelperClass).GetMethod(nameof(HelperClass.ToEnum)).MakeGenericMethod(property.PropertyType);
-                        var z = method.Invoke(null, new string[] { item.Value });
-                        property.SetValue(pm, z);
+                        var enumValue = method.Invoke(null, new string[] { item.Value });
+                        property.SetValue(pm, enumValue);
                     }
                     else
                     {
@@ -617,10 +617,10 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
         /// Writes one header line of field ids and one value line, both joined by ";". A duplicate
         /// LP_Field makes Add throw.
         /// </summary>
-        public static Dictionary<string, string> OutputDaltetecFieldValues(string fileName1, List<FieldDescriptorContext> allFields)
+        public static Dictionary<string, string> OutputDaltetecFieldValues(string fileName, List<FieldDescriptorContext> allFields)
         {
             Dictionary<string, string> daltetecFieldValues = new Dictionary<string, string>();
-            using (var writer = new StreamWriter(fileName1))
+            using (var writer = new StreamWriter(fileName))
             {
                 foreach (var item in allFields)
                     daltetecFieldValues.Add(item.LP_Field, GetDaltetecValue(item.Value, item.PropertyType));
