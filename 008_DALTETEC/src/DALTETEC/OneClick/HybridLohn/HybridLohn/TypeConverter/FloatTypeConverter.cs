@@ -31,18 +31,18 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                 }
 
                 // Only the comma separates. Any parts after the second are ignored.
-                var mutepartValues = value.Split(',').ToArray();
-                if (mutepartValues.Length > 1)
+                var valueParts = value.Split(',').ToArray();
+                if (valueParts.Length > 1)
                 {
-                    Units = GenericConverter.Parse<Int32>(mutepartValues[0]);
+                    Units = GenericConverter.Parse<Int32>(valueParts[0]);
 
-                    Scale = mutepartValues[1].Length;
-                    Nanos = GenericConverter.Parse<Int32>(mutepartValues[1]);
-                    if (Units == 0 && mutepartValues[0].Trim().StartsWith("-")) Nanos = -Nanos;
+                    Scale = valueParts[1].Length;
+                    Nanos = GenericConverter.Parse<Int32>(valueParts[1]);
+                    if (Units == 0 && valueParts[0].Trim().StartsWith("-")) Nanos = -Nanos;
                 }
                 else
                 {
-                    Units = GenericConverter.Parse<Int32>(mutepartValues[0]);
+                    Units = GenericConverter.Parse<Int32>(valueParts[0]);
                     Nanos = 0;
                     Scale = 0;
                 }
@@ -131,14 +131,14 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
 
             var converter = ConvertToFloat(obj);
 
-            var num2 = converter.Scale == 0 ? 0f : (float)(converter.Nanos / Math.Pow(10, converter.Scale));
+            var fraction = converter.Scale == 0 ? 0f : (float)(converter.Nanos / Math.Pow(10, converter.Scale));
 
-            var num1 = converter.Units;
-            var val2 = Math.Abs(converter.Units) + num2;
+            var units = converter.Units;
+            var absoluteValue = Math.Abs(converter.Units) + fraction;
             
-            return num1 < 0 
-                ? "-" + val2.ToString(CultureInfo.CurrentCulture) 
-                : val2.ToString(CultureInfo.CurrentCulture);
+            return units < 0 
+                ? "-" + absoluteValue.ToString(CultureInfo.CurrentCulture) 
+                : absoluteValue.ToString(CultureInfo.CurrentCulture);
         }
 
         /// <summary>
@@ -170,8 +170,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
         /// </summary>
         public static string GetPreciseNanoAsString(int nanos, int scale)
         {
-            var converValueConvert =(string)((decimal)nanos / 1000000000).ToString(CultureInfo.InvariantCulture);
-            var split = converValueConvert.Contains('.') ? converValueConvert.Split('.')[1] : "0";
+            var fractionText =(string)((decimal)nanos / 1000000000).ToString(CultureInfo.InvariantCulture);
+            var split = fractionText.Contains('.') ? fractionText.Split('.')[1] : "0";
             return split.PadRight(scale, '0');
         }
     }

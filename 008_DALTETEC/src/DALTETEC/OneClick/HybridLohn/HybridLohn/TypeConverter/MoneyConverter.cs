@@ -16,13 +16,13 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
         public static Money GetValue(String value)
         {
             var converter = new MoneyConverter(value);
-            var xxx = new Money
+            var money = new Money
             {
                 Units = converter.Units,
                 Nanos = converter.GetPreciseNano(),
                 Scale = converter.Scale
             };
-            return xxx;
+            return money;
 
         }
 
