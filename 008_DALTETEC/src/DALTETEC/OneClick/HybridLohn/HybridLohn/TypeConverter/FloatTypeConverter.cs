@@ -31,7 +31,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                 }
 
                 // Only the comma separates. Any parts after the second are ignored.
-                var valueParts = value.Split(',').ToArray();
+                var valueParts = value.Split(',');
                 if (valueParts.Length > 1)
                 {
                     Units = GenericConverter.Parse<Int32>(valueParts[0]);
@@ -161,7 +161,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
 
             var result = (decimal)Nanos / (decimal)Math.Pow(10, Scale);
 
-            return decimal.ToInt32((result * 1000000000));
+            return decimal.ToInt32((result * NanoFactor));
         }
 
         /// <summary>
@@ -170,7 +170,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
         /// </summary>
         public static string GetPreciseNanoAsString(int nanos, int scale)
         {
-            var fractionText =(string)((decimal)nanos / 1000000000).ToString(CultureInfo.InvariantCulture);
+            var fractionText =((decimal)nanos / NanoFactor).ToString(CultureInfo.InvariantCulture);
             var split = fractionText.Contains('.') ? fractionText.Split('.')[1] : "0";
             return split.PadRight(scale, '0');
         }
