@@ -560,7 +560,7 @@ namespace DALTETEC.OneClick.DataAccess.ISAM.Base
             // If no record lies at or after the key, the predecessor is the last record of the
             // file. Otherwise it is the record before the exact key. The record found by
             // TrySelectNext is thrown away.
-            return TrySelectNext(keys, out tempByteArray) ? TryReadPrevious(keys, SortingModes.Default, out bytes) : TryReadLast(out bytes);
+            return TrySelectNext(keys, out tempByteArray) ? TryScroll(ScrollDirections.Previous, out bytes) == MistCodes.Ok : TryReadLast(out bytes);
         }
 
 
