@@ -26,6 +26,10 @@ namespace Daltetec.Lohn.Tests.CryptoZip
                 Assert.Equal("Strom", Encoding.UTF8.GetString(stream.ToArray()));
                 stream = (MemoryStream)d.DecryptStream(d.EncryptStream(new MemoryStream(Encoding.UTF8.GetBytes("Strom")), "pw"), "pw");
                 Assert.Equal("Strom", Encoding.UTF8.GetString(stream.ToArray()));
+
+                var cipher = new byte[16];
+                new CryptographyManager<System.Security.Cryptography.RijndaelManaged>().DecryptAesPadding(ref cipher, 16);
+                Assert.Equal(32, cipher.Length);
             }
         }
 

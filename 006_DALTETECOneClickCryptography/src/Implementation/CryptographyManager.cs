@@ -64,7 +64,7 @@ public sealed class CryptographyManager<T> where T : SymmetricAlgorithm, new()
 		return val.GetBytes(input);
 	}
 
-	public void DecryptAesPadding(byte[] btCipher, int aesBlock)
+	public void DecryptAesPadding(ref byte[] btCipher, int aesBlock)
 	{
 		long num = (long)btCipher.Length / aesBlock;
 		if (num == 0)
