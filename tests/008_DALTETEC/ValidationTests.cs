@@ -38,6 +38,8 @@ namespace Daltetec.Lohn.Tests.HybridLohn
             Assert.False(new List<ProtoBufDataFieldMapper> { Field("GermanPostalCode", null, "String", XorExistenzCheck), Field("ForeignPostalCode", "", "String", XorExistenzCheck) }.IsValid(XorExistenzCheck));
             Assert.False(new List<ProtoBufDataFieldMapper> { Field("Iban", "DE02", "String", AllExistenzInBlockCheck), Field("Bic", "", "String", AllExistenzInBlockCheck) }.IsDataBlockValid());
             Assert.True(new List<ProtoBufDataFieldMapper> { Field("Iban", "", "String", AllExistenzInBlockCheck), Field("Bic", "", "String", AllExistenzInBlockCheck) }.IsDataBlockValid());
+            Assert.False(new List<ProtoBufDataFieldMapper> { Field("Phone", "0301", "String", DoubletCheck), Field("Mobile", "0301", "String", DoubletCheck) }.IsValid(DoubletCheck));
+            Assert.True(new List<ProtoBufDataFieldMapper> { Field("Phone", "0301", "String", DoubletCheck), Field("Mobile", "0172", "String", DoubletCheck) }.IsValid(DoubletCheck));
             const string plz = "XorCheckInOderAuslandsPLZ";
             Assert.True(new List<ProtoBufDataFieldMapper> { Field("City", "Berlin", "String", ConditionalExistenceCheck, plz), Field("GermanPostalCode", "10115", "String", XorExistenzCheck, plz), Field("ForeignPostalCode", "", "String", XorExistenzCheck, plz) }.IsValid(ConditionalExistenceCheck));
         }

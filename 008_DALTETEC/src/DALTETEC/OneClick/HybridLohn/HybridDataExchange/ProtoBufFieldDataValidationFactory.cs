@@ -182,8 +182,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                     case ProtobufDatafieldValidationRule.AllExistenzInBlockCheck:
                         return dataFields.IsDataBlockValid();
                     case ProtobufDatafieldValidationRule.DoubletCheck:
-                        // Returns true when duplicates exist, not when the list is valid.
-                        return dataFields.ExistDoubletteInDataBlock();
+                        // The list is valid when no duplicates exist.
+                        return !dataFields.ExistDoubletteInDataBlock();
                     case ProtobufDatafieldValidationRule.ConditionalExistenceCheck:
                         // Each trigger field picks the dependent block through the name in its
                         // first ConditionalExistenceCheck rule.
