@@ -56,6 +56,9 @@ namespace Daltetec.Lohn.Tests.HybridLohn
             Assert.Equal(new object[] { "11", "22" }, children.Skip(1).Select(r => r["ChildInformation.TaxIdentificationNumber"]));
             Assert.Equal(2, Assert.Single(pattern.KinderInformations).Count);
 
+            var changes = "[{\"data\":{\"personalNumber\":\"1001\"}},{\"data\":{\"personalNumber\":\"1002\"}}]".SerializeChangesNew(new List<ProtoBufDataFieldMapper> { new ProtoBufDataFieldMapper("MasterData.PersonalNumber") });
+            Assert.Equal(new object[] { "1001", "1002" }, changes.Select(c => Assert.Single(c).LohnFieldDefinition.Value));
+
             var exchanger = new DataExchanger();
             var data = exchanger.ConvertTo<MasterData>(exchanger.ConvertToHybridLohnDirection(one.PersonalStamm[0]));
             Assert.Equal("Max", data.BasicData.FirstName);

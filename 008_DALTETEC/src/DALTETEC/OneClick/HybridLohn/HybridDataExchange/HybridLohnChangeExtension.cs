@@ -174,8 +174,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
         }
 
         /// <summary>
-        /// All elements share the same mapper instances, so values written for one change overwrite
-        /// those of the previous one. Each result list refers to the same objects.
+        /// Each change is read into its own JSON copy of the mappers (IsConverted is not copied), so
+        /// each result list holds that change's values; the passed mappers stay unchanged.
         /// </summary>
         public static List<List<ProtoBufDataFieldMapper>> SerializeChangesNew(this string changeValue, List<ProtoBufDataFieldMapper> dataFields)
         {
@@ -183,7 +183,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
             var changeList = new List<List<ProtoBufDataFieldMapper>>();
             foreach (JToken obj in arr)
             {
-                changeList.Add(GetHybridLohnChangeNew(obj.ToObject<JObject>()!, dataFields));
+                changeList.Add(GetHybridLohnChangeNew(obj.ToObject<JObject>()!, JArray.FromObject(dataFields).ToObject<List<ProtoBufDataFieldMapper>>()!));
             }
             return changeList;
         }
