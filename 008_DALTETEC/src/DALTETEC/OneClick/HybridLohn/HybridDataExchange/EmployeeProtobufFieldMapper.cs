@@ -134,12 +134,12 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
         /// <summary>
         /// Staats-Schlüssel des Staates der Anschrift (Schlüssel).
         /// </summary>
-        [ProtoBufFieldMap(5, "Address.CountryNationalityId.Key", true)]
+        [ProtoBufFieldMap(1, "Address.CountryNationalityId.Key", true)]
         public  NationalityIdentifier CountryNationalityIdKey { get; set; }
         /// <summary>
         /// Staats-Schlüssel des Staates der Anschrift (Index).
         /// </summary>
-        [ProtoBufFieldMap(5, "Address.CountryNationalityId.Index", true)]
+        [ProtoBufFieldMap(2, "Address.CountryNationalityId.Index", true)]
         public  NationalityIdentifier CountryNationalityIdIndex { get; set; }
         /// <summary>
         /// Die Postleitzahl des deutschen Empfängers.

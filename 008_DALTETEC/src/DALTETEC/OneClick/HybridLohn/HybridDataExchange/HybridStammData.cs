@@ -66,13 +66,9 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
         public string AdditionalAddressLine { get; set; }
         [ProtoBufImportFieldMap(4, "Address.CountryIsoCode", true)]
         public string CountryIsoCode { get; set; }
-        /// <summary>
-        /// Key and Index share number 5 and are told apart only by their path suffix. Both halves
-        /// of CountryNationalityId come from the same numbered source field.
-        /// </summary>
-        [ProtoBufImportFieldMap(5, "Address.CountryNationalityId.Key", true)]
+        [ProtoBufImportFieldMap(1, "Address.CountryNationalityId.Key", true)]
         public string CountryNationalityIdKey { get; set; }
-        [ProtoBufImportFieldMap(5, "Address.CountryNationalityId.Index", true)]
+        [ProtoBufImportFieldMap(2, "Address.CountryNationalityId.Index", true)]
         public string CountryNationalityIdIndex { get; set; }
         [ProtoBufImportFieldMap(6, "Address.GermanPostalCode", true)]
         public string GermanPostalCode { get; set; }
