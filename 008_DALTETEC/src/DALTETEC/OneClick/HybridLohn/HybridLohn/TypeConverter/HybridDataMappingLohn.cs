@@ -160,7 +160,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
             {
             }
 
-            return (MasterData)Convert.ChangeType(sourceValue, typeof(string));
+            return new MasterData();
         }
 
         public static Dictionary<string, string> GetDaltetecEmployeeData(MasterData sourceValue)
