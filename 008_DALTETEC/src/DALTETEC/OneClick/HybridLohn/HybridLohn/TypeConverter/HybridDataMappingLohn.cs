@@ -479,7 +479,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
 
     /// <summary>
     /// Splits comma-decimal text into a whole part (Units), a fraction digit string (Nanos) and
-    /// Scale = 10^digits. For example "12,05" gives Units 12, Nanos 5 and Scale 100.
+    /// Scale = 10^digits. For example "12,05" gives Units 12, Nanos 5 and Scale 100. Between -1
+    /// and 0 the sign is kept in Nanos: "-0,50" gives Units 0, Nanos -50.
     /// </summary>
     public class FloatTypeConverter
     {
@@ -509,6 +510,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                     // fraction are kept. For example ",05" gives 5/100.
                     Scale = (int)(Math.Pow(10, parts[1].Length));
                     Nanos = GenericConverter.Parse<int>(parts[1]);
+                    if (Units == 0 && parts[0].Trim().StartsWith("-")) Nanos = -Nanos;
                 }
                 else
                 {
@@ -593,8 +595,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
             var dezPart = value.Scale == 0 ? 0 : value.Nanos / (float)value.Scale;
             var n = value.Units;
             // The fraction is added to the absolute Units and the sign is put back afterwards. For
-            // example Units -3, Nanos 5, Scale 10 gives "-3,5" in a comma culture. A value with
-            // Units 0 loses the sign.
+            // example Units -3, Nanos 5, Scale 10 gives "-3,5" in a comma culture. With Units 0 the
+            // sign comes from Nanos.
             var result = Math.Abs(value.Units) + dezPart;
             if (n < 0)
             {
@@ -705,9 +707,9 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
             }
 
             // Nanos is padded to the digit count of Scale. For example Nanos 5 and Scale 100 give "05".
-            var nanos = value.Nanos == 0 ? "0" : string.Format("{0}", value.Nanos.ToString().PadLeft(value.Scale.ToString().Length - 1, '0'));
+            var nanos = value.Nanos == 0 ? "0" : string.Format("{0}", Math.Abs(value.Nanos).ToString().PadLeft(value.Scale.ToString().Length - 1, '0'));
 
-            var result = string.Format("{0},{1}", value.Units, nanos);
+            var result = string.Format("{0}{1},{2}", value.Units == 0 && value.Nanos < 0 ? "-" : "", value.Units, nanos);
             return result;
         }
 
@@ -744,9 +746,9 @@ namespace DALTETEC.OneClick.HybridLohn.HybridLohn.TypeConverter
                 return "0,0";
             }
 
-            var nanos = value.Nanos == 0 ? "0" : string.Format("{0}", value.Nanos.ToString().PadLeft(value.Scale.ToString().Length - 1, '0'));
+            var nanos = value.Nanos == 0 ? "0" : string.Format("{0}", Math.Abs(value.Nanos).ToString().PadLeft(value.Scale.ToString().Length - 1, '0'));
 
-            var result = string.Format("{0},{1}", value.Units, nanos);
+            var result = string.Format("{0}{1},{2}", value.Units == 0 && value.Nanos < 0 ? "-" : "", value.Units, nanos);
             return result;
         }
 
