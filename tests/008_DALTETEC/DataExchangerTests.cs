@@ -58,6 +58,10 @@ namespace Daltetec.Lohn.Tests.HybridLohn
 
             var changes = "[{\"data\":{\"personalNumber\":\"1001\"}},{\"data\":{\"personalNumber\":\"1002\"}}]".SerializeChangesNew(new List<ProtoBufDataFieldMapper> { new ProtoBufDataFieldMapper("MasterData.PersonalNumber") });
             Assert.Equal(new object[] { "1001", "1002" }, changes.Select(c => Assert.Single(c).LohnFieldDefinition.Value));
+            // A contract without a position matches no JSON entry; it gives no fields, and the conversion goes on.
+            pattern.DiverseVertraege.Add(new List<DaltetecKeyValueContext> { new DaltetecKeyValueContext { Key = "CapitalBuildingContract.Institution" } });
+            var contract = DataExchanger.GetChangesForOneAN(Employee("1001", "Max", "a@b.de", ",\"capitalBuilding\":{\"contracts\":[{\"institution\":\"Bank\"}]}"), pattern);
+            Assert.Equal("1001", Row(contract.PersonalStamm[0])["MasterData.PersonalNumber"]);
 
             var exchanger = new DataExchanger();
             var data = exchanger.ConvertTo<MasterData>(exchanger.ConvertToHybridLohnDirection(one.PersonalStamm[0]));

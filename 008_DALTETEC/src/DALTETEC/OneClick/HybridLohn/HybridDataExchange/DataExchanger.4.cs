@@ -258,11 +258,16 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
         /// <summary>
         /// The matched group is removed after use, so two items with the same id or position cannot
         /// claim the same group. If no group matches, GetItemGroup returns the default pair with
-        /// key 0 and a null list. The next step then fails on that null list.
+        /// key 0 and a null list, and the item gives no fields.
         /// </summary>
         private static List<DaltetecKeyValueContext> ExtractListItem<T>(T item, object valueToCompare, IDictionary<int, List<KeyValuePair<string, object>>> grouppedListItem, string compareKeIdValuey, List<List<DaltetecKeyValueContext>> muster, DataExchanger dataExchanger, string typename)
         {
             KeyValuePair<int, List<KeyValuePair<string, object>>> itemGroup = GetItemGroup(valueToCompare, grouppedListItem, compareKeIdValuey);
+            if (itemGroup.Value == null)
+            {
+                return new List<DaltetecKeyValueContext>();
+            }
+
             List<DaltetecKeyValueContext> ret = ExtracData(GetPattern(muster, itemGroup.Value, typename),
                 itemGroup.Value,
                 dataExchanger, item, typename);

@@ -294,12 +294,13 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
         /// Converts one list entry in four steps. It picks the JSON group whose compare key equals
         /// valueToCompare, narrows the pattern to the fields present in that group, and reads the
         /// values from item. It then removes the used group, so a second entry with an equal key
-        /// gets a different group.
+        /// gets a different group. An entry that no group matches gives no fields.
         /// </summary>
         private static List<DaltetecKeyValueContext> ExtractListItem<T>(T item, Object valueToCompare, IDictionary<int, List<KeyValuePair<string, object>>> grouppedListItem,
             string compareKeIdValuey, List<List<DaltetecKeyValueContext>> muster, DataExchanger TextExportImport, string typename)
         {
             var itemGroup = GetItemGroup(valueToCompare, grouppedListItem, compareKeIdValuey);
+            if (itemGroup.Value == null) return new List<DaltetecKeyValueContext>();
             var itemMuster = GetPattern(muster, itemGroup.Value, typename);
             var itemData = ExtracData(itemMuster, itemGroup.Value, TextExportImport, item, typename);
             grouppedListItem.Remove(itemGroup.Key);
