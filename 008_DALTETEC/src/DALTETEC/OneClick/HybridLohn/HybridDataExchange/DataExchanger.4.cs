@@ -691,9 +691,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                         var indexOf = tempPropName.IndexOf(searchItem, StringComparison.Ordinal);
                         if (indexOf >= 0)
                         {
-                            // The substring keeps the leading ".typeName.". The next segment check
-                            // then sees a dot at index 0 and makes no progress.
-                            tempPropName = tempPropName.Substring(indexOf);
+                            // The substring starts after ".typeName.", so "Bar.Foo.A.B" becomes "A.B".
+                            tempPropName = tempPropName.Substring(indexOf + searchItem.Length);
                         }
                     }
                 }
@@ -704,8 +703,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                     if (tempPropName.Contains("."))
                     {
                         var indexofFirstPointChar = tempPropName.IndexOf('.');
-                        // A key with a leading dot, which is what the branch above produces, never
-                        // shortens here, so the loop keeps spinning.
+                        // A key with a leading dot never shortens here, so the loop keeps spinning.
                         if (indexofFirstPointChar > 0)
                         {
                             var firstPartOf = tempPropName.Substring(0, indexofFirstPointChar);
