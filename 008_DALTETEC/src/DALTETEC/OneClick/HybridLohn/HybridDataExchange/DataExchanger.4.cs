@@ -448,7 +448,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
 
         /// <summary>
         /// The attribute's path is walked one dotted segment at a time from masterData. A null
-        /// value, an empty value or a missing leaf each yields "". A missing attribute yields null.
+        /// value, an empty value or a missing property each yields "". A missing attribute yields null.
         /// </summary>
         private static object GetValueFrom(ProtoBufImportFieldMapAttribute propertyInfo, object masterData)
         {
@@ -472,9 +472,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                 if (tempPropName.Contains("."))
                 {
                     var indexofFirstPointChar = tempPropName.IndexOf('.');
-                    // A path that starts with "." makes indexofFirstPointChar 0. In that case, and
-                    // when the segment is not found, tempPropName never changes and the loop does
-                    // not end.
+                    // A path that starts with "." makes indexofFirstPointChar 0. In that case
+                    // tempPropName never changes and the loop does not end.
                     if (indexofFirstPointChar > 0)
                     {
                         var firstPartOf = tempPropName.Substring(0, indexofFirstPointChar);
@@ -499,6 +498,10 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
 
                             tempObject = tempObjectValue;
                             tempPropName = restPartOf.TrimStart('.');
+                        }
+                        else
+                        {
+                            return "";
                         }
                     }
                 }
