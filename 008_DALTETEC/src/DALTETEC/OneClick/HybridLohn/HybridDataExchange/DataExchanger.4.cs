@@ -139,9 +139,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
             foreach (JObject anchange in anChangesObjects)
             {
                 // Each employee is converted against the same hpLohnContxt. GetChangesForOneAN
-                // replaces that context's KinderInformations, Festbetrage and DiverseVertraege and
-                // adds to its PersonalStamm. Later employees therefore see what earlier ones left
-                // behind.
+                // replaces that context's KinderInformations, Festbetrage and DiverseVertraege.
+                // Later employees therefore see what earlier ones left behind.
                 HybridLohnDataContext retHybridLohnOneANDataContext =
                     GetChangesForOneAN(anchange.ToString(Formatting.None), hpLohnContxt);
 
@@ -174,8 +173,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
 
         /// <summary>
         /// This mutates hpLohnContxt. Each list section clears the matching pattern list and
-        /// refills it with this employee's rows. Communication items, by contrast, are added to
-        /// PersonalStamm on top of what is there.
+        /// refills it with this employee's rows. Communication items, by contrast, go into the
+        /// returned PersonalStamm after the master-data row.
         /// </summary>
         private static HybridLohnDataContext ExtractDataForAn(HybridLohnDataContext hpLohnContxt,
             List<KeyValuePair<string, object>> flattendWithoutNullValues, EmployeeProtoMasterData tes)
@@ -189,7 +188,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
             retHybridLohnOneANDataContext.KinderInformations.Clear();
 
             // The pattern's PersonalStamm is read before any list section below changes
-            // hpLohnContxt. That keeps the master-data row free of items added in this call.
+            // hpLohnContxt.
             retHybridLohnOneANDataContext.PersonalStamm.Add(ExtracData(hpLohnContxt.PersonalStamm,
                 flattendWithoutNullValues, dataExchanger, tes, "MasterData."));
 
@@ -201,9 +200,7 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
                 var dataMuster = HybridLohnDataContext.DeepCopyPattern(hpLohnContxt.PersonalStamm);
                 foreach (var communicationItem in tes.Data.CommunicationItems)
                 {
-                    // Unlike the sections below, these rows go into hpLohnContxt.PersonalStamm and
-                    // not into the returned context. Nothing here clears that list first.
-                    hpLohnContxt.PersonalStamm.Add(
+                    retHybridLohnOneANDataContext.PersonalStamm.Add(
                         ExtractListItem(communicationItem, communicationItem.Id.Value, grouppedCommunicationItems, compareKeyIdValuey, dataMuster, dataExchanger, "CommunicationItem."));
                 }
             }
