@@ -138,9 +138,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
             IEnumerable<JObject> anChangesObjects = JArray.Parse(anChanges).Children<JObject>();
             foreach (JObject anchange in anChangesObjects)
             {
-                // Each employee is converted against the same hpLohnContxt. GetChangesForOneAN
-                // replaces that context's KinderInformations, Festbetrage and DiverseVertraege.
-                // Later employees therefore see what earlier ones left behind.
+                // Each employee is converted against the same hpLohnContxt, which
+                // GetChangesForOneAN leaves unchanged.
                 HybridLohnDataContext retHybridLohnOneANDataContext =
                     GetChangesForOneAN(anchange.ToString(Formatting.None), hpLohnContxt);
 
@@ -172,9 +171,8 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
         }
 
         /// <summary>
-        /// This mutates hpLohnContxt. Each list section clears the matching pattern list and
-        /// refills it with this employee's rows. Communication items, by contrast, go into the
-        /// returned PersonalStamm after the master-data row.
+        /// hpLohnContxt stays unchanged. Each list section adds this employee's rows to the
+        /// returned context; communication items go into PersonalStamm after the master-data row.
         /// </summary>
         private static HybridLohnDataContext ExtractDataForAn(HybridLohnDataContext hpLohnContxt,
             List<KeyValuePair<string, object>> flattendWithoutNullValues, EmployeeProtoMasterData tes)
@@ -187,8 +185,6 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
             retHybridLohnOneANDataContext.DiverseVertraege.Clear();
             retHybridLohnOneANDataContext.KinderInformations.Clear();
 
-            // The pattern's PersonalStamm is read before any list section below changes
-            // hpLohnContxt.
             retHybridLohnOneANDataContext.PersonalStamm.Add(ExtracData(hpLohnContxt.PersonalStamm,
                 flattendWithoutNullValues, dataExchanger, tes, "MasterData."));
 
@@ -209,28 +205,22 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
             {
                 IDictionary<int, List<KeyValuePair<string, object>>> grouppedChildInformation = GrouppedListItem(flattendWithoutNullValues, ChildInformation);
                 var dataMuster = HybridLohnDataContext.DeepCopyPattern(hpLohnContxt.KinderInformations);
-                hpLohnContxt.KinderInformations.Clear();
                 foreach (var childInformation in tes.Data.ChildInformation)
                 {
-                    hpLohnContxt.KinderInformations.Add(
+                    retHybridLohnOneANDataContext.KinderInformations.Add(
                         ExtractListItem(childInformation, childInformation.Id.Value, grouppedChildInformation, compareKeyIdValuey, dataMuster, dataExchanger, "ChildInformation."));
                 }
-
-                retHybridLohnOneANDataContext.KinderInformations.AddRange(hpLohnContxt.KinderInformations);
             }
 
             if (tes.Data.CompensationAgreements.Any())
             {
                 IDictionary<int, List<KeyValuePair<string, object>>> grouppedCompensationAgreements = GrouppedListItem(flattendWithoutNullValues, CompensationAgreement);
                 var dataMuster = HybridLohnDataContext.DeepCopyPattern(hpLohnContxt.Festbetrage);
-                hpLohnContxt.Festbetrage.Clear();
                 foreach (var compensationAgreement in tes.Data.CompensationAgreements)
                 {
-                    hpLohnContxt.Festbetrage.Add(
+                    retHybridLohnOneANDataContext.Festbetrage.Add(
                         ExtractListItem(compensationAgreement, compensationAgreement.Id.Value, grouppedCompensationAgreements, compareKeyIdValuey, dataMuster, dataExchanger, "CompensationAgreement."));
                 }
-
-                retHybridLohnOneANDataContext.Festbetrage.AddRange(hpLohnContxt.Festbetrage);
             }
 
             // CapitalBuilding may be null, unlike the other collections. Its contracts are matched
@@ -239,14 +229,11 @@ namespace DALTETEC.OneClick.HybridLohn.HybridDataExchange
             {
                 IDictionary<int, List<KeyValuePair<string, object>>> grouppedCapitalBuildings = GrouppedListItem(flattendWithoutNullValues, CapitalBuilding);
                 var dataMuster = HybridLohnDataContext.DeepCopyPattern(hpLohnContxt.DiverseVertraege);
-                hpLohnContxt.DiverseVertraege.Clear();
                 foreach (var contract in tes.Data.CapitalBuilding.Contracts)
                 {
-                    hpLohnContxt.DiverseVertraege.Add(
+                    retHybridLohnOneANDataContext.DiverseVertraege.Add(
                         ExtractListItem(contract, contract.Position, grouppedCapitalBuildings, compareKeyPosition, dataMuster, dataExchanger, "CapitalBuildingContract."));
                 }
-
-                retHybridLohnOneANDataContext.DiverseVertraege.AddRange(hpLohnContxt.DiverseVertraege);
             }
 
             return retHybridLohnOneANDataContext;
