@@ -163,6 +163,10 @@ namespace Daltetec.Lohn.Tests.InboundTypes
             using (var loof = new LoofRepository(Data.Path))
                 Assert.Equal("pm-neu", loof.Read(1, 1).Loginname);
             Assert.False(Company().OCAendDatumPostmaster.IsZeroDate());
+
+            MemberUpdate($"<user id=\"{_stbEmployee}\" type=\"Stbemployee\" loginname=\"ohne-operation\" email=\"neu@kanzlei.de\" clientsecret=\"anderes\"/>");
+            Assert.Equal("ohne-operation", StbEmployee().Loginname);
+            Assert.Equal("c1i3nt-s3cr3t-0123456789abcdef", new SimpleDaltetecKeyManagerService().DecryptString(StbEmployee().ClientSecret));
         }
 
         [Fact]

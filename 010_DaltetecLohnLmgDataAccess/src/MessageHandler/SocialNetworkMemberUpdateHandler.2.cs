@@ -266,11 +266,11 @@ namespace Daltetec.Lohn.Lmg.DataAccess.MessageHandler
                 string operation = member.Operation;
                 var unencryptString = member.ClientSecret;
                 // The secret is stored only when present, not the "***" placeholder, and the
-                // operation is StartRegistration or ResetPassword. operation must not be null when
-                // a secret is present, or Equals throws.
+                // operation is StartRegistration or ResetPassword; without an operation it is not
+                // stored.
                 if (!string.IsNullOrEmpty(unencryptString) &&
-                    (operation.Equals(LmgOperation.StartRegistration.GetStringValue(), StringComparison.CurrentCultureIgnoreCase) ||
-                    operation.Equals(LmgOperation.ResetPassword.GetStringValue(), StringComparison.CurrentCultureIgnoreCase)) &&
+                    (string.Equals(operation, LmgOperation.StartRegistration.GetStringValue(), StringComparison.CurrentCultureIgnoreCase) ||
+                    string.Equals(operation, LmgOperation.ResetPassword.GetStringValue(), StringComparison.CurrentCultureIgnoreCase)) &&
                     unencryptString.Equals("***") == false)
                 {
                     var daltetecKeyManager = new DALTETEC.OneClick.Cryptography.Implementation.SimpleDaltetecKeyManagerService();

@@ -250,8 +250,8 @@ namespace Daltetec.Lohn.Lmg.DataAccess.MessageHandler
                 // A secret is stored only when it is non-empty, is not the literal "***", and the
                 // operation is Post or Patch in any casing. Otherwise the stored secret stays as
                 // it was.
-                if (!string.IsNullOrEmpty(clientSecret) && (operation.Equals(LmgOperation.Post.GetStringValue(), StringComparison.CurrentCultureIgnoreCase) ||
-                    operation.Equals(LmgOperation.Patch.GetStringValue(), StringComparison.CurrentCultureIgnoreCase)) && !clientSecret.Equals("***"))
+                if (!string.IsNullOrEmpty(clientSecret) && (string.Equals(operation, LmgOperation.Post.GetStringValue(), StringComparison.CurrentCultureIgnoreCase) ||
+                    string.Equals(operation, LmgOperation.Patch.GetStringValue(), StringComparison.CurrentCultureIgnoreCase)) && !clientSecret.Equals("***"))
 
                 {
                     var encrypServ = new SimpleDaltetecKeyManagerService();
