@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using DALTETEC.OneClick.Contracts.BuisnessObjects;
 
@@ -22,18 +23,25 @@ public class MailExchangeMessageZipFile : DisposableZipFile
     string zipFilePath = Path.Combine(Path.GetTempPath(), $"{id}.content");
 
     var builder = ZipBuilder.Create();
+    // Names taken so far, compared as ZipItem compares them.
+    var names = new HashSet<string>(StringComparer.InvariantCultureIgnoreCase) { "content.xml" };
 
     foreach (var attach in message.Attachments)
     {
       // Missing attachments are skipped silently.
       if (attach.File.Exists)
       {
-        builder.Add(new FileZipItem(attach.File.Name, attach.File.FullName));
+        // A name already taken, e.g. by an attachment from another folder, gets a counter such as
+        // "brief (2).pdf", because message content is unpacked flat into one folder (DisposableZipFile.Unzip).
+        var name = attach.File.Name;
+        for (var i = 2; !names.Add(name); i++)
+          name = $"{Path.GetFileNameWithoutExtension(attach.File.Name)} ({i}){attach.File.Extension}";
+
+        builder.Add(new FileZipItem(name, attach.File.FullName));
       }
     }
 
-    // The added name is "content.xml", so an attachment with that name, compared
-    // case-insensitively, makes Add throw.
+    // The added name is "content.xml"; an attachment with that name got a counter above.
     builder.Add(new ZipStreamElement("content.xml", message.ToLMGResourceObject().ToXmlStream()));
     builder.Zip(zipFilePath);
 
