@@ -169,8 +169,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Communication
         public static implicit operator DALTETEC.OneClick.Contracts.ResourcesObjects.MessageDescriptionPubApi(DaltetecMessageDescription original)
         {
             // CreatedDate is written with a literal 'Z' and no conversion to UTC, so a local
-            // ContentCreation is labelled as UTC unchanged. Properties must not be null here,
-            // because Select throws on a null list.
+            // ContentCreation is labelled as UTC unchanged. Without Properties the list is empty.
             var message = new DALTETEC.OneClick.Contracts.ResourcesObjects.MessageDescriptionPubApi()
             {
                 CreatedDate = original.ContentCreation.ToString("yyyy-MM-dd'T'HH:mm:ss.fff'Z'"),
@@ -180,7 +179,7 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Communication
                 BlobId = original.MessageId.ToString(),
                 MessageType = original.MessageType,
                 MimeType = original.MIMEType,
-                Properties = original.Properties.Select(x => new DALTETEC.OneClick.Contracts.ResourcesObjects.Property() { key = x.Key, value = x.Value }).ToList(),
+                Properties = (original.Properties ?? new DALTETEC.OneClick.Contracts.ResourcesObjects.SerializableKeyValuePairList()).Select(x => new DALTETEC.OneClick.Contracts.ResourcesObjects.Property() { key = x.Key, value = x.Value }).ToList(),
                 Id = original.OriginalMessageId.ToString()
             };
 
