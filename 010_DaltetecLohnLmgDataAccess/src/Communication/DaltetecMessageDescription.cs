@@ -168,11 +168,11 @@ namespace Daltetec.Lohn.Lmg.DataAccess.Communication
         /// <param name="original">The old description to translate to the public API object</param>
         public static implicit operator DALTETEC.OneClick.Contracts.ResourcesObjects.MessageDescriptionPubApi(DaltetecMessageDescription original)
         {
-            // CreatedDate is written with a literal 'Z' and no conversion to UTC, so a local
-            // ContentCreation is labelled as UTC unchanged. Without Properties the list is empty.
+            // CreatedDate is converted to UTC and written with a literal 'Z'; a ContentCreation of
+            // Kind Unspecified counts as local time. Without Properties the list is empty.
             var message = new DALTETEC.OneClick.Contracts.ResourcesObjects.MessageDescriptionPubApi()
             {
-                CreatedDate = original.ContentCreation.ToString("yyyy-MM-dd'T'HH:mm:ss.fff'Z'"),
+                CreatedDate = original.ContentCreation.ToUniversalTime().ToString("yyyy-MM-dd'T'HH:mm:ss.fff'Z'"),
                 BlobUrl = string.Empty,  // The user of this	PubApi knows which BlobURL is to use
                 OrganizationId = Guid.Empty.ToString(),  // The user of this	PubApi knows which organizationId is to use
                 Md5Hash = original.MD5Hash,
