@@ -53,7 +53,7 @@ public class CpmFullSyncRequestHandler : LmgMessageHandlerBase
 	public override ILmgMessageHandleResult GetLastError()
 	{
 		// Lazily creates a success result so callers never see a null LastError.
-		return LastError ?? (LastError = new SocialNetworkMemberUpdateHandleResult(handleResult: true));
+		return LastError ?? (LastError = new SocialNetworkMemberUpdateHandleResult(handleResult: true, LmgMessageHandleErrorTypes.NoError));
 	}
 
 	private bool UpdateCpmRequestState(FullSyncRequest cpmRequest)
